@@ -1,0 +1,8 @@
+namespace LordaVel
+{
+    public class ContentEntityChangedEventData
+    {
+        public ContentEntity entity;
+    }
+
+}

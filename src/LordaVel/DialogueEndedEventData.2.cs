@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace LordaVel {
+  /// <summary>
+  /// A delegate for dialogue ended event
+  /// </summary>
+  public delegate void DialogueEndedEvent(DialogueEndedEventData evtData);
+
+}

@@ -1,0 +1,8 @@
+namespace LordaVel
+{
+    public class SwitchChangeEventData
+    {
+        public ContentEntity entity;
+        public bool newState;
+    }
+}
