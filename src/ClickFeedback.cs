@@ -1,4 +1,5 @@
 using UnityEngine;
+using LordaVel;
 using UnityEngine.EventSystems;
 
 /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using LordaVel;
 
 // Data-only class to make serialisation work: Has to be [Serializable]
 [System.Serializable]

@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using LordaVel;
 
 /// <summary>
 /// Component to control an AudioSource, synched to a Spine Skeleton to play LipSynced Speech.

@@ -1,4 +1,5 @@
 using UnityEngine;
+using LordaVel;
 
 //Ensures all EventListeners on this and children are active.
 public class ListenersAllwaysActive : MonoBehaviour {

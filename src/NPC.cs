@@ -1,4 +1,5 @@
 using UnityEngine;
+using LordaVel;
 
 /// <summary>
 /// Performs talkTo - GameEvent on Pointer click.

@@ -1,4 +1,5 @@
 using UnityEngine;
+using LordaVel;
 
 /// <summary>
 /// Component to switch Lights/SpriteLights on and off depending on the state of a condition (not necessarily a switch).

@@ -10,7 +10,9 @@ public class ContainerStateChangeEventData
 	public bool open;
 }
 
+#if CONTAINER_DELEGATE_REPEAT // declared in ContainerStateChangeEvent.cs
 public delegate void ContainerStateChangeEvent(ContainerStateChangeEventData data);
+#endif
 
 public class Container : MonoBehaviour, IDefaultAction, IOpenable
 {

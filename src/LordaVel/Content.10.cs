@@ -18,6 +18,7 @@ namespace LordaVel
     /// </summary>
     public partial class Content : MonoBehaviour, IParasiteHolder
     {
+#if CONTENT_10_EDITOR_LOADING_REPEAT // the enum read by editorBehaviour is in Content.Loading.cs
         /// <summary>
         /// Chooses what happens when the game is entered from the editor: jump to the first quest,
         /// fire the enter-room event, or do nothing.
@@ -28,6 +29,7 @@ namespace LordaVel
             TriggerEnterRoom,
             None
         }
+#endif
 
         /// <summary>
         /// The path is chosen in this order: an explicit filename, then the current save slot, then
@@ -282,7 +284,6 @@ namespace LordaVel
                 using (XmlWriter writer = new XmlTextWriter(metaOut, System.Text.Encoding.UTF8))
                 {
                     serializer.Serialize(writer, meta);
-                    metaOut.Close();
                 }
             }
 
@@ -292,7 +293,6 @@ namespace LordaVel
                 using (XmlWriter writer = new XmlTextWriter(stream, System.Text.Encoding.UTF8))
                 {
                     serializer.Serialize(writer, save);
-                    stream.Close();
                 }
             }
 

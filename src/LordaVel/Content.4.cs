@@ -2292,5 +2292,12 @@ namespace LordaVel {
                return !NPCs.EnableBlingBling;
             }));
         }
+
+        /// <summary>
+        /// The twin of _RegisterFlowConditions for FlowInstructions keys. The scripts hold no
+        /// numbered instruction, so _FlowInstructions stays empty and such keys do nothing.
+        /// </summary>
+        void _RegisterFlowInstructions() {
+        }
     }
 }

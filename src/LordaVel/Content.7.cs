@@ -167,7 +167,7 @@ namespace LordaVel {
 			}
 			// SolarFix
 			if (state.FixSolarRoof_5.finished) {
-				Vacation.MyraWantsTea = true;
+				state.Vacation_MyraWantsTea = true;
 			}
 			// Set room to the tower
 			if (state.CurrentRoom == "WEAOutside") {

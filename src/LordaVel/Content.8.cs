@@ -86,14 +86,14 @@ namespace LordaVel
 				// handling does not run alongside the flicker.
 				PreventDefault();
 				Await(
-					- SwitchLampMirror_GirlRoom.Do.switchOn,
-					- Run.Execute("BulbBreakSound"),
-					- BulbLampMirror_GirlRoom.Do.switchOn,
-					- Wait.Wait(0.2),
-					- BulbLampMirror_GirlRoom.Do.switchOff,
-					- Wait.Wait(0.1),
-					- BulbLampMirror_GirlRoom.Do.switchOn,
-					- Wait.Wait(0.2),
+					- SwitchLampMirror_GirlRoom.Do.switchOn
+					- Run.Execute("BulbBreakSound")
+					- BulbLampMirror_GirlRoom.Do.switchOn
+					- Seconds.Wait(0.2)
+					- BulbLampMirror_GirlRoom.Do.switchOff
+					- Seconds.Wait(0.1)
+					- BulbLampMirror_GirlRoom.Do.switchOn
+					- Seconds.Wait(0.2)
 					- BulbLampMirror_GirlRoom.Do.switchOff
 				);
 			});
@@ -132,7 +132,7 @@ namespace LordaVel
 
             AddActionScript("ScreamingMonkey", 
                             - Monkey.Do.startAnim("jump")
-                            - Wait.Wait(0.2)
+                            - Seconds.Wait(0.2)
 		            - Move.To(Monkey, "MonkeyEnteredPosition").direct
 					- Run.Execute("ScreamingMonkey_Sound")
 		            - Monkey.Do.startAnim("scream")
@@ -208,7 +208,7 @@ namespace LordaVel
             
             AddActionScript("DreamScissorsEntry", 
                             - DreamScissors.Do.enable
-			                - Wait.Wait(1f) 
+			                - Seconds.Wait(1f) 
                             - Move.To(DreamScissors, "ScissorsEnteredPosition").direct
             );
 
@@ -228,9 +228,9 @@ namespace LordaVel
             - Run.Execute("SnapLeash")
             - (
             	(
-			          - Wait.Wait(1f) 
+			          - Seconds.Wait(1f) 
                       - Monkey.Do.startAnim("jump")
-                      - Wait.Wait(0.2)
+                      - Seconds.Wait(0.2)
                       - Monkey.DoMoveTo("MonkeyOnBedPosition").direct
             		)
             + (
@@ -621,7 +621,7 @@ namespace LordaVel
 				                 (
 					                  - Monkey.Do.startAnim("jump")
 				                      - Run.Execute("ScreamingMonkey_Sound")
-					                  - Wait.Wait(0.2)
+					                  - Seconds.Wait(0.2)
 					                  - Move.To(Monkey, "StartSittingMonkey").direct
 						.dontWait
 				                 )
@@ -664,7 +664,7 @@ namespace LordaVel
 			                - GateHydro_HydroDam.Do.state("open")
 			                - Run.Loop("RiverFlow")
 			                - River_HydroDam.Do.startAnim("Flood")
-			                - Wait.Wait(1.5f)
+			                - Seconds.Wait(1.5f)
 			                - (
 				                + Boat_HydroDam.Do.state("floating")
 				                + Move.To(Boat_HydroDam, "BoatExitPosition").direct

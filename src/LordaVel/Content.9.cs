@@ -819,7 +819,7 @@ namespace LordaVel
             ContentEntity s = (ContentEntity)evtData.source;
             if (s != null)
             {
-                s.SetSnappedTo((evtData.eventType == ConnectionChangeEventType.Connect) ? evtData.target : null);
+                s.SetSnappedTo((evtData.eventType == ConnectionChangeEventData.EventType.Connect) ? evtData.target : null);
             }
             Snapable scSource = (Snapable)evtData.source;
             SnapTarget scTarget = (SnapTarget)evtData.target;
@@ -832,7 +832,7 @@ namespace LordaVel
             ContentEntity s = (ContentEntity)evtData.source;
             if (s != null)
             {
-                s.SetPoweredBy((evtData.eventType == ConnectionChangeEventType.Connect) ? evtData.target : null);
+                s.SetPoweredBy((evtData.eventType == ConnectionChangeEventData.EventType.Connect) ? evtData.target : null);
             }
         }
 

@@ -4,6 +4,7 @@ namespace LordaVel
 {
     public partial class Content : MonoBehaviour, IParasiteHolder
     {
+#if CONTENT_GEN_REPEATS // these fields are declared, with their initialisers, in Content.cs and Content.Loading.cs
         /// <summary>
         /// Each category field is replaced with a new instance every time _InitilizeCategoryLists
         /// runs. Any values assigned in the inspector or by other code before that call are
@@ -292,6 +293,7 @@ namespace LordaVel
         public ContentEntity Hardener2;
         [SerializeField]
         public ContentEntity Hardener3;
+#endif
         /// <summary>
         /// Builds every category from whatever the entity fields hold at the moment of the call, so
         /// it must run after the editor-assigned references are in place. Each array copies the
@@ -312,7 +314,7 @@ namespace LordaVel
             Screws_PetShop_Waterpump = new EntityCategory("Screws_PetShop_Waterpump", new ContentEntity[] { Screw1_PetShop_Waterpump, Screw2_PetShop_Waterpump, Screw3_PetShop_Waterpump, Screw4_PetShop_Waterpump });
             Sockets_PetShop_Seawater = new EntityCategory("Sockets_PetShop_Seawater", new ContentEntity[] { Socket1_PetShop_Seawater, Socket2_PetShop_Seawater });
             ScrewSlots_PetShop_Waterpump = new EntityCategory("ScrewSlots_PetShop_Waterpump", new ContentEntity[] { ScrewSlot1_PetShop_Waterpump, ScrewSlot2_PetShop_Waterpump, ScrewSlot3_PetShop_Waterpump, ScrewSlot4_PetShop_Waterpump });
-            LightBulbs_PetShop_Seawater = new EntityCategory("LightBulbs_PetShop_Seawater", new ContentEntity[] { LightBulb1_PetShop_Seawater, LightBulb2_PetShop_Seawater, LightBulb4_PetShop_Seawater, LightBulb4_PetShop_Seawater });
+            LightBulbs_PetShop_Seawater = new EntityCategory("LightBulbs_PetShop_Seawater", new ContentEntity[] { LightBulb1_PetShop_Seawater, LightBulb2_PetShop_Seawater, LightBulb3_PetShop_Seawater, LightBulb4_PetShop_Seawater });
             // Members run in numeric order regardless of declaration order: ten fish, indices 0 to
             // 9 map to Fish1 to Fish10.
             Fish_PetShop_Freshwater = new EntityCategory("Fish_PetShop_Freshwater", new ContentEntity[] { Fish1_PetShop_Freshwater, Fish2_PetShop_Freshwater, Fish3_PetShop_Freshwater, Fish4_PetShop_Freshwater, Fish5_PetShop_Freshwater, Fish6_PetShop_Freshwater, Fish7_PetShop_Freshwater, Fish8_PetShop_Freshwater, Fish9_PetShop_Freshwater, Fish10_PetShop_Freshwater });

@@ -7,10 +7,12 @@ namespace LordaVel {
 	/// </summary>
 	public delegate void EntityClickedEvent(Entity e);
 
+#if CONVERTERS_DELEGATE_REPEAT // declared in Quest.cs
 	/// <summary>
 	/// A type for change quest events. A cascaded type for room change events
 	/// </summary>
 	public delegate void ChangeQuestEvent (ChangeQuestEventData eventData);
+#endif
 
 	/// <summary>
 	/// A type for drag events between inventory and scene

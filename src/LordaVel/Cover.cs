@@ -8,7 +8,9 @@ public class CoverClickedData
 	public string targetName;
 }
 
+#if COVER_DELEGATE_REPEAT // declared in CoverClicked.cs
 public delegate void CoverClicked(CoverClickedData data);
+#endif
 
 /// <summary>
 /// Clickable cover sending its target name to containers; it hides or shows itself as the container

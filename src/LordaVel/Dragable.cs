@@ -5,7 +5,9 @@ using System.Linq;
 using UnityEngine.EventSystems;
 using LordaVel;
 
+#if DRAGABLE_DELEGATE_REPEAT // declared in Converters.cs, inside namespace LordaVel
 public delegate void DragEvent (Dragable drag, Vector3 position);
+#endif
 
 namespace LordaVel
 {

@@ -10,7 +10,7 @@ using Spine.Unity;
 
 namespace LordaVel
 {
-    public class Entity : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDragHandler
+    public partial class Entity : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IDragHandler
     {
         public static Dictionary<string, Entity> ByName = new Dictionary<string, Entity>();
 

@@ -31,10 +31,10 @@ namespace LordaVel
         {
             // Starts the toggle from the dialogue UI's audio-only setting, then keeps that setting
             // in step with the toggle.
-            toggle.isOn = Content.Instance.GetDialogueUI(null).audioOnly;
+            toggle.isOn = Content.Instance.GetDialogueUI("ConversationsUI").audioOnly;
             toggle.onValueChanged.AddListener((bool value) =>
             {
-                Content.Instance.GetDialogueUI(null).audioOnly = value;
+                Content.Instance.GetDialogueUI("ConversationsUI").audioOnly = value;
             });
         }
     }

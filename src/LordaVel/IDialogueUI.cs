@@ -22,5 +22,6 @@ namespace LordaVel {
     bool preventSavingWhenRunning { get; }
     string importPrefix { get; }
     bool audioOnly { get; set; }
+    LordaVel.Scripting.ChangeUIElement DoShow { get; }
   }
 }

@@ -144,7 +144,7 @@ namespace LordaVel {
 					if(!string.IsNullOrEmpty(nextQuest.Location) && (string)Content.Instance.CurrentRoom != nextQuest.Location && (string)Content.Instance.ParentRoom != nextQuest.Location) {
 						Content.Instance.SuppressEvents = true;
 						ScreenFader.Black();
-						Content.Instance.LoadScene(nextQuest.Location, preserveInventory:false, spawnAtDefaultPos:true, AfterLoad:()=>{
+						Content.Instance.LoadScene(nextQuest.Location, fade:false, moveToStartPoint:true, triggerEvent:false, cb:()=>{
 							if(previousQuest != null && SkipFunctions.ContainsKey(previousQuest)) {
 								SkipFunctions[previousQuest]();
 							}
@@ -326,6 +326,7 @@ namespace LordaVel {
 		public ModifyQuest Do {
 			get {
 				ModifyQuest result = ScriptableObject.CreateInstance<ModifyQuest>();
+				result.targetQuest = name;
 				return result;
 			}
 		}

@@ -80,7 +80,6 @@ namespace LordaVel
 				{
 					XmlSerializer ser = new XmlSerializer(typeof(RecordedTest));
 					ser.Serialize(xw, this);
-					fs.Close();
 				}
 			}
 		}

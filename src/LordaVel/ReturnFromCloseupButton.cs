@@ -72,7 +72,7 @@ namespace LordaVel
 		{
 			// Hidden before the fade out and shown again only after the fade in, and only when the
 			// new room is a close-up.
-			if (data.type == ChangeRoomEventType.BeforeFadeOut) {
+			if (data.type == ChangeRoomEventType.BeforeChange) {
 				if(interfaceElement != null) {
 					interfaceElement.visible = false;
 				}

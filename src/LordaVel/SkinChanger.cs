@@ -5,7 +5,7 @@ using System;
 namespace LordaVel
 {
     [Serializable]
-    public class Cloth
+    public partial class Cloth
     {
         public string name;
         public List<string> boneSlots = new List<string>();
@@ -45,7 +45,7 @@ namespace LordaVel
             set {
                 if (_selectedCloth != value) {
                     if (parent != null) {
-                        parent.ActivateCloth (this, clothes [value]);
+                        parent.ActivateCloth (this, clothes [value], true);
                     }
                     _selectedCloth = value;
                 }

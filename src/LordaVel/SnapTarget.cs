@@ -246,7 +246,7 @@ namespace LordaVel
                 return false;
             }
 
-            if (SnapTypes.NoMatching(snapable.SnapTypes))
+            if (!MatchUtil.AnyMatching(SnapTypes, snapable.SnapTypes))
             {
                 return false;
             }
@@ -260,7 +260,7 @@ namespace LordaVel
             Snapable snapable = (Snapable)evtData.source;
             if (LordaVel.Content.Instance != null)
             {
-                if (evtData.eventType == ConnectionChangeEventData.Type.Connect)
+                if (evtData.eventType == ConnectionChangeEventData.EventType.Connect)
                 {
                     // Only change if there is a different state to chnge to.
                     if (SnappedState != null)
@@ -324,7 +324,7 @@ namespace LordaVel
                 SnapEventData data = new SnapEventData();
                 data.snapable = (Snapable)evtData.source;
                 data.snapTarget = this;
-                data.type = evtData.eventType == ConnectionChangeEventData.Type.Connect ? SnapEventData.Type.Connect : SnapEventData.Type.Disconnect;
+                data.type = evtData.eventType == ConnectionChangeEventData.EventType.Connect ? SnapEventData.Type.Connect : SnapEventData.Type.Disconnect;
 
                 Change(data);
             }

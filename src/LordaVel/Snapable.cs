@@ -243,7 +243,7 @@ namespace LordaVel
 
         public void _HandleSnapToConnectionChange(ConnectionChangeEventData evtData)
         {
-            if (evtData.eventType == ConnectionChangeEventData.Type.Connect)
+            if (evtData.eventType == ConnectionChangeEventData.EventType.Connect)
             {
                 // Only change if there is a different state to chnge to.
                 if (SnappedState != null)
@@ -265,7 +265,7 @@ namespace LordaVel
                 SnapEventData data = new SnapEventData();
                 data.snapable = this;
                 data.snapTarget = (SnapTarget)evtData.target;
-                data.type = evtData.eventType == ConnectionChangeEventData.Type.Connect ? SnapEventData.Type.Connect : SnapEventData.Type.Disconnect;
+                data.type = evtData.eventType == ConnectionChangeEventData.EventType.Connect ? SnapEventData.Type.Connect : SnapEventData.Type.Disconnect;
 
                 Change(data);
             }

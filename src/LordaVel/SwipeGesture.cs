@@ -200,7 +200,7 @@ namespace LordaVel
         /// <param name="evtData">Evt data.</param>
 		public void _HandleSnapChange(SnapEventData evtData)
 		{
-			if (evtData.type == SnapEventType.Snap)
+			if (evtData.type == SnapEventData.Type.Connect)
 			{
 				// A snap exposes the gesture when the tool list is empty or one of the snapped
 				// types matches; any other snap event clears it.

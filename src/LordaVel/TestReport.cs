@@ -37,7 +37,6 @@ namespace LordaVel
 				{
 					XmlSerializer ser = new XmlSerializer(typeof(TestReport));
 					ser.Serialize(xw, this);
-					fs.Close();
 				}
 			}
 		}

@@ -12,9 +12,10 @@ namespace LordaVel.Scripting {
 				public virtual void Run (MonoBehaviour context, TaskDoneCallback done)
 				{
 						DoAction ();
-						// When needsWaiting is false, the done callback is never called by Run.
 						if (needsWaiting) {
 								context.StartCoroutine (WaitForFinish (context, done));
+						} else if (done != null) {
+								done (true, this);
 						}
 				}
 

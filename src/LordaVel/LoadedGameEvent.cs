@@ -1,0 +1,4 @@
+namespace LordaVel
+{
+	public delegate void LoadedGameEvent(LoadedGameEventData evtData);
+}

@@ -1,0 +1,41 @@
+// Stands in for Unity's UnityEngine.Events (UnityAction, UnityEvent).
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+	public delegate void UnityAction<T0>(T0 arg0);
+
+	public class UnityEvent
+	{
+		readonly List<UnityAction> listeners = new List<UnityAction>();
+
+		public void AddListener(UnityAction call) { listeners.Add(call); }
+		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
+		public void RemoveAllListeners() { listeners.Clear(); }
+
+		// A copy is called, so listeners may add or remove listeners while it runs.
+		public void Invoke()
+		{
+			foreach (var call in listeners.ToArray()) {
+				call();
+			}
+		}
+	}
+
+	public class UnityEvent<T0>
+	{
+		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+
+		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
+		public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
+		public void RemoveAllListeners() { listeners.Clear(); }
+
+		public void Invoke(T0 arg0)
+		{
+			foreach (var call in listeners.ToArray()) {
+				call(arg0);
+			}
+		}
+	}
+}
