@@ -41,7 +41,7 @@ public class StartGameButton : MonoBehaviour
             }
 
             InOperation = true;
-            UIGameLoader.Instance.StartGame(null, JumpTo);
+            UIGameLoader.Instance.StartGame(string.IsNullOrEmpty(JumpTo) ? null : GameSettings.SaveGameSlot, JumpTo); // a quest code starts on the slot chosen for it
         });
     }
 

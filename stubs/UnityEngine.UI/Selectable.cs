@@ -4,9 +4,14 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-	public class Selectable : UIBehaviour
+	// As in Unity, a control takes the press itself, so a click on it never reaches a handler
+	// further up its parents.
+	public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler
 	{
 		public bool interactable { get; set; } = true;
+
+		public virtual void OnPointerDown(PointerEventData eventData) { }
+		public virtual void OnPointerUp(PointerEventData eventData) { }
 
 		// Interactable unless a canvas group up the hierarchy says otherwise.
 		public virtual bool IsInteractable()
@@ -118,7 +123,7 @@ namespace UnityEngine.UI
 			}
 		}
 
-		public virtual void OnPointerDown(PointerEventData eventData)
+		public override void OnPointerDown(PointerEventData eventData)
 		{
 			if (Usable(eventData)) {
 				SetFromPointer(eventData);

@@ -1,3 +1,4 @@
+// Stands in for the Unity engine's math types (vectors, quaternions, colours, Mathf, Rect, AnimationCurve, LayerMask, Ray).
 using System;
 using System.Collections.Generic;
 

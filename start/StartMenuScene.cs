@@ -1,0 +1,105 @@
+// The StartMenu scene: new game, the save list, the quest code, credits, record and replay.
+using System.Collections.Generic;
+using LordaVel;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using static LordaVel.Start.Scenes;
+
+namespace LordaVel.Start
+{
+	public static class StartMenuScene
+	{
+		/// <summary>The codes EnterQuestCode knows: code, quest.</summary>
+		public static readonly string[,] QuestCodes = { { "KLEID", "GetDressed" }, { "HANDY", "GetPhone" } };
+
+		public static void Build()
+		{
+			var camera = new GameObject("Main Camera");
+			camera.tag = "MainCamera";
+			camera.AddComponent<Camera>();
+			var events = new GameObject("EventSystem");
+			events.AddComponent<EventSystem>();
+			events.AddComponent<EvilInput>();
+
+			var menu = Canvas("Menu").transform;
+			Label("Title", menu, 640, 670, "Lorda Vel");
+			var buttons = UI("Buttons", menu, 640, 360, 1280, 720);
+			var group = buttons.AddComponent<CanvasGroup>();
+			var start = Button("StartGame", buttons.transform, 640, 600, "Neues Spiel").gameObject.AddComponent<StartGameButton>();
+			Button("Credits", buttons.transform, 640, 540, "Credits").gameObject.AddComponent<MenuToCreditsButton>();
+			var record = Button("Record", buttons.transform, 640, 480, "Aufnahme starten").gameObject.AddComponent<StartRecordingButton>();
+
+			var loading = UI("Loading", menu, 640, 360, 400, 100);
+			Label("LoadingText", loading.transform, 640, 380, "Lädt ...");
+			var bar = UI("LoadingBar", loading.transform, 640, 340, 300, 20).AddComponent<Slider>();
+			loading.SetActive(false);
+			record.loadingSlider = bar;
+			var loader = new GameObject("GameLoader").AddComponent<UIGameLoader>();
+			loader.ButtonsToHide = group;
+			loader.LoadingUI = loading;
+			loader.loadingSlider = bar;
+
+			// The save list: one slot per saved game, made from the slot prefab.
+			var dialog = UI("DeleteDialog", menu, 640, 360, 500, 200);
+			dialog.AddComponent<Image>();
+			Label("DeleteQuestion", dialog.transform, 640, 400, "Spielstand löschen?");
+			var abort = Button("DeleteAbort", dialog.transform, 540, 320, "Abbrechen", 160);
+			var confirm = Button("DeleteConfirm", dialog.transform, 740, 320, "Löschen", 160);
+			dialog.SetActive(false);
+			var list = UI("SaveList", buttons.transform, 320, 300, 420, 300);
+			list.AddComponent<ScrollRect>();
+			var slots = UI("Slots", list.transform, 320, 300, 420, 300);
+			slots.AddComponent<VerticalLayoutGroup>();
+			var saves = slots.AddComponent<SavegameManager>();
+			saves.Container = slots;
+			saves.SlotPrefab = SlotPrefab();
+			saves.DeleteSavegameDialogue = dialog;
+			saves.AbortDeleteButton = abort;
+			saves.ConfirmDeleteButton = confirm;
+
+			// The quest code: a known code shows the slots to start on, the start button jumps.
+			var codePanel = UI("QuestCode", buttons.transform, 960, 330, 420, 160);
+			var field = UI("QuestCodeField", codePanel.transform, 960, 360, 300, 40);
+			field.AddComponent<Image>();
+			field.AddComponent<InputField>();
+			var code = field.AddComponent<EnterQuestCode>();
+			code.targetButton = Button("QuestCodeSubmit", codePanel.transform, 960, 300, "Code einlösen");
+			code.startButton = start;
+			for (int i = 0; i < QuestCodes.GetLength(0); i++)
+				code.questCodes.Add(new QuestCode { code = QuestCodes[i, 0], quest = QuestCodes[i, 1] });
+			code.LoadScreen = UI("QuestSlots", buttons.transform, 960, 200, 420, 60);
+			for (int i = 1; i <= 3; i++)
+			{
+				var slot = Button("QuestSlot" + i, code.LoadScreen.transform, 780 + 120 * i, 210, "Platz " + i, 100);
+				var layout = slot.gameObject.AddComponent<SelectSlotLayout>();
+				layout.Slot = i.ToString();
+				layout.LoadGameButton = slot;
+				var select = slot.gameObject.AddComponent<SelectSlotButton>();
+				select.deleteButton = Button("QuestSlotDelete" + i, code.LoadScreen.transform, 780 + 120 * i, 170, "x", 30, 30);
+				select.deleteScreenButton = confirm;
+			}
+			code.LoadScreen.SetActive(false);
+
+			var replays = UI("Replays", buttons.transform, 640, 120, 400, 120).AddComponent<ReplayUIList>();
+			replays.LoadingSlider = bar;
+			var replayButton = Button("ReplayButton", null, 0, 0, "");
+			replayButton.gameObject.AddComponent<StartReplayButton>();
+			replays.ReplayButtonPrefab = Prefab(replayButton.gameObject);
+		}
+
+		// One saved game: load by clicking it, its play time, the quest reminder, the screenshot, delete.
+		static GameObject SlotPrefab()
+		{
+			var slot = UI("Slot", null, 0, 0, 400, 60);
+			slot.AddComponent<Image>();
+			var layout = slot.AddComponent<SelectSlotLayout>();
+			layout.LoadGameButton = slot.GetComponent<Button>();
+			layout.SlotFulllPlaytime = Label("Playtime", slot.transform, -40, 12, "00:00:00", 200);
+			layout.SlotFullReminder = Label("Reminder", slot.transform, -40, -12, "", 200);
+			layout.screenshotImage = UI("Screenshot", slot.transform, -160, 0, 60, 40).AddComponent<Image>();
+			layout.DeleteButton = Button("Delete", slot.transform, 170, 0, "x", 40, 40);
+			return Prefab(slot);
+		}
+	}
+}

@@ -1,0 +1,182 @@
+using System;
+using System.IO;
+using LordaVel;
+using LordaVel.Start;
+using UnityEngine.UI;
+using UnityStandIn;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class SaveTests
+{
+	// A new game in the start room, saving into a fresh folder.
+	static Content NewGame()
+	{
+		Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "lv-save-" + Guid.NewGuid());
+		Scenes.Boot();
+		Assert.True(Scenes.Click("StartGame"));
+		Host.Run(6);
+		return Content.Instance;
+	}
+
+	static string Saved(string name) { return Path.Combine(Host.PersistentDataPath, name); }
+
+	// Jobs 5 and 2: the room change and the save button write the slot; the menu lists it and its Load
+	// button brings back entities, saved values, the quest, interface states and the room.
+	[Fact]
+	public void ASavedGameContinuesFromTheSaveList()
+	{
+		var c = NewGame();
+		c.Sock.state = "washed";
+		c.HotDog_Ketchup.Integer = 3;
+		c.GetDressed.Activate(false);
+		c.MoneyAppIcon.visible = false;
+		Assert.True(Scenes.Click("Door_GirlRoom"));
+		Host.Run(10);
+		string slot = GameSettings.SaveGameSlot;
+		Assert.Equal("MallOutside", (string)c.CurrentRoom);
+		Assert.True(File.Exists(Saved(slot + ".save"))); // AutoSaveOnRoomChange
+		c.HotDog_Ketchup.Integer = 4;
+		Assert.True(Scenes.Click("Save"));
+		foreach (var ext in new[] { ".save", ".metasave", ".png" })
+			Assert.True(File.Exists(Saved(slot + ext)), ext);
+
+		Scenes.Boot();
+		var layout = Assert.Single(Object.FindObjectsOfType<SelectSlotLayout>());
+		Assert.Equal(slot, layout.slotName);
+		Assert.Equal("MallOutside", layout.info.currentRoom);
+		Assert.Equal("GetDressed", layout.info.activeQuest);
+		Assert.NotEqual("00:00:00", layout.SlotFulllPlaytime.text);
+		Scenes.Click(Scenes.ScreenPoint(layout.gameObject));
+		Host.Run(6);
+
+		c = Content.Instance;
+		Assert.Equal("MallOutside", (string)c.CurrentRoom);
+		Assert.Equal("washed", c.Sock.state);
+		Assert.Equal(4, c.HotDog_Ketchup.Integer);
+		Assert.Same(c.GetDressed, c.CurrentQuest);
+		Assert.False(c.MoneyAppIcon.visible);
+		Assert.Equal(1, c.TimesLoaded);
+		Assert.False(Content.InteractionLock || Content.isLoading);
+	}
+
+	// Job 3: the slot's delete button asks first; abort keeps the save, confirm removes its three files and the slot.
+	[Fact]
+	public void DeletingASlotRemovesItsFilesAndTheSlot()
+	{
+		NewGame();
+		Assert.True(Scenes.Click("Save"));
+		string slot = GameSettings.SaveGameSlot;
+		Scenes.Boot();
+		Assert.True(Scenes.Click("Delete"));
+		Assert.True(Scenes.Click("DeleteAbort"));
+		Assert.True(File.Exists(Saved(slot + ".metasave")));
+		Assert.True(Scenes.Click("Delete"));
+		Assert.True(Scenes.Click("DeleteConfirm"));
+		Assert.Empty(Directory.GetFiles(Host.PersistentDataPath));
+		Assert.Empty(Object.FindObjectsOfType<SelectSlotLayout>());
+	}
+
+	// Job 4: an unknown code clears the field; a known one lets the chosen slot start at its quest, in its room.
+	[Fact]
+	public void AQuestCodeStartsTheChosenSlotAtItsQuest()
+	{
+		Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "lv-save-" + Guid.NewGuid());
+		Scenes.Boot();
+		string quest = StartMenuScene.QuestCodes[0, 1];
+		// The start program's flow has no path from FlowStart to the quests yet: the code's quest is laid after it.
+		Host.RegisterScene("MasterScene", () =>
+		{
+			MasterScene.Build();
+			Scenes.Find("Content/Flow/" + quest).GetComponent<Quest>().Location = "GirlRoom";
+			Socket("Start", FlowConnector.ConnectionType.Output).Connected.Add(Socket(quest, FlowConnector.ConnectionType.Input));
+		});
+		var field = Scenes.Find("QuestCodeField").GetComponent<InputField>();
+		field.text = "NOPE";
+		Assert.True(Scenes.Click("QuestCodeSubmit"));
+		Assert.Equal("", field.text);
+		Assert.Null(Scenes.Find("QuestSlots"));
+
+		field.text = StartMenuScene.QuestCodes[0, 0];
+		Assert.True(Scenes.Click("QuestCodeSubmit"));
+		Assert.True(Scenes.Click("QuestSlot2"));
+		Assert.True(Scenes.Click("StartGame"));
+		Host.Run(8);
+
+		var c = Content.Instance;
+		Assert.Equal("2", GameSettings.SaveGameSlot);
+		Assert.True(c.GameStartedWithSkip && c.GameStarted);
+		Assert.Equal(quest, c.CurrentQuest.name);
+		Assert.Equal("GirlRoom", (string)c.CurrentRoom);
+	}
+
+	static FlowConnector Socket(string element, FlowConnector.ConnectionType direction)
+	{
+		var e = Scenes.Find("Content/Flow/" + element).GetComponent<FlowElement>();
+		var socket = new UnityEngine.GameObject(direction.ToString()).AddComponent<FlowConnector>();
+		socket.transform.SetParent(e.transform, false);
+		socket.Direction = direction;
+		(direction == FlowConnector.ConnectionType.Input ? e.Inputs : e.Outputs).Add(socket);
+		return socket;
+	}
+
+	// Job 5's rule: a save asked for while one is being written is refused; SaveWhenAllowed waits for it instead.
+	[Fact]
+	public void ASaveAskedForWhileSavingIsRefusedOrWaits()
+	{
+		var c = NewGame();
+		GameSettings.SaveGameSlot = "deferred";
+		SavingGameEvent nested = e => { c.Save("second"); c.SaveWhenAllowed(); };
+		Content.Saving += nested;
+		try { c.Save("first"); }
+		finally { Content.Saving -= nested; }
+		Assert.True(File.Exists(Saved("first.save")));
+		Assert.False(File.Exists(Saved("second.save")));
+		Assert.False(File.Exists(Saved("deferred.save")));
+		Host.Run(0.2f);
+		Assert.True(File.Exists(Saved("deferred.save")));
+	}
+
+	// The rule under every wait, task and load: a lock holds while any owner or stacked block holds it.
+	[Fact]
+	public void LockHoldsWhileAnyOwnerOrStackedBlockRemains()
+	{
+		var l = new Lock();
+		object a = new object(), b = l.Block();
+		l.Block(a);
+		l.Unblock(a);
+		Assert.True(l);
+		l.Unblock(new object()); // an owner that isn't blocking is tolerated
+		l.Unblock(b);
+		Assert.False(l);
+
+		l.StackedUnblock(); // more unblocks than blocks don't go below free
+		l.StackedBlock();
+		l.StackedBlock();
+		l.StackedUnblock();
+		Assert.True(l.IsLocked);
+		l.StackedUnblock();
+		Assert.False(l.IsLocked);
+
+		l.Block(a);
+		l.StackedBlock();
+		l.Free();
+		Assert.False(l);
+	}
+
+	// Save, Load and every room change read "Room_Part" as a close-up of the known room "Room".
+	[Fact]
+	public void CloseUpNamesFollowTheirRoom()
+	{
+		RoomContent.ByName.Clear();
+		RoomContent room = new RoomContent("PetShop"), part = new RoomContent("PetShop_Terrarium"), odd = new RoomContent("Shop_Front");
+		new RoomContent("PetShop_Seawater");
+		Assert.True(part.IsCloseUp);
+		Assert.Same(room, part.CloseUpOf);
+		Assert.False(room.IsCloseUp);
+		Assert.False(odd.IsCloseUp); // "Shop" is no room
+		Assert.Equal(new[] { "PetShop_Terrarium", "PetShop_Seawater" }, room.CloseUps);
+		Assert.Null((RoomContent)"Nowhere");
+		Assert.Null((RoomContent)(string)null);
+	}
+}
