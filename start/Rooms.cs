@@ -116,7 +116,9 @@ namespace LordaVel.Start
 			var dialogueBox = box.AddComponent<DialogueBox>();
 			var line = UI("ActiveDialogue", UI("Wrapper", box.transform, x, y, 440, 60).transform, x, y, 440, 60);
 			Label(entity.name + "Says", line.transform, x, y, "", 440, 60);
-			UI("Options", box.transform, x, y - 60, 440, 40).SetActive(false);
+			var options = UI("Options", box.transform, x, y - 80, 440, 80);
+			options.AddComponent<VerticalLayoutGroup>();
+			options.SetActive(false);
 			dialogueBox.OptionPrefab = Prefab(Button("Option", null, 0, 0, "", 440).gameObject);
 			// The scene's reference to its text, taken while the text is shown.
 			dialogueBox.TextLine.text = "";

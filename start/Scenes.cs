@@ -1,5 +1,4 @@
 // The scenes the game loads, built in code as Unity would load them, and the pointer as a player moves it.
-using System.Collections.Generic;
 using LordaVel;
 using UnityEngine;
 using UnityEngine.SceneManagement;

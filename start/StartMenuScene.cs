@@ -1,5 +1,4 @@
 // The StartMenu scene: new game, the save list, the quest code, credits, record and replay.
-using System.Collections.Generic;
 using LordaVel;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -82,6 +81,7 @@ namespace LordaVel.Start
 			code.LoadScreen.SetActive(false);
 
 			var replays = UI("Replays", buttons.transform, 640, 120, 400, 120).AddComponent<ReplayUIList>();
+			replays.gameObject.AddComponent<VerticalLayoutGroup>();
 			replays.LoadingSlider = bar;
 			var replayButton = Button("ReplayButton", null, 0, 0, "");
 			replayButton.gameObject.AddComponent<StartReplayButton>();

@@ -1,11 +1,305 @@
+using System;
+using System.IO;
 using System.Linq;
 using LordaVel;
+using LordaVel.Start;
 using UnityEngine;
 using UnityStandIn;
 using Xunit;
+using Object = UnityEngine.Object;
 
 public class WorldTests
 {
+	// A new game in the start room (GirlRoom), saving into a fresh folder.
+	static Content NewGame()
+	{
+		Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "lv-world-" + Guid.NewGuid());
+		Scenes.Boot();
+		Assert.True(Scenes.Click("StartGame"));
+		Host.Run(6);
+		return Content.Instance;
+	}
+
+	static Vector2 ScreenAt(Vector2 world)
+	{
+		Vector3 s = Camera.main.WorldToScreenPoint(world);
+		return new Vector2(s.x, s.y);
+	}
+
+	static bool Said(Content c, string action, string obj)
+	{
+		return c.History.Any(e => e.evt.Action == action && e.evt.Objects.Contains(obj));
+	}
+
+	// Job 6: a click on the floor walks the player round a barrier in it to the point.
+	[Fact]
+	public void AClickOnTheFloorWalksThePlayerAroundABarrier()
+	{
+		var c = NewGame();
+		var floor = (MovementArea)c.CurrentRoom.roomMovementArea;
+		floor.navMeshComponent.pathCount = 2;
+		floor.navMeshComponent.SetPath(1, Square(-3.5f, -4.2f, -2.5f, -2)); // a crate on the floor
+		floor.BakeNavMesh();
+		var player = c.PlayerEntity.entity.transform;
+		Assert.True(player.position.x < -5);
+
+		Scenes.Click(ScreenAt(new Vector2(0, -3)));
+		for (int i = 0; i < 120; i++)
+		{
+			Host.Step();
+			Assert.False(Mathf.Abs(player.position.x + 3) < 0.25f && Mathf.Abs(player.position.y + 3.1f) < 0.85f, "walked through the crate at " + player.position);
+		}
+		Assert.True(Vector2.Distance(player.position, new Vector2(0, -3)) < 0.3f);
+	}
+
+	// Job 7: a click on the door loads the room behind it and places the player at its door.
+	[Fact]
+	public void ADoorLoadsTheConnectedRoomAndPlacesThePlayerAtItsPortal()
+	{
+		var c = NewGame();
+		Assert.True(Scenes.Click("Door_GirlRoom"));
+		Host.Run(6);
+		Assert.Equal("MallOutside", (string)c.CurrentRoom);
+		Assert.Null(GameObject.Find("GirlRoom"));
+		Vector2 at = c.PlayerEntity.entity.transform.position, marker = GameObject.Find("Door_MallOutside").GetComponent<Entity>().marker.transform.position;
+		Assert.True(Vector2.Distance(at, marker) < 0.3f);
+		Assert.True(Said(c, "enter", "MallOutside"));
+	}
+
+	// Job 8: a click uses an object: the sock goes into the inventory, the drawer opens and its
+	// cover closes it, the wall switch lights the lamp it powers.
+	[Fact]
+	public void AClickPicksUpOpensClosesAndSwitches()
+	{
+		var c = NewGame();
+		Assert.True(Scenes.Click("Sock"));
+		Host.Run(4);
+		Assert.True(c.AnyInventoryContains(c.Sock));
+		Assert.Null(GameObject.Find("Sock"));
+
+		var drawer = GameObject.Find("Drawer_GirlRoom").GetComponent<Container>();
+		Assert.True(Scenes.Click("Drawer_GirlRoom"));
+		Host.Run(4);
+		Assert.True(drawer.IsOpen);
+		Assert.True(Scenes.Click("DrawerOpen"));
+		Host.Run(1);
+		Assert.False(drawer.IsOpen);
+
+		var light = GameObject.Find("GirlRoom/LampBed_GirlRoom/Light").GetComponent<SpriteRenderer>();
+		Assert.False(light.enabled);
+		Assert.True(Scenes.Click("SwitchLamp_GirlRoom"));
+		Host.Run(4);
+		Assert.True(c.SwitchLamp_GirlRoom.IsOn);
+		Assert.True(light.enabled);
+	}
+
+	// Job 25: the lamp's light follows its condition (the switch and the fuse box feeding it), and
+	// the idle event fires once the player did nothing for its time.
+	[Fact]
+	public void ALightFollowsItsConditionAndIdleFiresAfterItsTime()
+	{
+		var c = NewGame();
+		var light = GameObject.Find("GirlRoom/LampBed_GirlRoom/Light").GetComponent<SpriteRenderer>();
+		c.SwitchLamp_GirlRoom.SwitchOn();
+		Host.Step();
+		Assert.True(light.enabled);
+		c.Fusebox_GirlRoom.SwitchOff();
+		Host.Step();
+		Assert.False(light.enabled);
+
+		c.IdleEventTime = 3;
+		c.ResetIdleTime();
+		Host.Run(2.5f);
+		Assert.DoesNotContain(c.History, e => e.evt.Action == "idle");
+		Host.Run(1);
+		Assert.Contains(c.History, e => e.evt.Action == "idle");
+	}
+
+	// An object added to the current room as a scene sets it: an entity with a square collider.
+	static GameObject Thing(string name, float x, float y, float size = 1)
+	{
+		var go = new GameObject(name);
+		go.transform.SetParent(Content.Instance.CurrentRoom.transform, false);
+		go.transform.localPosition = new Vector3(x, y, -1);
+		go.AddComponent<SpriteRenderer>();
+		go.AddComponent<BoxCollider2D>().size = Vector2.one * size;
+		go.AddComponent<Entity>();
+		return go;
+	}
+
+	// A loose screw and the slot it snaps into.
+	static (Snapable, SnapTarget) ScrewAndSlot(string screwType, string slotType)
+	{
+		Snapable screw = null;
+		SnapTarget slot = null;
+		Host.Build(() =>
+		{
+			slot = Thing("ScrewSlot1_PetShop_Waterpump", 2, 2).AddComponent<DropArea>().gameObject.AddComponent<SnapTarget>();
+			slot.transform.localPosition = new Vector3(2, 2, 0); // behind what snaps on it
+			slot.SnapTypes.Add(slotType);
+			var go = Thing("Screw1_PetShop_Waterpump", -2, 2, 0.5f);
+			go.AddComponent<Rigidbody2D>();
+			screw = go.AddComponent<Snapable>();
+			screw.ignoreDepth = true;
+			screw.SnapTypes.Add(screwType);
+		});
+		Host.Step();
+		return (screw, slot);
+	}
+
+	// Job 10: a screw dragged onto its slot snaps in; dragging it off unsnaps it.
+	[Fact]
+	public void ADraggedObjectSnapsOnItsTargetAndUnsnapsWhenDraggedOff()
+	{
+		var c = NewGame();
+		var (screw, slot) = ScrewAndSlot("cross", "cross");
+		Scenes.Drag(ScreenAt(new Vector2(-2, 2)), ScreenAt(new Vector2(2, 2)));
+		Host.Run(1);
+		Assert.Same(slot, screw.SnappedTo);
+		Assert.Equal("ScrewSlot1_PetShop_Waterpump", c.Screw1_PetShop_Waterpump.snappedTo);
+		Assert.True(Said(c, "snap", "ScrewSlot1_PetShop_Waterpump"));
+
+		Scenes.Drag(ScreenAt(new Vector2(2, 2)), ScreenAt(new Vector2(-3, 0)));
+		Host.Run(1);
+		Assert.Null(screw.SnappedTo);
+		Assert.True(Said(c, "unsnap", "Screw1_PetShop_Waterpump"));
+		Assert.True(screw.transform.position.x < -2);
+	}
+
+	// A slot takes only a type it lists (any, if it lists none) and one object at a time; a refused
+	// drop is a "combine".
+	[Fact]
+	public void ASnapTargetRefusesATypeItDoesNotList()
+	{
+		var c = NewGame();
+		var (screw, slot) = ScrewAndSlot("cross", "hexagon");
+		Scenes.Drag(ScreenAt(new Vector2(-2, 2)), ScreenAt(new Vector2(2, 2)));
+		Host.Run(1);
+		Assert.Null(screw.SnappedTo);
+		Assert.True(Said(c, "combine", "ScrewSlot1_PetShop_Waterpump"));
+		Assert.False(Said(c, "snap", "ScrewSlot1_PetShop_Waterpump"));
+
+		screw.SnapTypes.Clear();
+		Assert.False(slot.CanSnap(screw));
+		slot.SnapTypes.Clear();
+		Assert.True(slot.CanSnap(screw));
+		slot.Snap(screw);
+		Assert.Same(screw, slot.SnappedHere);
+		Assert.False(slot.CanSnap(screw));
+	}
+
+	// Job 11: turning a dial a quarter writes its position into its saved value (and the value turns
+	// it back); a swipe of the tool in a slot past the swipe's end raises "use".
+	[Fact]
+	public void ASpinDialKeepsItsPositionAndASwipePastItsEndIsAUse()
+	{
+		var c = NewGame();
+		SpinDial dial = null;
+		SwipeGesture swipe = null;
+		Snapable tool = null;
+		Host.Build(() =>
+		{
+			dial = Thing("Guitar_GirlRoom", 0, 2, 3).AddComponent<SpinDial>();
+			dial.NumberOfPositions = 4;
+			dial.UsedVariable = "LampMirror_GirlRoom_usedLamp";
+			var slot = Thing("Printer_GirlRoom", -5, 2, 1.5f);
+			slot.AddComponent<DropArea>();
+			slot.AddComponent<SnapTarget>().LocalSnapPosition = new Vector3(0, 1.5f, 0);
+			swipe = slot.AddComponent<SwipeGesture>();
+			swipe.EnabledByAttachment = true;
+			swipe.SwipeVector = new Vector3(2, 0, 0);
+			swipe.AngleTolerance = 30;
+			tool = Thing("PaperCV", 5, 3, 0.5f).AddComponent<Snapable>();
+		});
+		Host.Step();
+
+		Vector2 from = ScreenAt(new Vector2(0, 3.2f));
+		Host.SetPointer(from, true);
+		Host.Step();
+		for (int i = 1; i <= 10; i++)
+		{
+			float a = (90 - 9 * i) * Mathf.Deg2Rad; // clockwise from the top to the right
+			Host.SetPointer(ScreenAt(new Vector2(1.2f * Mathf.Cos(a), 2 + 1.2f * Mathf.Sin(a))), true);
+			Host.Step();
+		}
+		Host.SetPointer(ScreenAt(new Vector2(1.2f, 2)), false);
+		Host.Step();
+		Assert.Equal(1, dial.CurrentPosition);
+		Assert.Equal(1, c.LampMirror_GirlRoom_usedLamp.Integer);
+		c.LampMirror_GirlRoom_usedLamp.Integer = 3;
+		Assert.Equal(3, dial.CurrentPosition);
+
+		swipe.entity.snapTarget.Snap(tool);
+		Scenes.Drag(ScreenAt(new Vector2(-5, 2)), ScreenAt(new Vector2(-2, 2)));
+		Assert.True(Said(c, "use", "Printer_GirlRoom"));
+	}
+
+	// A cord hung along the top of every room, kept with Content as the player is.
+	static Cord HangCord(Content c)
+	{
+		Cord cord = null;
+		Host.Build(() =>
+		{
+			var go = new GameObject("Cord");
+			go.transform.SetParent(c.transform, false);
+			cord = go.AddComponent<Cord>();
+			cord.SaveAsParasite = "CordAcrossTheRoom";
+			cord.start = new GameObject("Hook");
+			cord.end = new GameObject("Nail");
+			cord.start.transform.SetParent(go.transform, false);
+			cord.end.transform.SetParent(go.transform, false);
+			cord.start.transform.position = new Vector3(-4, 3, 0);
+			cord.end.transform.position = new Vector3(4, 3, 0);
+		});
+		Host.Step();
+		return cord;
+	}
+
+	// Job 24: a cord is built on entering a room; one cut keeps its place through a save and a load.
+	[Fact]
+	public void ACutCordKeepsItsStateThroughASaveAndALoad()
+	{
+		var c = NewGame();
+		var cord = HangCord(c);
+		Assert.True(Scenes.Click("Door_GirlRoom"));
+		Host.Run(6);
+		Assert.Equal(16, cord.GetState().elements.Count);
+		cord.CutAt(cord.transform.Find("Segment_5").position);
+		Host.Step();
+		Assert.Equal(1, cord.GetState().elements.Count(e => !e.isJoint) - 1); // the hook has none
+		Assert.True(Scenes.Click("Save"));
+
+		Scenes.Boot();
+		Scenes.Click(Scenes.ScreenPoint(Object.FindObjectOfType<SelectSlotLayout>().gameObject));
+		Host.Run(6);
+		cord = HangCord(Content.Instance);
+		Assert.True(Scenes.Click("Door_MallOutside"));
+		Host.Run(6);
+		var state = cord.GetState().elements;
+		Assert.Equal(16, state.Count);
+		Assert.False(state[5].isJoint);
+		Assert.True(state[4].isJoint && state[6].isJoint);
+		Assert.Null(cord.transform.Find("Segment_5").GetComponent<SpringJoint2D>());
+	}
+
+	// Job 20: the camera follows the player and stops at the room's edge.
+	[Fact]
+	public void TheCameraFollowsThePlayerInsideTheRoomsBounds()
+	{
+		var c = NewGame();
+		var cam = c.MainCamera;
+		cam.horizontal = new Vector2(-20, 20); // a room wider than the screen
+		cam.size = cam.size;
+		var player = c.PlayerEntity.entity.transform;
+		player.position = new Vector3(3, -3, 0);
+		Host.Run(5);
+		Assert.Equal(3, cam.transform.position.x, 1);
+		Assert.Equal(0, cam.transform.position.y, 1);
+		player.position = new Vector3(18, 4, 0);
+		Host.Run(10);
+		Assert.Equal(20 - 8.9f, cam.transform.position.x, 1);
+		Assert.Equal(0, cam.transform.position.y, 1);
+	}
 	static Vector2[] Square(float x0, float y0, float x1, float y1)
 	{
 		return new[] { new Vector2(x0, y0), new Vector2(x1, y0), new Vector2(x1, y1), new Vector2(x0, y1) };

@@ -1,0 +1,210 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using LordaVel;
+using LordaVel.Scripting;
+using LordaVel.Start;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandIn;
+using Xunit;
+using Task = LordaVel.Scripting.Task;
+
+public class ScriptingTests
+{
+	static Content NewGame()
+	{
+		Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "lv-scripting-" + Guid.NewGuid());
+		Scenes.Boot();
+		Scenes.Click("StartGame");
+		Host.Run(6);
+		return Content.Instance;
+	}
+
+	static string Says(string speaker) { return GameObject.Find(speaker + "Says").GetComponent<Text>().text; }
+
+	static Button[] Options() { return UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.name == "Option(Clone)").ToArray(); }
+
+	// A step that fails a frame after it starts (no task of the game fails on its own; Sequence and Parallel pass failures on).
+	class Fails : Task
+	{
+		public override bool needsWaiting { get { return true; } }
+		public override IEnumerator WaitForFinish(MonoBehaviour context, TaskDoneCallback done)
+		{
+			yield return null;
+			done(false, this);
+		}
+	}
+
+	// Job 15: Execute runs a script's sequence step by step in time, and a registered task's steps before its doAfter.
+	[Fact]
+	public void ExecuteRunsTheBulbFlickerInTimeAndPopupMobileBeforeItsDoAfter()
+	{
+		var content = NewGame();
+		ContentEntity bulb = content.BulbLampMirror_GirlRoom;
+		content.Execute("BreakBulbGirlsRoom");
+		Assert.True(content.SwitchLampMirror_GirlRoom.IsSwitchedOn);
+		Assert.True(bulb.IsSwitchedOn);
+		Host.Run(0.26f);
+		Assert.False(bulb.IsSwitchedOn);
+		Host.Run(0.15f);
+		Assert.True(bulb.IsSwitchedOn);
+		Host.Run(0.3f);
+		Assert.False(bulb.IsSwitchedOn);
+
+		// PopupMobile waits for the running dialogue to end, shows the phone and its toggle, then doAfter runs.
+		content.MobileToggle.visible = false;
+		Scenes.Click("Father");
+		Host.Run(2);
+		bool? shownAtDoAfter = null;
+		content.Execute("PopupMobile", () => shownAtDoAfter = content.MobileDialogue.visible && content.MobileToggle.visible);
+		Host.Run(1);
+		Assert.Null(shownAtDoAfter);
+		content.CancelAllDialogues();
+		Host.Run(0.5f);
+		Assert.True(shownAtDoAfter);
+	}
+
+	// Job 12: an event reaches the first matching active listener; a FlowCondition gates it; its quest activates,
+	// which activates the listener nested in it, whose own quest then takes over and the first one finishes.
+	[Fact]
+	public void AnEventPlaysTheFirstMatchingActiveListenerOnceItsConditionHolds()
+	{
+		var content = NewGame();
+		Quest outer = null, inner = null;
+		Host.Build(() =>
+		{
+			var gated = new GameObject("Gated");
+			gated.transform.SetParent(content.Flow.transform, false);
+			gated.AddComponent<FlowElement>();
+			outer = gated.AddComponent<Quest>();
+			gated.AddComponent<EventListener>().Event = new GameEvent("use", "Father");
+			gated.AddComponent<FlowCondition>().Key = 6; // StartMyraBed_HouseIndoors.IsEnabled
+			var nested = new GameObject("Nested");
+			nested.transform.SetParent(gated.transform, false);
+			nested.AddComponent<FlowElement>();
+			inner = nested.AddComponent<Quest>();
+			nested.AddComponent<EventListener>().Event = new GameEvent("use", "Father");
+		});
+		Host.Step();
+		content.StartMyraBed_HouseIndoors.IsEnabled = false;
+		int played = 0;
+		new GameEvent("use", "Father").Trigger(() => played++);
+		Host.Run(0.5f);
+		Assert.Equal(0, played);
+		Assert.False(outer.started);
+
+		content.StartMyraBed_HouseIndoors.IsEnabled = true;
+		new GameEvent("use", "Father").Trigger(() => played++);
+		Host.Run(0.5f);
+		Assert.Equal(1, played);
+		Assert.Same(outer, Quest.ActiveQuest);
+		Assert.False(inner.started);
+
+		new GameEvent("use", "Father").Trigger(() => played++);
+		Host.Run(0.5f);
+		Assert.Equal(2, played);
+		Assert.Same(inner, Quest.ActiveQuest);
+		Assert.True(outer.finished);
+	}
+
+	// Job 13 (and the flow instructions a line runs): Father's line is typed and skipped by clicks, Serena's
+	// options are offered in sort order, the chosen one is said and runs its instructions, Father answers, DialogueEnded.
+	[Fact]
+	public void TalkingToFatherOffersSerenasOptionsAndFollowsTheChosenOne()
+	{
+		var content = NewGame();
+		int instructed = 0;
+		content._FlowInstructions[900] = () => instructed++;
+		GameObject.Find("Serena_SleptBadly").AddComponent<FlowInstructions>().Key = 900;
+		Dialogue ended = null;
+		DialogueEndedEvent onEnd = e => ended = e.dialogue;
+		DialogueUI.DialogueEnded += onEnd;
+		try
+		{
+			Scenes.Click("Father");
+			Host.Run(1.5f);
+			Assert.True(DialogueUI.IsRunning);
+			Assert.StartsWith("Guten", Says("Father"));
+			Assert.NotEqual("Guten Morgen, Serena! Gut geschlafen?", Says("Father"));
+			Assert.Empty(Options());
+			Scenes.Click(new Vector2(640, 650)); // skips the typing, then the wait after the line
+			Scenes.Click(new Vector2(640, 650));
+			Host.Step();
+			var options = Options();
+			Assert.Equal(new[] { "Ja, richtig gut!", "Geht so. Ich bin noch müde." }, options.Select(b => b.GetComponentInChildren<Text>().text));
+
+			Scenes.Click(Scenes.ScreenPoint(options[1].gameObject));
+			Host.Run(1.5f);
+			Assert.Equal("Geht so. Ich bin noch müde.", Says("Serena"));
+			Assert.Empty(Options());
+			Host.Run(3);
+			Assert.Equal(1, instructed);
+			Assert.Equal("Dann trink erst mal einen Kaffee.", Says("Father"));
+			Assert.Null(ended);
+			Host.Run(3);
+			Assert.Equal("TalkToFather", ended.name);
+			Assert.False(DialogueUI.IsRunning);
+		}
+		finally
+		{
+			DialogueUI.DialogueEnded -= onEnd;
+		}
+	}
+
+	// The rules under every script: a sequence stops at a failed step and reports it; a parallel group ends when
+	// all its members have, or at once, failed, when one fails.
+	[Fact]
+	public void SequenceStopsAtAFailedStepAndParallelWaitsForAll()
+	{
+		var content = NewGame();
+		bool? ok = null;
+		Task reported = null;
+		bool ranAfter = false;
+		var fails = ScriptableObject.CreateInstance<Fails>();
+		(-Seconds.Wait(0.2) - fails - Run.Function(() => ranAfter = true)).Run(content, (s, t) => { ok = s; reported = t; });
+		Host.Run(0.5f);
+		Assert.False(ok);
+		Assert.Same(fails, reported);
+		Assert.False(ranAfter);
+
+		ok = null;
+		(+Seconds.Wait(0.2) + Seconds.Wait(0.6)).Run(content, (s, t) => ok = s);
+		Host.Run(0.4f);
+		Assert.Null(ok);
+		Host.Run(0.3f);
+		Assert.True(ok);
+
+		ok = null;
+		(+Seconds.Wait(5) + ScriptableObject.CreateInstance<Fails>()).Run(content, (s, t) => ok = s);
+		Host.Run(0.2f);
+		Assert.False(ok);
+	}
+
+	// Skip mode (Quest.SkipTill, Content.Skip): waits block nothing and spoken lines end at once; a dialogue's end leaves it.
+	[Fact]
+	public void SkipModeDropsWaitsAndEndsLinesAtOnce()
+	{
+		var content = NewGame();
+		var line = SpokenLine.ById["Serena_SleptWell"];
+		bool said = false;
+		content.Wait(2);
+		DialogueUI.Instance.PlayLine(line, () => said = true);
+		Host.Run(1);
+		Assert.True(Content.FlowLock.IsLocked);
+		Assert.False(said);
+		Host.Run(5);
+		Assert.False(Content.FlowLock.IsLocked);
+		Assert.True(said);
+
+		content.Skip();
+		said = false;
+		content.Wait(2);
+		DialogueUI.Instance.PlayLine(line, () => said = true);
+		Assert.False(Content.FlowLock.IsLocked);
+		Assert.True(said);
+		content.CancelAllDialogues();
+		Assert.False(content.InSkipMode);
+	}
+}
