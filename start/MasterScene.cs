@@ -40,6 +40,10 @@ namespace LordaVel.Start
 				quest.AddComponent<FlowElement>();
 				quest.AddComponent<Quest>();
 			}
+			// The story's first quest follows the start: it is where a quest code's skip leads.
+			var first = Find("Content/Flow/GetDressed").GetComponent<Quest>();
+			first.Location = "GirlRoom";
+			Rooms.Socket(start.GetComponent<FlowElement>(), FlowConnector.ConnectionType.Output).Connected.Add(Rooms.Socket(first.GetComponent<FlowElement>(), FlowConnector.ConnectionType.Input));
 			new GameObject("DefaultPhrases").transform.SetParent(contentGO.transform, false);
 
 			Interface(content);
@@ -108,10 +112,10 @@ namespace LordaVel.Start
 			mobileToggle.gameObject.AddComponent<UIElement>();
 			mobileToggle.onClick.AddListener(() => phone.visible = !phone.visible);
 
-			var back = Button("CloseupBack", ui, 640, 40, "Zurück", 160);
-			back.gameObject.AddComponent<UIElement>();
-			back.gameObject.AddComponent<ReturnFromCloseupButton>();
-			back.gameObject.SetActive(false);
+			// The close-up's return button: its element shows only in close-ups.
+			var back = UI("CloseupReturn", ui, 640, 40, 0, 0);
+			Button("CloseupBack", back.transform, 640, 40, "Zurück", 160).gameObject.AddComponent<UIElement>();
+			back.AddComponent<ReturnFromCloseupButton>();
 
 			Button("Save", ui, 60, 680, "Speichern", 100).gameObject.AddComponent<SaveButton>();
 			Button("Menu", ui, 180, 680, "Menü", 100).gameObject.AddComponent<QuitToMenu>().menuScene = "StartMenu";

@@ -14,6 +14,7 @@ namespace LordaVel.Start
 		{
 			Host.RegisterScene("GirlRoom", GirlRoom);
 			Host.RegisterScene("MallOutside", MallOutside);
+			Host.RegisterScene("GirlRoom_Fusebox", () => Room("GirlRoom_Fusebox"));
 		}
 
 		static void GirlRoom()
@@ -36,6 +37,9 @@ namespace LordaVel.Start
 			open.AddComponent<SpriteRenderer>();
 			open.AddComponent<BoxCollider2D>().size = new Vector2(1.5f, 1);
 			open.AddComponent<Cover>().Target = drawer.name;
+
+			// The fusebox opens its close-up.
+			Portal(Thing("Fusebox_GirlRoom", room, -7.8f, 1.5f, 0.8f, 1, -7, -2.5f), "GirlRoom_Fusebox");
 
 			// The wall switch lights the bed lamp.
 			Thing("SwitchLamp_GirlRoom", room, 4.5f, 0.5f, 0.4f, 0.6f, 4.5f, -2).AddComponent<Switch>();
@@ -158,7 +162,7 @@ namespace LordaVel.Start
 		}
 
 		// A line of a dialogue, followed by the next lines (several: options).
-		static FlowElement Line(FlowElement dialogue, string spokenLineId, int sortOrder, params FlowElement[] next)
+		public static FlowElement Line(FlowElement dialogue, string spokenLineId, int sortOrder, params FlowElement[] next)
 		{
 			var line = new GameObject(spokenLineId).AddComponent<FlowElement>();
 			line.transform.SetParent(dialogue.transform, false);
@@ -175,7 +179,7 @@ namespace LordaVel.Start
 			return line;
 		}
 
-		static FlowConnector Socket(FlowElement element, FlowConnector.ConnectionType direction)
+		public static FlowConnector Socket(FlowElement element, FlowConnector.ConnectionType direction)
 		{
 			var socket = new GameObject(direction.ToString()).AddComponent<FlowConnector>();
 			socket.transform.SetParent(element.transform, false);

@@ -10,7 +10,7 @@ namespace LordaVel.Start
 	public static class StartMenuScene
 	{
 		/// <summary>The codes EnterQuestCode knows: code, quest.</summary>
-		public static readonly string[,] QuestCodes = { { "KLEID", "GetDressed" }, { "HANDY", "GetPhone" } };
+		public static readonly string[,] QuestCodes = { { "KLEID", "GetDressed" } };
 
 		public static void Build()
 		{

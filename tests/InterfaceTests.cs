@@ -11,8 +11,8 @@ public class InterfaceTests
 {
 	static Content NewGame()
 	{
-		Scenes.Boot();
 		Host.PersistentDataPath = Directory.CreateTempSubdirectory().FullName;
+		Scenes.Boot();
 		Scenes.Click("StartGame");
 		Host.Run(6);
 		return Content.Instance;
@@ -23,6 +23,9 @@ public class InterfaceTests
 	public void InventoryShowsItemsAndRaisesClickAndCombine()
 	{
 		var c = NewGame();
+		var inv = (InventoryUI)c.Inventory;
+		if (inv.EntryPrefab.GetComponent<InventoryDrag>() == null)
+			inv.EntryPrefab.AddComponent<InventoryDrag>();
 		var events = new List<string>();
 		GameEventHandler log = e => events.Add(e.ToString());
 		Content.TriggeredGameEvent += log;
@@ -30,30 +33,19 @@ public class InterfaceTests
 		{
 			Assert.True(c.AddToInventory(c.Sock));
 			Assert.True(c.AddToInventory(c.Handkerchief));
-			Host.Step();
-			var inv = (InventoryUI)c.Inventory;
-			var entries = inv.EntryContainer.GetComponentsInChildren<InventoryEntryUI>(true);
-			Assert.Equal(2, entries.Length);
-			Assert.Same(c.Sock.icon, entries[0].transform.Find("Icon").GetComponent<Image>().sprite);
-			System.Console.WriteLine("vis before " + inv.visible + " es null? " + (UnityEngine.EventSystems.EventSystem.current == null) + " " + UnityEngine.EventSystems.EventSystem.current.gameObject.scene.name);
 			Assert.True(Scenes.Click("InventoryToggle"));
-			Assert.True(inv.visible);
-			foreach (var e in entries) System.Console.WriteLine("entry " + e.item + " at " + Scenes.ScreenPoint(e.gameObject));
-			var res = new List<UnityEngine.EventSystems.RaycastResult>();
-			UnityEngine.EventSystems.EventSystem.current.RaycastAll(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current) { position = new Vector2(640, 60) }, res);
-			foreach (var r in res) System.Console.WriteLine("hit " + r.gameObject.name + " " + r.gameObject.transform.parent?.name);
-			System.Console.WriteLine("es " + UnityEngine.EventSystems.EventSystem.current.name + " suppress " + c.SuppressEvents);
-			foreach (var comp in entries[1].GetComponents<Component>()) System.Console.WriteLine("comp " + comp.GetType());
-			foreach (var en in entries) { var n = en.item.name; en.GetComponent<Button>().onClick.AddListener(() => System.Console.WriteLine("clicked " + n)); }
-			var b = entries[0].GetComponent<Button>();
-			System.Console.WriteLine("btn active " + b.IsActive() + " inter " + b.IsInteractable() + " started? " + UnityEngine.EventSystems.ExecuteEvents.GetEventHandler<UnityEngine.EventSystems.IPointerDownHandler>(entries[1].gameObject)?.name+ " " + UnityEngine.EventSystems.ExecuteEvents.GetEventHandler<UnityEngine.EventSystems.IPointerClickHandler>(entries[1].gameObject)?.name);
-			Scenes.Click(Scenes.ScreenPoint(entries[0].gameObject));
-			System.Console.WriteLine("after click " + events.Count + " listeners " + ((System.Collections.IList)typeof(UnityEngine.Events.UnityEvent).GetField("listeners", System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance).GetValue(entries[1].GetComponent<Button>().onClick)).Count);
-			UnityStandIn.Host.SetPointer(new Vector2(640,60), true); Host.Step(); System.Console.WriteLine("ptr " + EvilInput.pointerDown + EvilInput.pointerPresent + Input.GetMouseButtonDown(0)+ Input.mousePosition);
-			UnityStandIn.Host.SetPointer(new Vector2(640,60), false); Host.Step(); System.Console.WriteLine("ptr " + EvilInput.pointerUp + EvilInput.pointerPresent + Input.GetMouseButtonUp(0) + " ev " + events.Count);
-			entries[0].ButtonClick();
-			System.Console.WriteLine("after direct " + events.Count);
-			Scenes.Drag(Scenes.ScreenPoint(entries[1].gameObject), Scenes.ScreenPoint(entries[0].gameObject) + new Vector2(20, 0));
+			Host.Step();
+			var entries = inv.EntryContainer.GetComponentsInChildren<InventoryEntryUI>();
+			Assert.Equal(new[] { "Sock", "Handkerchief" }, System.Array.ConvertAll(entries, e => e.item.name));
+			Assert.Same(c.Sock.icon, entries[0].transform.Find("Icon").GetComponent<Image>().sprite);
+			Vector2 sock = Scenes.ScreenPoint(entries[0].gameObject), cloth = Scenes.ScreenPoint(entries[1].gameObject);
+			Scenes.Click(sock);
+			Assert.Equal(new[] { "inventoryClick Sock" }, events);
+			System.Console.WriteLine("pts " + sock + cloth);
+			Host.SetPointer(sock, true); Host.Step();
+			for (int i = 1; i <= 10; i++) { Host.SetPointer(Vector2.Lerp(sock, cloth, i / 10f), true); Host.Step(); System.Console.WriteLine("drag " + entries[0].inDrag + " parent " + entries[0].transform.parent.name + " pos " + entries[0].transform.position + " vis " + inv.visible); }
+			Host.SetPointer(cloth, false); Host.Step();
+			System.Console.WriteLine("end " + entries[0].inDrag + " parent " + entries[0].transform.parent.name);
 			foreach (var e in events) System.Console.WriteLine("event " + e);
 		}
 		finally

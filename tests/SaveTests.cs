@@ -84,13 +84,6 @@ public class SaveTests
 		Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "lv-save-" + Guid.NewGuid());
 		Scenes.Boot();
 		string quest = StartMenuScene.QuestCodes[0, 1];
-		// The start program's flow has no path from FlowStart to the quests yet: the code's quest is laid after it.
-		Host.RegisterScene("MasterScene", () =>
-		{
-			MasterScene.Build();
-			Scenes.Find("Content/Flow/" + quest).GetComponent<Quest>().Location = "GirlRoom";
-			Socket("Start", FlowConnector.ConnectionType.Output).Connected.Add(Socket(quest, FlowConnector.ConnectionType.Input));
-		});
 		var field = Scenes.Find("QuestCodeField").GetComponent<InputField>();
 		field.text = "NOPE";
 		Assert.True(Scenes.Click("QuestCodeSubmit"));
@@ -108,16 +101,6 @@ public class SaveTests
 		Assert.True(c.GameStartedWithSkip && c.GameStarted);
 		Assert.Equal(quest, c.CurrentQuest.name);
 		Assert.Equal("GirlRoom", (string)c.CurrentRoom);
-	}
-
-	static FlowConnector Socket(string element, FlowConnector.ConnectionType direction)
-	{
-		var e = Scenes.Find("Content/Flow/" + element).GetComponent<FlowElement>();
-		var socket = new UnityEngine.GameObject(direction.ToString()).AddComponent<FlowConnector>();
-		socket.transform.SetParent(e.transform, false);
-		socket.Direction = direction;
-		(direction == FlowConnector.ConnectionType.Input ? e.Inputs : e.Outputs).Add(socket);
-		return socket;
 	}
 
 	// Job 5's rule: a save asked for while one is being written is refused; SaveWhenAllowed waits for it instead.

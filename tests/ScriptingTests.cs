@@ -153,6 +153,95 @@ public class ScriptingTests
 		}
 	}
 
+	// Job 14: a quiz on the QuizUI shows the question and its answers, judges a wrong answer, explains, asks the
+	// next question, judges a right answer and ends with the dialogue's callback.
+	[Fact]
+	public void AQuizJudgesAWrongAndARightAnswerExplainsAndMovesOn()
+	{
+		var content = NewGame();
+		QuizUI quiz = null;
+		Dialogue dialogue = null;
+		FlowElement right2 = null;
+		Host.Build(() =>
+		{
+			var canvas = Scenes.Canvas("QuizUI", content.transform, 30);
+			quiz = canvas.AddComponent<QuizUI>();
+			canvas.AddComponent<AudioSource>();
+			var question = Scenes.Label("Question", canvas.transform, 640, 600, "").gameObject;
+			quiz.QuestionUI = question.AddComponent<QuizQuestionUI>();
+			quiz.AnswerButtons = new[] { 400, 880 }.Select(x => Scenes.Button("Answer" + x, canvas.transform, x, 400, "").gameObject.AddComponent<QuizAnswerButton>()).ToArray();
+			var explanation = Scenes.UI("Explanation", canvas.transform, 640, 360, 1280, 720);
+			quiz.ExplainerUI = explanation.AddComponent<QuizExplanation>();
+			quiz.ExplainerUI.ExplainerLabel = Scenes.Label("ExplainerText", explanation.transform, 640, 400, "");
+			quiz.ExplainerUI.RightAnswerIndicator = Scenes.UI("Right", explanation.transform, 640, 500);
+			quiz.ExplainerUI.WrongAnswerIndicator = Scenes.UI("Wrong", explanation.transform, 640, 500);
+			quiz.ActiveInQuestion = new[] { question, quiz.AnswerButtons[0].gameObject, quiz.AnswerButtons[1].gameObject };
+			quiz.ActiveInExplainer = new[] { explanation };
+			canvas.SetActive(false);
+
+			var quizFlow = new GameObject("LightQuiz");
+			quizFlow.transform.SetParent(content.Flow.transform, false);
+			dialogue = quizFlow.AddComponent<Dialogue>();
+			dialogue.UIName = "QuizUI";
+			var d = quizFlow.AddComponent<FlowElement>();
+			right2 = Rooms.Line(d, "Quiz_Light_Answer_LED", 0);
+			var second = Rooms.Line(d, "Quiz_Light_Question", 0, right2, Rooms.Line(d, "Quiz_Light_Answer_Bulb", 0));
+			var explainer = Rooms.Line(d, "Quiz_Light_Explainer", 0, second);
+			FlowElement right1 = Rooms.Line(d, "Quiz_Light_Answer_LED", 0, explainer), wrong1 = Rooms.Line(d, "Quiz_Light_Answer_Bulb", 0, explainer);
+			Rooms.Socket(d, FlowConnector.ConnectionType.Input).Connected.Add(Rooms.Line(d, "Quiz_Light_Question", 0, right1, wrong1).Inputs[0]);
+			right1.GetComponent<DialogueLine>().SetString("CorrectAnswer", "true");
+			right2.GetComponent<DialogueLine>().SetString("CorrectAnswer", "true");
+		});
+		content.DialogueInterface["QuizUI"] = quiz;
+		bool ended = false;
+		dialogue.Play(() => ended = true);
+		Host.Run(2.5f);
+		Assert.Equal("Welche Lampe braucht am wenigsten Strom für das gleiche Licht?", quiz.QuestionUI.text);
+		Assert.Equal(new[] { "Die LED-Lampe", "Die Glühbirne" }, quiz.AnswerButtons.Select(b => b.text));
+
+		Scenes.Click("Answer880");
+		Host.Run(1);
+		Assert.True(quiz.AnswerButtons[1].GetComponent<Image>().color.g < 0.2f); // red
+		Assert.True(quiz.ExplainerUI.WrongAnswerIndicator.activeSelf);
+		Assert.False(quiz.ExplainerUI.RightAnswerIndicator.activeSelf);
+		Assert.StartsWith("Eine LED", quiz.ExplainerUI.ExplainerText);
+		Assert.False(quiz.QuestionUI.shown);
+
+		Scenes.Click(new Vector2(640, 200));
+		Assert.True(quiz.QuestionUI.shown);
+		Assert.Same(right2.GetComponent<DialogueLine>(), quiz.AnswerButtons[0].currentLine);
+		Scenes.Click("Answer400");
+		Host.Run(0.2f);
+		Assert.False(ended);
+		Host.Run(1);
+		Assert.True(quiz.AnswerButtons[0].GetComponent<Image>().color.r < 0.2f); // green
+		Assert.True(ended);
+		Assert.False(quiz.visible);
+	}
+
+	// Job 21: a hint shown by a task (its doAfter runs) stays through other events and hides after its own.
+	[Fact]
+	public void ATutorialHintShownByATaskHidesAfterItsEvent()
+	{
+		var content = NewGame();
+		Tutorial hint = null;
+		Host.Build(() =>
+		{
+			hint = Scenes.Label("TalkHint", content.transform.Find("UI"), 640, 500, "Sprich mit Papa!").gameObject.AddComponent<Tutorial>();
+			hint.DisableAfterEvent = new GameEvent("talkTo", "Father");
+		});
+		content.InterfaceElement["TalkHint"] = hint;
+		Assert.False(hint.visible);
+		bool doneShown = false;
+		content.Await(hint.DoShow, () => doneShown = hint.visible); // an instant task ends at once
+		Assert.True(doneShown);
+		new GameEvent("use", "Sock").Trigger();
+		Assert.True(hint.visible);
+		Scenes.Click("Father");
+		Host.Run(1);
+		Assert.False(hint.gameObject.activeSelf);
+	}
+
 	// The rules under every script: a sequence stops at a failed step and reports it; a parallel group ends when
 	// all its members have, or at once, failed, when one fails.
 	[Fact]

@@ -52,11 +52,21 @@ public class WorldTests
 		Assert.True(Vector2.Distance(player.position, new Vector2(0, -3)) < 0.3f);
 	}
 
-	// Job 7: a click on the door loads the room behind it and places the player at its door.
+	// Job 7: a close-up opens over its room and its return button goes back; a click on the door
+	// loads the room behind it and places the player at its door.
 	[Fact]
-	public void ADoorLoadsTheConnectedRoomAndPlacesThePlayerAtItsPortal()
+	public void ACloseUpReturnsToItsRoomAndADoorPlacesThePlayerInTheNext()
 	{
 		var c = NewGame();
+		Assert.True(Scenes.Click("Fusebox_GirlRoom"));
+		Host.Run(6);
+		Assert.Equal("GirlRoom_Fusebox", (string)c.CurrentRoom);
+		Assert.NotNull(GameObject.Find("GirlRoom"));
+		Assert.True(Scenes.Click("CloseupBack"));
+		Host.Run(4);
+		Assert.Equal("GirlRoom", (string)c.CurrentRoom);
+		Assert.Null(GameObject.Find("GirlRoom_Fusebox"));
+
 		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(6);
 		Assert.Equal("MallOutside", (string)c.CurrentRoom);
@@ -266,7 +276,7 @@ public class WorldTests
 		Assert.Equal(16, cord.GetState().elements.Count);
 		cord.CutAt(cord.transform.Find("Segment_5").position);
 		Host.Step();
-		Assert.Equal(1, cord.GetState().elements.Count(e => !e.isJoint) - 1); // the hook has none
+		Assert.Equal(2, cord.GetState().elements.Count(e => !e.isJoint)); // the cut and the hook
 		Assert.True(Scenes.Click("Save"));
 
 		Scenes.Boot();

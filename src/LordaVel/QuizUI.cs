@@ -323,7 +323,7 @@ namespace LordaVel
 				return;
 			}
 
-			if((string)newLine.speakerEntity == ExplainerSpeaker) {
+			if(newLine.line.speaker == ExplainerSpeaker) {
 				foreach(var x in ActiveInExplainer) {
 					x.SetActive(true);
 				}
