@@ -41,11 +41,12 @@ public class InterfaceTests
 			Vector2 sock = Scenes.ScreenPoint(entries[0].gameObject), cloth = Scenes.ScreenPoint(entries[1].gameObject);
 			Scenes.Click(sock);
 			Assert.Equal(new[] { "inventoryClick Sock" }, events);
-			System.Console.WriteLine("pts " + sock + cloth);
-			Host.SetPointer(sock, true); Host.Step();
-			for (int i = 1; i <= 10; i++) { Host.SetPointer(Vector2.Lerp(sock, cloth, i / 10f), true); Host.Step(); System.Console.WriteLine("drag " + entries[0].inDrag + " parent " + entries[0].transform.parent.name + " pos " + entries[0].transform.position + " vis " + inv.visible); }
-			Host.SetPointer(cloth, false); Host.Step();
-			System.Console.WriteLine("end " + entries[0].inDrag + " parent " + entries[0].transform.parent.name);
+			// Dragged out of the row, the sock lets the others close up; it is dropped where the handkerchief is then.
+			Host.SetPointer(sock, true);
+			Host.Step();
+			Host.SetPointer(sock + new Vector2(0, 20), true);
+			Host.Run(0.1f);
+			Scenes.Drag(sock + new Vector2(0, 20), Scenes.ScreenPoint(entries[1].gameObject));
 			foreach (var e in events) System.Console.WriteLine("event " + e);
 		}
 		finally

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -82,7 +83,8 @@ namespace UnityStandIn
 			SceneManager.Progress();
 			Input.Advance();
 			Physics2D.SendTriggerMessages();
-			var components = Component._all.ToArray();
+			// The EventSystem updates first, as Unity's default script execution order (-1000) has it.
+			var components = Component._all.OrderBy(c => c is UnityEngine.EventSystems.EventSystem ? 0 : 1).ToArray();
 			foreach (var c in components) Messages.Start(c);
 			foreach (var c in components)
 			{
