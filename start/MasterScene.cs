@@ -90,6 +90,7 @@ namespace LordaVel.Start
 			entry.AddComponent<InventoryEntryUI>();
 			entry.AddComponent<Image>();
 			entry.AddComponent<Button>();
+			entry.AddComponent<InventoryDrag>();
 			UI("Icon", entry.transform, 0, 0, 70, 70).AddComponent<Image>().raycastTarget = false;
 			inventory.EntryPrefab = Prefab(entry);
 			var toggle = Button("InventoryToggle", ui, 1220, 60, "Tasche", 100, 60);

@@ -9,16 +9,6 @@ using Object = UnityEngine.Object;
 
 public class SaveTests
 {
-	// A new game in the start room, saving into a fresh folder.
-	static Content NewGame()
-	{
-		Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "lv-save-" + Guid.NewGuid());
-		Scenes.Boot();
-		Assert.True(Scenes.Click("StartGame"));
-		Host.Run(6);
-		return Content.Instance;
-	}
-
 	static string Saved(string name) { return Path.Combine(Host.PersistentDataPath, name); }
 
 	// Jobs 5 and 2: the room change and the save button write the slot; the menu lists it and its Load
@@ -26,7 +16,7 @@ public class SaveTests
 	[Fact]
 	public void ASavedGameContinuesFromTheSaveList()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		c.Sock.state = "washed";
 		c.HotDog_Ketchup.Integer = 3;
 		c.GetDressed.Activate(false);
@@ -64,7 +54,7 @@ public class SaveTests
 	[Fact]
 	public void DeletingASlotRemovesItsFilesAndTheSlot()
 	{
-		NewGame();
+		TestGame.NewGame();
 		Assert.True(Scenes.Click("Save"));
 		string slot = GameSettings.SaveGameSlot;
 		Scenes.Boot();
@@ -107,7 +97,7 @@ public class SaveTests
 	[Fact]
 	public void ASaveAskedForWhileSavingIsRefusedOrWaits()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		GameSettings.SaveGameSlot = "deferred";
 		SavingGameEvent nested = e => { c.Save("second"); c.SaveWhenAllowed(); };
 		Content.Saving += nested;

@@ -13,15 +13,6 @@ using Task = LordaVel.Scripting.Task;
 
 public class ScriptingTests
 {
-	static Content NewGame()
-	{
-		Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "lv-scripting-" + Guid.NewGuid());
-		Scenes.Boot();
-		Scenes.Click("StartGame");
-		Host.Run(6);
-		return Content.Instance;
-	}
-
 	static string Says(string speaker) { return GameObject.Find(speaker + "Says").GetComponent<Text>().text; }
 
 	static Button[] Options() { return UnityEngine.Object.FindObjectsOfType<Button>().Where(b => b.name == "Option(Clone)").ToArray(); }
@@ -41,7 +32,7 @@ public class ScriptingTests
 	[Fact]
 	public void ExecuteRunsTheBulbFlickerInTimeAndPopupMobileBeforeItsDoAfter()
 	{
-		var content = NewGame();
+		var content = TestGame.NewGame();
 		ContentEntity bulb = content.BulbLampMirror_GirlRoom;
 		content.Execute("BreakBulbGirlsRoom");
 		Assert.True(content.SwitchLampMirror_GirlRoom.IsSwitchedOn);
@@ -71,7 +62,7 @@ public class ScriptingTests
 	[Fact]
 	public void AnEventPlaysTheFirstMatchingActiveListenerOnceItsConditionHolds()
 	{
-		var content = NewGame();
+		var content = TestGame.NewGame();
 		Quest outer = null, inner = null;
 		Host.Build(() =>
 		{
@@ -114,7 +105,7 @@ public class ScriptingTests
 	[Fact]
 	public void TalkingToFatherOffersSerenasOptionsAndFollowsTheChosenOne()
 	{
-		var content = NewGame();
+		var content = TestGame.NewGame();
 		int instructed = 0;
 		content._FlowInstructions[900] = () => instructed++;
 		GameObject.Find("Serena_SleptBadly").AddComponent<FlowInstructions>().Key = 900;
@@ -158,7 +149,7 @@ public class ScriptingTests
 	[Fact]
 	public void AQuizJudgesAWrongAndARightAnswerExplainsAndMovesOn()
 	{
-		var content = NewGame();
+		var content = TestGame.NewGame();
 		QuizUI quiz = null;
 		Dialogue dialogue = null;
 		FlowElement right2 = null;
@@ -223,7 +214,7 @@ public class ScriptingTests
 	[Fact]
 	public void ATutorialHintShownByATaskHidesAfterItsEvent()
 	{
-		var content = NewGame();
+		var content = TestGame.NewGame();
 		Tutorial hint = null;
 		Host.Build(() =>
 		{
@@ -247,7 +238,7 @@ public class ScriptingTests
 	[Fact]
 	public void SequenceStopsAtAFailedStepAndParallelWaitsForAll()
 	{
-		var content = NewGame();
+		var content = TestGame.NewGame();
 		bool? ok = null;
 		Task reported = null;
 		bool ranAfter = false;
@@ -275,7 +266,7 @@ public class ScriptingTests
 	[Fact]
 	public void SkipModeDropsWaitsAndEndsLinesAtOnce()
 	{
-		var content = NewGame();
+		var content = TestGame.NewGame();
 		var line = SpokenLine.ById["Serena_SleptWell"];
 		bool said = false;
 		content.Wait(2);

@@ -1,8 +1,4 @@
-using System;
-using System.IO;
 using LordaVel;
-using LordaVel.Start;
-using UnityStandIn;
 using Xunit;
 
 public class StartTests
@@ -12,12 +8,7 @@ public class StartTests
 	[Fact]
 	public void NewGameFromTheStartMenuReachesTheStartRoomWithBothLocksFree()
 	{
-		Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "lv-start-" + Guid.NewGuid());
-		Scenes.Boot();
-		Assert.True(Scenes.Click("StartGame"));
-		Host.Run(6);
-
-		var content = Content.Instance;
+		var content = TestGame.NewGame();
 		Assert.True(GameSettings.StartNewGame);
 		Assert.True(content.GameStarted);
 		Assert.Equal(content.StartScene, (string)content.CurrentRoom);

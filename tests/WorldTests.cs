@@ -10,16 +10,6 @@ using Object = UnityEngine.Object;
 
 public class WorldTests
 {
-	// A new game in the start room (GirlRoom), saving into a fresh folder.
-	static Content NewGame()
-	{
-		Host.PersistentDataPath = Path.Combine(Path.GetTempPath(), "lv-world-" + Guid.NewGuid());
-		Scenes.Boot();
-		Assert.True(Scenes.Click("StartGame"));
-		Host.Run(6);
-		return Content.Instance;
-	}
-
 	static Vector2 ScreenAt(Vector2 world)
 	{
 		Vector3 s = Camera.main.WorldToScreenPoint(world);
@@ -35,7 +25,7 @@ public class WorldTests
 	[Fact]
 	public void AClickOnTheFloorWalksThePlayerAroundABarrier()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		var floor = (MovementArea)c.CurrentRoom.roomMovementArea;
 		floor.navMeshComponent.pathCount = 2;
 		floor.navMeshComponent.SetPath(1, Square(-3.5f, -4.2f, -2.5f, -2)); // a crate on the floor
@@ -57,7 +47,7 @@ public class WorldTests
 	[Fact]
 	public void ACloseUpReturnsToItsRoomAndADoorPlacesThePlayerInTheNext()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		Assert.True(Scenes.Click("Fusebox_GirlRoom"));
 		Host.Run(6);
 		Assert.Equal("GirlRoom_Fusebox", (string)c.CurrentRoom);
@@ -81,7 +71,7 @@ public class WorldTests
 	[Fact]
 	public void AClickPicksUpOpensClosesAndSwitches()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		Assert.True(Scenes.Click("Sock"));
 		Host.Run(4);
 		Assert.True(c.AnyInventoryContains(c.Sock));
@@ -108,7 +98,7 @@ public class WorldTests
 	[Fact]
 	public void ALightFollowsItsConditionAndIdleFiresAfterItsTime()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		var light = GameObject.Find("GirlRoom/LampBed_GirlRoom/Light").GetComponent<SpriteRenderer>();
 		c.SwitchLamp_GirlRoom.SwitchOn();
 		Host.Step();
@@ -161,7 +151,7 @@ public class WorldTests
 	[Fact]
 	public void ADraggedObjectSnapsOnItsTargetAndUnsnapsWhenDraggedOff()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		var (screw, slot) = ScrewAndSlot("cross", "cross");
 		Scenes.Drag(ScreenAt(new Vector2(-2, 2)), ScreenAt(new Vector2(2, 2)));
 		Host.Run(1);
@@ -181,7 +171,7 @@ public class WorldTests
 	[Fact]
 	public void ASnapTargetRefusesATypeItDoesNotList()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		var (screw, slot) = ScrewAndSlot("cross", "hexagon");
 		Scenes.Drag(ScreenAt(new Vector2(-2, 2)), ScreenAt(new Vector2(2, 2)));
 		Host.Run(1);
@@ -203,7 +193,7 @@ public class WorldTests
 	[Fact]
 	public void ASpinDialKeepsItsPositionAndASwipePastItsEndIsAUse()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		SpinDial dial = null;
 		SwipeGesture swipe = null;
 		Snapable tool = null;
@@ -269,7 +259,7 @@ public class WorldTests
 	[Fact]
 	public void ACutCordKeepsItsStateThroughASaveAndALoad()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		var cord = HangCord(c);
 		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(6);
@@ -296,7 +286,7 @@ public class WorldTests
 	[Fact]
 	public void TheCameraFollowsThePlayerInsideTheRoomsBounds()
 	{
-		var c = NewGame();
+		var c = TestGame.NewGame();
 		var cam = c.MainCamera;
 		cam.horizontal = new Vector2(-20, 20); // a room wider than the screen
 		cam.size = cam.size;
