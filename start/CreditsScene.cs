@@ -9,12 +9,8 @@ namespace LordaVel.Start
 	{
 		public static void Build()
 		{
-			var camera = new GameObject("Main Camera");
-			camera.tag = "MainCamera";
-			camera.AddComponent<Camera>();
-			var events = new GameObject("EventSystem");
-			events.AddComponent<EventSystem>();
-			events.AddComponent<EvilInput>();
+			new GameObject("Main Camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
+			AddEventSystem();
 
 			var canvas = Canvas("Credits").transform;
 			var names = UI("Names", canvas, 640, 200, 800, 400);

@@ -55,9 +55,7 @@ namespace LordaVel.Start
 			faderComponent._overlay.color = new Color(0, 0, 0, 0);
 			faderComponent._overlay.raycastTarget = false;
 
-			var events = new GameObject("EventSystem");
-			events.AddComponent<EventSystem>();
-			events.AddComponent<EvilInput>();
+			AddEventSystem();
 		}
 
 		// The interface elements Content looks up by name (Content.7.cs), the save and menu buttons.

@@ -110,6 +110,14 @@ namespace LordaVel.Start
 
 		// Builders' helpers: UI positions are screen pixels (a root canvas covers the screen).
 
+		/// <summary>The scene's EventSystem, whose input module is the game's EvilInput.</summary>
+		public static void AddEventSystem()
+		{
+			var events = new GameObject("EventSystem");
+			events.AddComponent<UnityEngine.EventSystems.EventSystem>();
+			events.AddComponent<EvilInput>();
+		}
+
 		/// <summary>A root canvas covering the screen, with the GraphicRaycaster that lets it be clicked.</summary>
 		public static GameObject Canvas(string name, Transform parent = null, int sortingOrder = 0)
 		{

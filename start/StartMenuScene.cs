@@ -14,12 +14,8 @@ namespace LordaVel.Start
 
 		public static void Build()
 		{
-			var camera = new GameObject("Main Camera");
-			camera.tag = "MainCamera";
-			camera.AddComponent<Camera>();
-			var events = new GameObject("EventSystem");
-			events.AddComponent<EventSystem>();
-			events.AddComponent<EvilInput>();
+			new GameObject("Main Camera").AddComponent<Camera>().gameObject.tag = "MainCamera";
+			AddEventSystem();
 
 			var menu = Canvas("Menu").transform;
 			Label("Title", menu, 640, 670, "Lorda Vel");
