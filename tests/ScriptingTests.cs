@@ -57,8 +57,9 @@ public class ScriptingTests
 		Assert.True(shownAtDoAfter);
 	}
 
-	// Job 12: an event reaches the first matching active listener; a FlowCondition gates it; its quest activates,
-	// which activates the listener nested in it, whose own quest then takes over and the first one finishes.
+	// Job 12: an event reaches the first matching active listener; a FlowCondition gates it, and while it fails the
+	// event goes on to the DefaultLine; the quest activates, which activates the listener nested in it, whose own
+	// quest then takes over (ChangeQuest names the first as the last one) and the first one finishes.
 	[Fact]
 	public void AnEventPlaysTheFirstMatchingActiveListenerOnceItsConditionHolds()
 	{
@@ -66,6 +67,10 @@ public class ScriptingTests
 		Quest outer = null, inner = null;
 		Host.Build(() =>
 		{
+			var fallback = new GameObject("UseFather").AddComponent<DefaultLine>();
+			fallback.transform.SetParent(content.DefaultPhrases.transform, false);
+			fallback.Event = new GameEvent("use", "Father");
+			fallback.spokenLineId = "Father_Coffee";
 			var gated = new GameObject("Gated");
 			gated.transform.SetParent(content.Flow.transform, false);
 			gated.AddComponent<FlowElement>();
@@ -83,21 +88,34 @@ public class ScriptingTests
 		int played = 0;
 		new GameEvent("use", "Father").Trigger(() => played++);
 		Host.Run(0.5f);
-		Assert.Equal(0, played);
 		Assert.False(outer.started);
-
-		content.StartMyraBed_HouseIndoors.IsEnabled = true;
-		new GameEvent("use", "Father").Trigger(() => played++);
-		Host.Run(0.5f);
+		Assert.Equal(0, played); // Father's default line is still being said
+		Host.Run(3);
 		Assert.Equal(1, played);
-		Assert.Same(outer, Quest.ActiveQuest);
-		Assert.False(inner.started);
 
-		new GameEvent("use", "Father").Trigger(() => played++);
-		Host.Run(0.5f);
-		Assert.Equal(2, played);
-		Assert.Same(inner, Quest.ActiveQuest);
-		Assert.True(outer.finished);
+		ChangeQuestEventData change = null;
+		ChangeQuestEvent onChange = e => change = e;
+		Quest.ChangeQuest += onChange;
+		try
+		{
+			content.StartMyraBed_HouseIndoors.IsEnabled = true;
+			new GameEvent("use", "Father").Trigger(() => played++);
+			Host.Run(0.5f);
+			Assert.Equal(2, played);
+			Assert.Same(outer, Quest.ActiveQuest);
+			Assert.False(inner.started);
+
+			new GameEvent("use", "Father").Trigger(() => played++);
+			Host.Run(0.5f);
+			Assert.Equal(3, played);
+			Assert.Same(inner, Quest.ActiveQuest);
+			Assert.True(outer.finished);
+			Assert.Same(outer, change.lastQuest);
+		}
+		finally
+		{
+			Quest.ChangeQuest -= onChange;
+		}
 	}
 
 	// Job 13 (and the flow instructions a line runs): Father's line is typed and skipped by clicks, Serena's

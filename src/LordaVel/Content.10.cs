@@ -950,7 +950,7 @@ namespace LordaVel
         public GameEvent CurrentEvent { get { return ThisEvent; } }
 
         /// <summary>
-        /// Only the first active listener that matches handles the event. If none matches, onFail
+        /// Only the first active listener that takes the event handles it. If none takes it, onFail
         /// runs, or afterCB if there is no onFail. When events are suppressed, neither callback
         /// runs.
         /// </summary>
@@ -979,9 +979,8 @@ namespace LordaVel
 
 
 
-                        listener.Listen(evt, _AfterEventCB);
-
-                        return true;
+                        if (listener.Listen(evt, _AfterEventCB))
+                            return true;
                     }
                 }
             }

@@ -256,8 +256,8 @@ namespace LordaVel {
 
 			ChangeQuestEventData evtData = new ChangeQuestEventData();
 			if(ActiveQuest != null) {
-				ActiveQuest.Deactivate();
 				evtData.lastQuest = ActiveQuest;
+				ActiveQuest.Deactivate();
 			}
 			ActiveQuest = this;
 
