@@ -251,8 +251,9 @@ public class ScriptingTests
 		Assert.False(hint.gameObject.activeSelf);
 	}
 
-	// The rules under every script: a sequence stops at a failed step and reports it; a parallel group ends when
-	// all its members have, or at once, failed, when one fails.
+	// The rules under every script (job 15): a sequence stops at a failed step and reports itself as failed, so
+	// Content.Await releases it (its doAfter runs, it can run again); a parallel group ends when all its members
+	// have, or at once, failed, when one fails.
 	[Fact]
 	public void SequenceStopsAtAFailedStepAndParallelWaitsForAll()
 	{
@@ -260,12 +261,18 @@ public class ScriptingTests
 		bool? ok = null;
 		Task reported = null;
 		bool ranAfter = false;
-		var fails = ScriptableObject.CreateInstance<Fails>();
-		(-Seconds.Wait(0.2) - fails - Run.Function(() => ranAfter = true)).Run(content, (s, t) => { ok = s; reported = t; });
+		var sequence = -Seconds.Wait(0.2) - ScriptableObject.CreateInstance<Fails>() - Run.Function(() => ranAfter = true);
+		sequence.Run(content, (s, t) => { ok = s; reported = t; });
 		Host.Run(0.5f);
 		Assert.False(ok);
-		Assert.Same(fails, reported);
+		Assert.Same(sequence, reported);
 		Assert.False(ranAfter);
+		int released = 0;
+		content.Await(sequence, () => released++);
+		Host.Run(0.5f);
+		content.Await(sequence, () => released++);
+		Host.Run(0.5f);
+		Assert.Equal(2, released);
 
 		ok = null;
 		(+Seconds.Wait(0.2) + Seconds.Wait(0.6)).Run(content, (s, t) => ok = s);

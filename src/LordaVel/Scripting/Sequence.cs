@@ -80,13 +80,12 @@ namespace LordaVel.Scripting {
 										yield return t.WaitForFinish (context, (bool s,Task n) => {
 												success=s;
 										});
-										// On a failed child the rest are skipped and the failing
-										// child, not the sequence, is reported. With a null
-										// callback a failure goes unnoticed and the loop carries
-										// on.
+										// On a failed child the rest are skipped and the sequence
+										// is reported. With a null callback a failure goes
+										// unnoticed and the loop carries on.
 										if (!success && done!=null) {
 
-												done (false, t);
+												done (false, this);
 												yield break;
 										}
 								}
