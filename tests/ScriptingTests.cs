@@ -119,11 +119,13 @@ public class ScriptingTests
 	}
 
 	// Job 13 (and the flow instructions a line runs): Father's line is typed and skipped by clicks, Serena's
-	// options are offered in sort order, the chosen one is said and runs its instructions, Father answers, DialogueEnded.
+	// options are offered in sort order, the chosen one is said and runs its instructions, Father answers, DialogueEnded;
+	// with DialogueUI.BlockInteraction unset (its default) the interaction lock is free at the end.
 	[Fact]
 	public void TalkingToFatherOffersSerenasOptionsAndFollowsTheChosenOne()
 	{
 		var content = TestGame.NewGame();
+		DialogueUI.BlockInteraction = false;
 		int instructed = 0;
 		content._FlowInstructions[900] = () => instructed++;
 		GameObject.Find("Serena_SleptBadly").AddComponent<FlowInstructions>().Key = 900;
@@ -155,6 +157,7 @@ public class ScriptingTests
 			Host.Run(3);
 			Assert.Equal("TalkToFather", ended.name);
 			Assert.False(DialogueUI.IsRunning);
+			Assert.False(Content.InteractionLock.IsLocked);
 		}
 		finally
 		{

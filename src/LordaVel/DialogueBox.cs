@@ -280,9 +280,10 @@ namespace LordaVel {
 				});
 			}
 			visible = true;
-			// Released only in ShowTextCoroutine when BlockInteraction is set; with it unset, this
-			// block is never released.
-			Content.InteractionLock.Block(this);
+			// Released in ShowTextCoroutine, which does so only when BlockInteraction is set.
+			if(DialogueUI.BlockInteraction) {
+				Content.InteractionLock.Block(this);
+			}
 			if (UIFollow != null) {
 				StartCoroutine(UpdatePositionOnAddOptions());
 			}
