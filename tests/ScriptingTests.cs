@@ -166,7 +166,7 @@ public class ScriptingTests
 	}
 
 	// Job 14: a quiz on the QuizUI shows the question and its answers, judges a wrong answer, explains, asks the
-	// next question, judges a right answer and ends with the dialogue's callback.
+	// next question, whose right answer follows a cue line, judges it right and ends with the dialogue's callback.
 	[Fact]
 	public void AQuizJudgesAWrongAndARightAnswerExplainsAndMovesOn()
 	{
@@ -197,7 +197,8 @@ public class ScriptingTests
 			dialogue.UIName = "QuizUI";
 			var d = quizFlow.AddComponent<FlowElement>();
 			right2 = Rooms.Line(d, "Quiz_Light_Answer_LED", 0);
-			var second = Rooms.Line(d, "Quiz_Light_Question", 0, right2, Rooms.Line(d, "Quiz_Light_Answer_Bulb", 0));
+			var cue = Rooms.Line(d, "Serena_SleptWell", 0, right2); // a cue line before the answer
+			var second = Rooms.Line(d, "Quiz_Light_Question", 0, cue, Rooms.Line(d, "Quiz_Light_Answer_Bulb", 0));
 			var explainer = Rooms.Line(d, "Quiz_Light_Explainer", 0, second);
 			FlowElement right1 = Rooms.Line(d, "Quiz_Light_Answer_LED", 0, explainer), wrong1 = Rooms.Line(d, "Quiz_Light_Answer_Bulb", 0, explainer);
 			Rooms.Socket(d, FlowConnector.ConnectionType.Input).Connected.Add(Rooms.Line(d, "Quiz_Light_Question", 0, right1, wrong1).Inputs[0]);
@@ -221,6 +222,7 @@ public class ScriptingTests
 
 		Scenes.Click(new Vector2(640, 200));
 		Assert.True(quiz.QuestionUI.shown);
+		Assert.Equal("Die LED-Lampe", quiz.AnswerButtons[0].text);
 		Assert.Same(right2.GetComponent<DialogueLine>(), quiz.AnswerButtons[0].currentLine);
 		Scenes.Click("Answer400");
 		Host.Run(0.2f);

@@ -224,20 +224,20 @@ namespace LordaVel
 			foreach(var awnserLine in currentQuestion.NextLines()) {
 				//skip cuelines
 				DialogueLine currentAwnser;
-				// Each branch is searched depth first for the first line by AnswerSpeaker, but the
-				// button is bound to the branch's first line, not the found one.
+				// Each branch is searched depth first for the first line by AnswerSpeaker, and the
+				// button is bound to the found line.
 				if(AdvanceUntilSpeakers(awnserLine, out currentAwnser, false, AnswerSpeaker)) {
 					if(awnserCount >= AnswerButtons.Length) {
 						Debug.LogWarning("There were more awnsers than buttons skipping additional awnsers");
 						return true;
 					}
 					foundAny = true;
-					AnswerButtons[awnserCount].currentLine = awnserLine;
+					AnswerButtons[awnserCount].currentLine = currentAwnser;
 					bool isRightAnwser = false;
-					if(awnserLine.HasParasite(CorrectAnswerParasite)) {
+					if(currentAwnser.HasParasite(CorrectAnswerParasite)) {
 						// A missing parasite or one that does not parse as a bool counts as a
 						// wrong answer.
-						if(!bool.TryParse(awnserLine.GetString(CorrectAnswerParasite), out isRightAnwser)) {
+						if(!bool.TryParse(currentAwnser.GetString(CorrectAnswerParasite), out isRightAnwser)) {
 							isRightAnwser = false;
 						}
 					}
