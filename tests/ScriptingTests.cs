@@ -233,7 +233,8 @@ public class ScriptingTests
 		Assert.False(quiz.visible);
 	}
 
-	// Job 21: a hint shown by a task (its doAfter runs) stays through other events and hides after its own.
+	// Job 21: a hint shown by a task (its doAfter runs) stays through other events and hides after its own; one that
+	// needs two clicks stays after the first.
 	[Fact]
 	public void ATutorialHintShownByATaskHidesAfterItsEvent()
 	{
@@ -254,6 +255,14 @@ public class ScriptingTests
 		Scenes.Click("Father");
 		Host.Run(1);
 		Assert.False(hint.gameObject.activeSelf);
+
+		hint.DisableOnAnyClick = true;
+		hint.ClicksNeededToDisable = 2;
+		Tutorial.ShowHint("TalkHint");
+		Scenes.Click(new Vector2(640, 650));
+		Assert.True(hint.visible);
+		Scenes.Click(new Vector2(640, 650));
+		Assert.False(hint.visible);
 	}
 
 	// The rules under every script (job 15): a sequence stops at a failed step and reports itself as failed, so

@@ -161,9 +161,8 @@ namespace LordaVel {
 
         private void Update()
         {
-            // Counts frames in which a pointer is present, not distinct clicks; with
-            // ClicksNeededToDisable of 3 the hint closes on the third such frame.
-            if (DisableOnAnyClick && visible && EvilInput.pointerPresent)
+            // Counts presses, so a pointer held over several frames counts once.
+            if (DisableOnAnyClick && visible && EvilInput.pointerDown)
             {
                 clicked++;
 
