@@ -301,6 +301,44 @@ public class ScriptingTests
 		Assert.False(ok);
 	}
 
+	// Jobs 6, 15: a walk that skip mode cuts short ends there with its footsteps; a fish swimming when food arrives
+	// swims to the food, and then its interrupted swim's callback runs (the SeaFishEating script).
+	[Fact]
+	public void ASkippedWalkStopsItsFootstepsAndAFedFishResumesItsSwim()
+	{
+		var content = TestGame.NewGame();
+		var movement = content.PlayerEntity.movement;
+		movement.footstepSound = Resources.Load<AudioClip>("AudioEffects/Footsteps");
+		Scenes.Click(new Vector2(784, 144));
+		Host.Run(0.5f);
+		var steps = movement.GetComponents<AudioSource>().Single(a => a.clip == movement.footstepSound);
+		Assert.True(steps.isPlaying && movement.IsWalking);
+		content.Skip();
+		Host.Step();
+		Assert.Equal(2, movement.transform.position.x, 1);
+		Assert.False(steps.isPlaying);
+		Assert.False(movement.IsWalking);
+
+		Host.Build(() =>
+		{
+			var go = new GameObject("Fish1_PetShop_Seawater");
+			go.transform.SetParent(content.CurrentRoom.transform, false);
+			go.AddComponent<Entity>();
+			go.AddComponent<Movement>().WalkSpeed = 2;
+		});
+		Host.Step();
+		int swum = 0;
+		content.Fish1_PetShop_Seawater.MoveTo(new Vector3(6, 3, 0), true, () => swum++);
+		Host.Run(0.5f);
+		new GameEvent("combine", "StackFoodFish_PetShop", "Fish1_PetShop_Seawater").Trigger();
+		content.Execute("SeaFishEating");
+		Host.Run(1.5f);
+		Assert.False(content.Fish1_PetShop_Seawater.movement.IsWalking);
+		Assert.Equal(0, swum);
+		Host.Run(2);
+		Assert.Equal(1, swum);
+	}
+
 	// Skip mode (Quest.SkipTill, Content.Skip): waits block nothing and spoken lines end at once; a dialogue's end leaves it.
 	[Fact]
 	public void SkipModeDropsWaitsAndEndsLinesAtOnce()

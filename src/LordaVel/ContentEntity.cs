@@ -389,6 +389,7 @@ namespace LordaVel {
 		#region moving
 		/// Movements Begin
 		public void MoveTo(Vector3 pos, bool ignorePathfinding = false, System.Action doAfter = null) {
+			doAfterBackup = doAfter;
 			if (movement!=null) {
 				movement.MoveTo(pos,ignorePathfinding,doAfter);
 			}
@@ -400,7 +401,6 @@ namespace LordaVel {
 		
 		public bool MoveToGameObject(string obj, bool ignorePathfinding = false, System.Action doAfter = null) {
 			// Kept so GetBackupAction can hand the callback back, e.g. when a move is interrupted.
-			// MoveTo(Vector3) does not update it.
 			doAfterBackup = doAfter;
 			GameObject go = GameObject.Find(obj);
 			if (go==null) {

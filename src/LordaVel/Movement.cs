@@ -680,8 +680,8 @@ namespace LordaVel
                             // the callback.
                             if (Content.Instance.InSkipMode)
                             {
-                                // Footsteps are not stopped on this early exit and currentMoveTo
-                                // is left set, since the return skips the cleanup after the loop.
+                                StopFootsteps();
+                                currentMoveTo = null;
                                 transform.position = new Vector3(pos.x, pos.y, transform.position.z);
                                 Content.Instance.InSkipMode = false;
                                 currentlyActiveAnimationParameter = null;
