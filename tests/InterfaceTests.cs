@@ -127,13 +127,23 @@ public class InterfaceTests
 		return new ClothGroup { name = name, icon = Resources.Load<Sprite>("Icons/" + name), clothes = new List<string>(clothes) };
 	}
 
-	// Job 16: the clothes rail opens the changer; its button puts the group's next cloth on the player and into its cloth stack.
+	// Job 16: the clothes rail opens the changer; its button puts the group's next cloth on the player and into its cloth stack;
+	// closing the panel gives "deactivate" for the rail alone, not for another changer sharing the panel.
 	[Fact]
 	public void ClothesChangerButtonPutsTheNextClothOn()
 	{
 		var c = TestGame.NewGame();
 		var rail = ClothesRail(c, new ClothSpecial[0], Group("Hat", "Empty", "Cap", "Helmet"));
 		rail.allowedClothGroups.Add("Hat");
+		Host.Build(() =>
+		{
+			var wardrobe = new GameObject("Wardrobe_GirlRoom");
+			wardrobe.transform.SetParent(c.CurrentRoom.transform, false);
+			wardrobe.AddComponent<Entity>();
+			wardrobe.AddComponent<ClothesChangerActivate>();
+		});
+		var events = new List<string>();
+		Content.TriggeredGameEvent += e => events.Add(e.ToString());
 		var skeleton = c.PlayerEntity.skinChanger.skeleton.skeletonAnimation.Skeleton;
 		Assert.True(Scenes.Click("ClothesRail_GirlRoom"));
 		var ui = Object.FindObjectOfType<ClothesChangerUI>();
@@ -145,10 +155,13 @@ public class InterfaceTests
 			Assert.Equal(cloth, skeleton.Slots.Items[0].Attachment.Name);
 			Assert.Equal(cloth, c.PlayerEntity.ClothStack.Get("Hat"));
 		}
+		ui.Hide();
+		Assert.Equal(new[] { "deactivate ClothesRail_GirlRoom" }, events.FindAll(e => e.StartsWith("deactivate")));
 	}
 
 	// The changer's rules: buttons only for allowed groups with an icon; blocked and forbidden clothes are passed over,
-	// the empty slot only where allowed; a hat takes the hair off, and taking it off puts the hair back.
+	// the empty slot only where allowed; a hat takes the hair off, and taking it off puts the hair back; a group whose
+	// blocking cloth is worn gets no button.
 	[Fact]
 	public void ClothesChangerSkipsBlockedForbiddenAndExcludedClothes()
 	{
@@ -157,15 +170,16 @@ public class InterfaceTests
 		hat.blockedClothes.Add("Helmet");
 		var hair = Group("Hair", "Empty", "Bun");
 		hair._selectedCloth = 1;
+		hair.blockingClothes.Add("Cap");
 		var special = new[] { new ClothSpecial { selectedGroupNum = 0, targetGroupNum = 1 }, new ClothSpecial { selectedGroupNum = 0, targetGroupNum = 1, activate = true } };
 		var rail = ClothesRail(c, special, hat, hair, Group("Shoes", "Empty", "Boots"), new ClothGroup { name = "Socks", clothes = { "Empty", "Wool" } });
-		rail.allowedClothGroups.AddRange(new[] { "Hat", "Socks" });
+		rail.allowedClothGroups.AddRange(new[] { "Hat", "Hair", "Socks" });
 		rail.forbiddenClothes.Add("Crown");
 		rail.allowEmptySlot = true;
 		var skeleton = c.PlayerEntity.skinChanger.skeleton.skeletonAnimation.Skeleton;
 		Assert.True(Scenes.Click("ClothesRail_GirlRoom"));
 		var ui = Object.FindObjectOfType<ClothesChangerUI>();
-		Assert.Equal(1, ui.Container.transform.childCount);
+		Assert.Equal(2, ui.Container.transform.childCount);
 		foreach (var cloth in new[] { "Cap", "Beret", "Empty" })
 		{
 			Scenes.Click(Scenes.ScreenPoint(ui.Container.transform.GetChild(0).gameObject));
@@ -173,17 +187,22 @@ public class InterfaceTests
 			Assert.Equal(cloth == "Empty" ? "Bun" : "Empty", skeleton.Slots.Items[1].Attachment.Name);
 		}
 		Assert.False(c.PlayerEntity.ClothStack.HasSlot("Hat"));
+		Scenes.Click(Scenes.ScreenPoint(ui.Container.transform.GetChild(0).gameObject));
+		Assert.True(Scenes.Click("ClothesRail_GirlRoom"));
+		Assert.Equal(1, ui.Container.transform.childCount);
 	}
 
-	// Job 17: a volume slider sets its mixer group and the level is saved with the game; UIText shows its key's
-	// localized text; a saved-value display follows its value.
+	// Job 17: a volume slider sets its mixer group and the level is saved with the game; the pause panel mutes the group
+	// and gives the chosen level back; UIText shows its key's localized text; a saved-value display follows its value;
+	// the clock label follows the time.
 	[Fact]
 	public void SettingsWidgetsSetMixerShowTextsAndFollowValues()
 	{
 		var c = TestGame.NewGame();
 		var ui = c.transform.Find("UI");
 		HandleMixerGroupVolume music = null;
-		Text label = null, fails = null;
+		Text label = null, fails = null, hours = null;
+		GameObject pause = null;
 		Host.Build(() =>
 		{
 			c.MainMixer = new AudioMixer();

@@ -92,9 +92,10 @@ namespace LordaVel
         [Triggering("deactivate")]
         public void VisiblityChange (IInterfaceElement ie, bool visibilityState)
         {
-            // Closing the panel fires a "deactivate" event for this entity's content entity. Every
-            // subscribed changer fires its own, since the panel is shared.
-            if (visibilityState == false) {
+            // Closing the panel fires a "deactivate" event for this entity's content entity. The
+            // panel is shared, so only the changer whose lists it holds, the one that opened it,
+            // fires.
+            if (visibilityState == false && UI.allowedClothGroups == allowedClothGroups) {
                 new GameEvent ("deactivate", new string[] {
                     entity.contentEntity.name
                 }).Trigger ();

@@ -144,10 +144,10 @@ namespace LordaVel
                 changer.forbiddenClothes = forbiddenClothes;
                 foreach (ClothGroup group in changer.clothesGroups) {
                     bool blocked = false;
-                    // A group is hidden while any of its blocking clothes occupies a slot in the
-                    // top cloth stack.
+                    // A group is hidden while any of its blocking clothes is worn in the top cloth
+                    // stack.
                     foreach (string child in group.blockingClothes) {
-                        if (changer.entity.contentEntity.ClothStack.top.HasSlot (child)) {
+                        if (changer.entity.contentEntity.ClothStack.top.settings.Exists (e => e.cloth == child)) {
                             blocked = true;
                             break;
                         }
