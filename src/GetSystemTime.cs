@@ -35,8 +35,7 @@ public class GetSystemTime : MonoBehaviour
     }
 
     /// <summary>
-    /// Hours and minutes are only set on enable, so the shown time does not advance while the
-    /// object stays enabled.
+    /// Hours and minutes are set on enable and again each second in Update.
     /// </summary>
     private void OnEnable()
     {
@@ -58,6 +57,7 @@ public class GetSystemTime : MonoBehaviour
         {
             t = 0;
             on = !on;
+            OnEnable();
         }
     }
 

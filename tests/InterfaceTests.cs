@@ -219,6 +219,12 @@ public class InterfaceTests
 			var display = fails.gameObject.AddComponent<DisplayVariableNumber>();
 			display.Variable = "Quiz_Fails1stQuestion";
 			display.Suffix = " Fehler";
+			pause = Scenes.UI("PausePanel", ui, 640, 360, 0, 0);
+			pause.SetActive(false);
+			pause.AddComponent<PauseWhenEnabled>().mixerGroupsToMute = new[] { "Music" };
+			var clock = Scenes.UI("Clock", ui, 1200, 40, 120, 30).AddComponent<GetSystemTime>();
+			clock.hours = hours = Scenes.Label("Hours", clock.transform, 1180, 40, "", 40);
+			clock.minutes = Scenes.Label("Minutes", clock.transform, 1220, 40, "", 40);
 		});
 		music.Register(); // as Content's Awake does for the sliders beneath it
 
@@ -232,11 +238,20 @@ public class InterfaceTests
 			var saved = (ContentGameState)new System.Xml.Serialization.XmlSerializer(typeof(ContentGameState)).Deserialize(file);
 			Assert.Equal("-20", saved.mixerGroupVolumes.Find(p => p.Key == "Music").Value);
 		}
+		pause.SetActive(true);
+		c.MainMixer.GetFloat("MusicVolume", out level);
+		Assert.Equal(-80, level);
+		pause.SetActive(false);
+		c.MainMixer.GetFloat("MusicVolume", out level);
+		Assert.Equal(-20, level);
 
 		Assert.Equal("Lade Platz", label.text);
 		c.Quiz_Fails1stQuestion.Integer = 3;
 		Host.Step();
 		Assert.Equal("3 Fehler", fails.text);
+		hours.text = "--"; // a stale time, written over within the second
+		Host.Run(1.1f);
+		Assert.Equal(System.DateTime.Now.ToString("HH"), hours.text);
 	}
 
 	// The widgets' rules: a muted group is at -80 and gets its level back when unmuted, a saved level loads into its

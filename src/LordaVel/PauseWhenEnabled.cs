@@ -8,21 +8,16 @@ public class PauseWhenEnabled : MonoBehaviour {
 	void OnEnable() {
 		if(Content.Instance != null) {
 			Content.Instance.gamePaused = true;
-			foreach(string mixerGroupToMute in mixerGroupsToMute) {
-				// -80 dB is the mixer's floor, which is silence. The exposed parameters must be
-				// named group name plus "Volume".
-				Content.Instance.MainMixer.SetFloat(mixerGroupToMute+"Volume", -80f); 
-			}
+			// -80 dB is the mixer's floor, which is silence. The exposed parameters must be
+			// named group name plus "Volume".
+			HandleMixerGroupVolume.MuteMixerGroups(mixerGroupsToMute);
 		}
 	}
 
 	void OnDisable() {
 		if(Content.Instance != null) {
 			Content.Instance.gamePaused = false;
-			foreach(string mixerGroupToMute in mixerGroupsToMute) {
-				// Restores 0 dB, not whatever volume was set before the mute.
-				Content.Instance.MainMixer.SetFloat(mixerGroupToMute+"Volume", 0); 
-			}
+			HandleMixerGroupVolume.UnMuteMixerGroups(mixerGroupsToMute);
 		}
 	}
 }
