@@ -302,7 +302,7 @@ public class InterfaceTests
 	}
 
 	// Job 18: the credits scroll back to the start menu (their back button returns at once); quitting to the menu
-	// tears the game down, so that a new one starts afresh.
+	// tears the game down, so that a new one starts afresh; the ending leads to the credits; the quit button quits.
 	[Fact]
 	public void CreditsAndQuitToMenuReturnToStartMenu()
 	{
@@ -330,5 +330,16 @@ public class InterfaceTests
 		Assert.NotSame(c, Content.Instance);
 		Assert.Equal("GirlRoom", Content.Instance.CurrentRoom.name);
 		Assert.False(Content.InteractionLock.IsLocked);
+		Content.Instance.Execute("DisplayJobInfo");
+		// Its marker file is left closed, so that a second ending can create it again (a GC would hide an open one).
+		new FileStream(Path.Combine(Application.persistentDataPath, "ShowGameOn"), FileMode.Open, FileAccess.Read, FileShare.None).Dispose();
+		Host.Run(3);
+		Assert.NotNull(GameObject.Find("Names"));
+
+		Scenes.Boot();
+		Host.Build(() => Scenes.Button("Quit", GameObject.Find("Menu").transform, 1180, 40, "Beenden", 160).gameObject.AddComponent<QuitGameButton>());
+		Host.Step();
+		Assert.True(Scenes.Click("Quit"));
+		Assert.True(Host.QuitRequested);
 	}
 }

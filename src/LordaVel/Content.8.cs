@@ -776,9 +776,8 @@ namespace LordaVel
 			               );
 
 			AddActionScript("DisplayJobInfo", () => {
-				// The empty marker file in persistent data exists to be found later; the handle
-				// that Create returns is not disposed here.
-				System.IO.File.Create(System.IO.Path.Combine(Application.persistentDataPath, "ShowGameOn"));
+				// The empty marker file in persistent data exists to be found later.
+				System.IO.File.Create(System.IO.Path.Combine(Application.persistentDataPath, "ShowGameOn")).Close();
 
 				// The current room and the content object are destroyed inside the fade callback,
 				// after the screen is dark and before the credits scene loads.

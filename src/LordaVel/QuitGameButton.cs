@@ -17,8 +17,7 @@ namespace LordaVel
 
         void Start()
         {
-            // Destroys the whole button on the first frame, so it never appears at runtime.
-            Destroy(gameObject);
+            button.onClick.AddListener(Application.Quit);
         }
     }
 }
