@@ -255,7 +255,8 @@ public class WorldTests
 		return cord;
 	}
 
-	// Job 24: a cord is built on entering a room; one cut keeps its place through a save and a load.
+	// Job 24: a cord is built on entering a room, its segments spread from hook to nail; one cut
+	// keeps its place through a save, a room change and a load.
 	[Fact]
 	public void ACutCordKeepsItsStateThroughASaveAndALoad()
 	{
@@ -264,16 +265,19 @@ public class WorldTests
 		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(6);
 		Assert.Equal(16, cord.GetState().elements.Count);
-		cord.CutAt(cord.transform.Find("Segment_5").position);
+		cord.CutAt(new Vector3(-1.5f, 3, 0)); // Segment_5: 5 of the 16 half-unit steps from the hook
 		Host.Step();
 		Assert.Equal(2, cord.GetState().elements.Count(e => !e.isJoint)); // the cut and the hook
 		Assert.True(Scenes.Click("Save"));
+		Assert.True(Scenes.Click("Door_MallOutside")); // reloads the saved cord in place, then saves
+		Host.Run(6);
+		Assert.Equal(16, cord.GetState().elements.Count);
 
 		Scenes.Boot();
 		Scenes.Click(Scenes.ScreenPoint(Object.FindObjectOfType<SelectSlotLayout>().gameObject));
 		Host.Run(6);
 		cord = HangCord(Content.Instance);
-		Assert.True(Scenes.Click("Door_MallOutside"));
+		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(6);
 		var state = cord.GetState().elements;
 		Assert.Equal(16, state.Count);

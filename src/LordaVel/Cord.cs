@@ -72,7 +72,6 @@ namespace LordaVel {
 			ClearRopeElements();
 
 			Vector3 currentPosition = (end.transform.position - start.transform.position);
-			currentPosition.Normalize();
 
 			float distance = Vector2.Distance(start.transform.position, end.transform.position);
 			float segmentsFloat = distance / connectionSettings.distance;
@@ -102,6 +101,7 @@ namespace LordaVel {
 
 		private bool ReloadState(SavedRopeState state) {
 			if(state.elements.Count < 2) return false;
+			ClearRopeElements();
 			connectionSettings.distance = state.segmentLength;
 			RopeElements.Add(start);
 			{
