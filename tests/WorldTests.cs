@@ -188,13 +188,30 @@ public class WorldTests
 		Assert.False(slot.CanSnap(screw));
 	}
 
+	// A quarter turn clockwise round (x, y), pressed at its top, in ten steps.
+	static void QuarterTurn(float x, float y)
+	{
+		Host.SetPointer(ScreenAt(new Vector2(x, y + 1.2f)), true);
+		Host.Step();
+		for (int i = 1; i <= 10; i++)
+		{
+			float a = (90 - 9 * i) * Mathf.Deg2Rad;
+			Host.SetPointer(ScreenAt(new Vector2(x + 1.2f * Mathf.Cos(a), y + 1.2f * Mathf.Sin(a))), true);
+			Host.Step();
+		}
+		Host.SetPointer(ScreenAt(new Vector2(x + 1.2f, y)), false);
+		Host.Step();
+	}
+
 	// Job 11: turning a dial a quarter writes its position into its saved value (and the value turns
-	// it back); a swipe of the tool in a slot past the swipe's end raises "use".
+	// it back); a finished spin keeps its angle on release even with SnapBackOnFail; a swipe of the
+	// tool in a slot past the swipe's end raises "use", also when the pointer leaves the slot.
 	[Fact]
 	public void ASpinDialKeepsItsPositionAndASwipePastItsEndIsAUse()
 	{
 		var c = TestGame.NewGame();
 		SpinDial dial = null;
+		SpinGesture tap = null;
 		SwipeGesture swipe = null;
 		Snapable tool = null;
 		Host.Build(() =>
@@ -202,35 +219,33 @@ public class WorldTests
 			dial = Thing("Guitar_GirlRoom", 0, 2, 3).AddComponent<SpinDial>();
 			dial.NumberOfPositions = 4;
 			dial.UsedVariable = "LampMirror_GirlRoom_usedLamp";
-			var slot = Thing("Printer_GirlRoom", -5, 2, 1.5f);
+			tap = Thing("Tap_PetShop", 5, -1, 3).AddComponent<SpinGesture>();
+			tap.SpinNeeded = 80;
+			tap.SnapBackOnFail = true;
+			var slot = Thing("Printer_GirlRoom", 3.5f, 2, 1.5f);
 			slot.AddComponent<DropArea>();
 			slot.AddComponent<SnapTarget>().LocalSnapPosition = new Vector3(0, 1.5f, 0);
 			swipe = slot.AddComponent<SwipeGesture>();
 			swipe.EnabledByAttachment = true;
+			swipe.MoveSprite = false; // the pointer leaves the slot's collider on the way
 			swipe.SwipeVector = new Vector3(2, 0, 0);
 			swipe.AngleTolerance = 30;
 			tool = Thing("PaperCV", 5, 3, 0.5f).AddComponent<Snapable>();
 		});
 		Host.Step();
 
-		Vector2 from = ScreenAt(new Vector2(0, 3.2f));
-		Host.SetPointer(from, true);
-		Host.Step();
-		for (int i = 1; i <= 10; i++)
-		{
-			float a = (90 - 9 * i) * Mathf.Deg2Rad; // clockwise from the top to the right
-			Host.SetPointer(ScreenAt(new Vector2(1.2f * Mathf.Cos(a), 2 + 1.2f * Mathf.Sin(a))), true);
-			Host.Step();
-		}
-		Host.SetPointer(ScreenAt(new Vector2(1.2f, 2)), false);
-		Host.Step();
+		QuarterTurn(0, 2);
 		Assert.Equal(1, dial.CurrentPosition);
 		Assert.Equal(1, c.LampMirror_GirlRoom_usedLamp.Integer);
 		c.LampMirror_GirlRoom_usedLamp.Integer = 3;
 		Assert.Equal(3, dial.CurrentPosition);
 
+		QuarterTurn(5, -1);
+		Assert.True(Said(c, "use", "Tap_PetShop"));
+		Assert.Equal("80", c.Tap_PetShop.GetOrAddParasite("spin").Value);
+
 		swipe.entity.snapTarget.Snap(tool);
-		Scenes.Drag(ScreenAt(new Vector2(-5, 2)), ScreenAt(new Vector2(-2, 2)));
+		Scenes.Drag(ScreenAt(new Vector2(3.5f, 2)), ScreenAt(new Vector2(6.5f, 2)));
 		Assert.True(Said(c, "use", "Printer_GirlRoom"));
 	}
 

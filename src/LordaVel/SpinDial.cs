@@ -480,7 +480,6 @@ namespace LordaVel
             {
                 audioSource.Stop();
             }
-            _CurrentState = GestureDectectionState.NotInitalized;
             if (_CurrentState != GestureDectectionState.Finished)
             {
                 if (SnapBackAtEnd)
@@ -513,6 +512,7 @@ namespace LordaVel
                 }
 
             }
+            _CurrentState = GestureDectectionState.NotInitalized;
 
             // Stores the raw spin under the "spin" parasite of the content entity. This class
             // itself restores from the saved variable, not from this value.

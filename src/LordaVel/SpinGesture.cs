@@ -420,7 +420,6 @@ namespace LordaVel
 
         public void StopDetection(PointerEventData evtData)
         {
-            _CurrentState = GestureDectectionState.NotInitalized;
             if (_CurrentState != GestureDectectionState.Finished)
             {
                 if (SnapBackOnFail)
@@ -437,6 +436,7 @@ namespace LordaVel
                     }
                 }
             }
+            _CurrentState = GestureDectectionState.NotInitalized;
 
             // Persists the spin on every release, not only on disable, so another instance reading
             // the parasite sees the latest value.

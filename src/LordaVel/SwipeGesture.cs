@@ -327,6 +327,10 @@ namespace LordaVel
 			_CurrentState = GestureDectectionState.Undediced;
 			StartMousePosition = (Vector3)evtData.position;
 			StartMouseWorldPosition = evtData.pointerCurrentRaycast.worldPosition;
+			if (!evtData.pointerCurrentRaycast.isValid)
+			{
+				StartMouseWorldPosition = Content.Instance.MainCamera.cam.ScreenToWorldPoint(evtData.position);
+			}
           
 			// Kept in viewport units so the drag threshold does not depend on screen resolution.
 			StartMouseViewPortPosition = Content.Instance.MainCamera.cam.ScreenToViewportPoint((Vector3)evtData.position);
@@ -353,6 +357,10 @@ namespace LordaVel
                 return _CurrentState;
 			}
 			var worldPosition = evtData.pointerCurrentRaycast.worldPosition;
+			if (!evtData.pointerCurrentRaycast.isValid)
+			{
+				worldPosition = Content.Instance.MainCamera.cam.ScreenToWorldPoint(evtData.position);
+			}
 			if(_CurrentState == GestureDectectionState.Undediced)
 			{
 				var diff = worldPosition - StartMouseWorldPosition;
