@@ -166,6 +166,46 @@ public class WorldTests
 		Assert.True(screw.transform.position.x < -2);
 	}
 
+	// Job 10: each snap makes one power link: a wall socket, a cord with one two-way connector, a
+	// cord with an input and an output, a lamp; the lamp is lit through both cords and goes dark when
+	// the second cord is pulled.
+	[Fact]
+	public void SnappedCordsPowerALampFromTheSocketOneLinkPerSnap()
+	{
+		var c = TestGame.NewGame();
+		Snapable Plug(GameObject go, params SnapConnector.Direction[] ends)
+		{
+			foreach (var d in ends) go.AddComponent<SnapConnector>().direction = d;
+			return go.AddComponent<Snapable>();
+		}
+		SnapTarget socket = null;
+		Snapable cord1 = null, cord2 = null, lamp = null;
+		Host.Build(() =>
+		{
+			socket = Thing("Socket1_PetShop_Seawater", -6, 2).AddComponent<SnapTarget>();
+			socket.gameObject.AddComponent<SnapConnector>().direction = SnapConnector.Direction.Output;
+			cord1 = Plug(Thing("CableCeiling1_OutdoorStore_Lamp", -3, 2), SnapConnector.Direction.BiDirectional);
+			cord2 = Plug(Thing("CableCeiling2_OutdoorStore_Lamp", 0, 2), SnapConnector.Direction.Input, SnapConnector.Direction.Output);
+			cord1.gameObject.AddComponent<SnapTarget>();
+			cord2.gameObject.AddComponent<SnapTarget>();
+			lamp = Plug(Thing("LampHouse1_HouseIndoors", 3, 2), SnapConnector.Direction.Input);
+		});
+		Host.Step();
+		socket.Snap(cord1);
+		cord1.GetComponent<SnapTarget>().Snap(cord2);
+		cord2.GetComponent<SnapTarget>().Snap(lamp);
+		// The links are checked before IsOn walks them: a ring would make that walk endless.
+		Assert.Equal("Socket1_PetShop_Seawater", Content.poweredBy["CableCeiling1_OutdoorStore_Lamp"]);
+		Assert.Equal("CableCeiling1_OutdoorStore_Lamp", Content.poweredBy["CableCeiling2_OutdoorStore_Lamp"]);
+		Assert.Equal("CableCeiling2_OutdoorStore_Lamp", Content.poweredBy["LampHouse1_HouseIndoors"]);
+
+		c.Socket1_PetShop_Seawater.IsPowerSource = true;
+		foreach (var e in new[] { c.Socket1_PetShop_Seawater, c.CableCeiling1_OutdoorStore_Lamp, c.CableCeiling2_OutdoorStore_Lamp, c.LampHouse1_HouseIndoors }) e.SwitchOn();
+		Assert.True(c.LampHouse1_HouseIndoors.IsOn);
+		cord2.UnSnap();
+		Assert.False(c.LampHouse1_HouseIndoors.IsOn);
+	}
+
 	// A slot takes only a type it lists (any, if it lists none) and one object at a time; a refused
 	// drop is a "combine".
 	[Fact]

@@ -83,6 +83,7 @@ namespace LordaVel
                         {
                             Connections.ByName[ConnectionType].Connect((string)evtData.snapTarget, (string)evtData.snapable);
                             connected = connector;
+                            break;
                         }
                         else if (
                             direction == Direction.Output && (
@@ -93,6 +94,7 @@ namespace LordaVel
                         {
                             Connections.ByName[ConnectionType].Connect((string)evtData.snapable, (string)evtData.snapTarget);
                             connected = connector;
+                            break;
                         }
                     }
                 }
