@@ -166,6 +166,46 @@ public class WorldTests
 		Assert.True(screw.transform.position.x < -2);
 	}
 
+	// Job 10: each snap makes one power link: a wall socket, a cord with one two-way connector, a
+	// cord with an input and an output, a lamp; the lamp is lit through both cords and goes dark when
+	// the second cord is pulled.
+	[Fact]
+	public void SnappedCordsPowerALampFromTheSocketOneLinkPerSnap()
+	{
+		var c = TestGame.NewGame();
+		Snapable Plug(GameObject go, params SnapConnector.Direction[] ends)
+		{
+			foreach (var d in ends) go.AddComponent<SnapConnector>().direction = d;
+			return go.AddComponent<Snapable>();
+		}
+		SnapTarget socket = null;
+		Snapable cord1 = null, cord2 = null, lamp = null;
+		Host.Build(() =>
+		{
+			socket = Thing("Socket1_PetShop_Seawater", -6, 2).AddComponent<SnapTarget>();
+			socket.gameObject.AddComponent<SnapConnector>().direction = SnapConnector.Direction.Output;
+			cord1 = Plug(Thing("CableCeiling1_OutdoorStore_Lamp", -3, 2), SnapConnector.Direction.BiDirectional);
+			cord2 = Plug(Thing("CableCeiling2_OutdoorStore_Lamp", 0, 2), SnapConnector.Direction.Input, SnapConnector.Direction.Output);
+			cord1.gameObject.AddComponent<SnapTarget>();
+			cord2.gameObject.AddComponent<SnapTarget>();
+			lamp = Plug(Thing("LampHouse1_HouseIndoors", 3, 2), SnapConnector.Direction.Input);
+		});
+		Host.Step();
+		socket.Snap(cord1);
+		cord1.GetComponent<SnapTarget>().Snap(cord2);
+		cord2.GetComponent<SnapTarget>().Snap(lamp);
+		// The links are checked before IsOn walks them: a ring would make that walk endless.
+		Assert.Equal("Socket1_PetShop_Seawater", Content.poweredBy["CableCeiling1_OutdoorStore_Lamp"]);
+		Assert.Equal("CableCeiling1_OutdoorStore_Lamp", Content.poweredBy["CableCeiling2_OutdoorStore_Lamp"]);
+		Assert.Equal("CableCeiling2_OutdoorStore_Lamp", Content.poweredBy["LampHouse1_HouseIndoors"]);
+
+		c.Socket1_PetShop_Seawater.IsPowerSource = true;
+		foreach (var e in new[] { c.Socket1_PetShop_Seawater, c.CableCeiling1_OutdoorStore_Lamp, c.CableCeiling2_OutdoorStore_Lamp, c.LampHouse1_HouseIndoors }) e.SwitchOn();
+		Assert.True(c.LampHouse1_HouseIndoors.IsOn);
+		cord2.UnSnap();
+		Assert.False(c.LampHouse1_HouseIndoors.IsOn);
+	}
+
 	// A slot takes only a type it lists (any, if it lists none) and one object at a time; a refused
 	// drop is a "combine".
 	[Fact]
@@ -188,13 +228,30 @@ public class WorldTests
 		Assert.False(slot.CanSnap(screw));
 	}
 
+	// A quarter turn clockwise round (x, y), pressed at its top, in ten steps.
+	static void QuarterTurn(float x, float y)
+	{
+		Host.SetPointer(ScreenAt(new Vector2(x, y + 1.2f)), true);
+		Host.Step();
+		for (int i = 1; i <= 10; i++)
+		{
+			float a = (90 - 9 * i) * Mathf.Deg2Rad;
+			Host.SetPointer(ScreenAt(new Vector2(x + 1.2f * Mathf.Cos(a), y + 1.2f * Mathf.Sin(a))), true);
+			Host.Step();
+		}
+		Host.SetPointer(ScreenAt(new Vector2(x + 1.2f, y)), false);
+		Host.Step();
+	}
+
 	// Job 11: turning a dial a quarter writes its position into its saved value (and the value turns
-	// it back); a swipe of the tool in a slot past the swipe's end raises "use".
+	// it back); a finished spin keeps its angle on release even with SnapBackOnFail; a swipe of the
+	// tool in a slot past the swipe's end raises "use", also when the pointer leaves the slot.
 	[Fact]
 	public void ASpinDialKeepsItsPositionAndASwipePastItsEndIsAUse()
 	{
 		var c = TestGame.NewGame();
 		SpinDial dial = null;
+		SpinGesture tap = null;
 		SwipeGesture swipe = null;
 		Snapable tool = null;
 		Host.Build(() =>
@@ -202,35 +259,33 @@ public class WorldTests
 			dial = Thing("Guitar_GirlRoom", 0, 2, 3).AddComponent<SpinDial>();
 			dial.NumberOfPositions = 4;
 			dial.UsedVariable = "LampMirror_GirlRoom_usedLamp";
-			var slot = Thing("Printer_GirlRoom", -5, 2, 1.5f);
+			tap = Thing("Tap_PetShop", 5, -1, 3).AddComponent<SpinGesture>();
+			tap.SpinNeeded = 80;
+			tap.SnapBackOnFail = true;
+			var slot = Thing("Printer_GirlRoom", 3.5f, 2, 1.5f);
 			slot.AddComponent<DropArea>();
 			slot.AddComponent<SnapTarget>().LocalSnapPosition = new Vector3(0, 1.5f, 0);
 			swipe = slot.AddComponent<SwipeGesture>();
 			swipe.EnabledByAttachment = true;
+			swipe.MoveSprite = false; // the pointer leaves the slot's collider on the way
 			swipe.SwipeVector = new Vector3(2, 0, 0);
 			swipe.AngleTolerance = 30;
 			tool = Thing("PaperCV", 5, 3, 0.5f).AddComponent<Snapable>();
 		});
 		Host.Step();
 
-		Vector2 from = ScreenAt(new Vector2(0, 3.2f));
-		Host.SetPointer(from, true);
-		Host.Step();
-		for (int i = 1; i <= 10; i++)
-		{
-			float a = (90 - 9 * i) * Mathf.Deg2Rad; // clockwise from the top to the right
-			Host.SetPointer(ScreenAt(new Vector2(1.2f * Mathf.Cos(a), 2 + 1.2f * Mathf.Sin(a))), true);
-			Host.Step();
-		}
-		Host.SetPointer(ScreenAt(new Vector2(1.2f, 2)), false);
-		Host.Step();
+		QuarterTurn(0, 2);
 		Assert.Equal(1, dial.CurrentPosition);
 		Assert.Equal(1, c.LampMirror_GirlRoom_usedLamp.Integer);
 		c.LampMirror_GirlRoom_usedLamp.Integer = 3;
 		Assert.Equal(3, dial.CurrentPosition);
 
+		QuarterTurn(5, -1);
+		Assert.True(Said(c, "use", "Tap_PetShop"));
+		Assert.Equal("80", c.Tap_PetShop.GetOrAddParasite("spin").Value);
+
 		swipe.entity.snapTarget.Snap(tool);
-		Scenes.Drag(ScreenAt(new Vector2(-5, 2)), ScreenAt(new Vector2(-2, 2)));
+		Scenes.Drag(ScreenAt(new Vector2(3.5f, 2)), ScreenAt(new Vector2(6.5f, 2)));
 		Assert.True(Said(c, "use", "Printer_GirlRoom"));
 	}
 
@@ -255,7 +310,8 @@ public class WorldTests
 		return cord;
 	}
 
-	// Job 24: a cord is built on entering a room; one cut keeps its place through a save and a load.
+	// Job 24: a cord is built on entering a room, its segments spread from hook to nail; one cut
+	// keeps its place through a save, a room change and a load.
 	[Fact]
 	public void ACutCordKeepsItsStateThroughASaveAndALoad()
 	{
@@ -264,16 +320,19 @@ public class WorldTests
 		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(6);
 		Assert.Equal(16, cord.GetState().elements.Count);
-		cord.CutAt(cord.transform.Find("Segment_5").position);
+		cord.CutAt(new Vector3(-1.5f, 3, 0)); // Segment_5: 5 of the 16 half-unit steps from the hook
 		Host.Step();
 		Assert.Equal(2, cord.GetState().elements.Count(e => !e.isJoint)); // the cut and the hook
 		Assert.True(Scenes.Click("Save"));
+		Assert.True(Scenes.Click("Door_MallOutside")); // reloads the saved cord in place, then saves
+		Host.Run(6);
+		Assert.Equal(16, cord.GetState().elements.Count);
 
 		Scenes.Boot();
 		Scenes.Click(Scenes.ScreenPoint(Object.FindObjectOfType<SelectSlotLayout>().gameObject));
 		Host.Run(6);
 		cord = HangCord(Content.Instance);
-		Assert.True(Scenes.Click("Door_MallOutside"));
+		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(6);
 		var state = cord.GetState().elements;
 		Assert.Equal(16, state.Count);
