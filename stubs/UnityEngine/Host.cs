@@ -112,6 +112,12 @@ namespace UnityStandIn
 			Input._nextHeld = held;
 		}
 
+		// The fingers on the screen, from the next frame on (none: no touches).
+		public static void SetTouches(params Touch[] touches)
+		{
+			Input._touches = touches;
+		}
+
 		// Destroys every object and asset and forgets loaded scenes (registrations stay).
 		public static void Reset()
 		{

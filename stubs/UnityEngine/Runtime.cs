@@ -228,9 +228,10 @@ namespace UnityEngine
 
 	public enum KeyCode { None = 0, Space = 32 }
 
-	// The mouse follows Host.SetPointer frame by frame; there are no touches.
+	// The mouse follows Host.SetPointer frame by frame; the touches are those Host.SetTouches holds.
 	public static class Input
 	{
+		internal static Touch[] _touches = new Touch[0];
 		internal static Vector2 _nextPosition;
 		internal static bool _nextHeld, _held, _wasHeld;
 		static Vector3 _position;
@@ -240,8 +241,8 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return button == 0 && _held; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && _held && !_wasHeld; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && !_held && _wasHeld; }
-		public static int touchCount { get { return 0; } }
-		public static Touch[] touches { get { return new Touch[0]; } }
+		public static int touchCount { get { return _touches.Length; } }
+		public static Touch[] touches { get { return _touches; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static bool multiTouchEnabled { get; set; }
 
@@ -257,6 +258,7 @@ namespace UnityEngine
 			_nextPosition = default(Vector2);
 			_position = default(Vector3);
 			_nextHeld = _held = _wasHeld = false;
+			_touches = new Touch[0];
 		}
 	}
 
