@@ -86,6 +86,7 @@ namespace LordaVel
 		Camera _cam;
 	
 		IEnumerator currentFocusOperation;
+		bool draggingWasEnabled;
 	
 		private float fadeSpeed = 2f;
 	
@@ -137,13 +138,9 @@ namespace LordaVel
 			}//get
 			set{
 			
-				// Assigning position clamps against the edges computed for the old size, because
-				// the size is only set on the next line.
+				size = value.size;
 				position = new Vector3( value.positionX, value.positionY, originalZ );
-				cam.orthographicSize = value.size;
 			
-				// Only the no-restriction branch recalculates edges; with a restriction, the edges
-				// stay those of the previous size until something else recalculates them.
 				if( value.hasRestriction )
 				{
 					CameraRestriction restriction = new CameraRestriction();
@@ -289,6 +286,8 @@ namespace LordaVel
 		{
 			if( currentFocusOperation != null )
 				StopCoroutine( currentFocusOperation );
+			else
+				draggingWasEnabled = draggingEnabled;
 			
 			currentFocusOperation = FocusOnCoroutine( pos, zoom, time, doAfter );
 			StartCoroutine( currentFocusOperation );
@@ -300,10 +299,8 @@ namespace LordaVel
 			follow = false;
 		
 			//disable drag
-			bool draggingWasEnabled = draggingEnabled;
-			// Dragging stays off for the whole tween and is restored afterwards. If FocusOn starts
-			// a new tween, the stopped one never restores its saved value, and the new one saves
-			// false.
+			// Dragging stays off for the whole tween and is restored afterwards to the value saved
+			// when no tween was running.
 			draggingEnabled = false;
 	
 			Vector3 startPos = position;
@@ -549,9 +546,9 @@ namespace LordaVel
 								_inSceneDrag = false;
 						}
 					} else {
-						// Same condition as the start branch; when it holds, the drag state is
+						// Once the pointer is released or an object is dragged, the drag state is
 						// reset and target is eased a quarter of the way toward position.
-						if( EvilInput.pointerPresent && !Dragable.inDrag  )
+						if( !EvilInput.pointerPresent || Dragable.inDrag  )
 						{
 							target = Vector3.Lerp( position, target, 0.25f );
 							interactionStart = false;
@@ -1018,8 +1015,7 @@ namespace LordaVel
 		{
 			while( true )
 			{
-				// Runs only with exactly two touches. Zooming sets the camera size directly,
-				// skipping the edge recalculation that the size setter would do.
+				// Runs only with exactly two touches.
 				if( Input.touchCount == 2 && !Content.InteractionLock )
 				{
 					// Store both touches.
@@ -1041,7 +1037,7 @@ namespace LordaVel
 					cam.orthographicSize += deltaMagnitudeDiff * orthoZoomSpeed;
 			
 					//Clamping between min an max pinchzoom
-					cam.orthographicSize = Mathf.Clamp( cam.orthographicSize, orthoMin, orthoMax );
+					size = Mathf.Clamp( cam.orthographicSize, orthoMin, orthoMax );
 				}
 
 				yield return null;
