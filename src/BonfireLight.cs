@@ -6,9 +6,6 @@ public class BonfireLight : MonoBehaviour
     public float maxScale;
     public float crippleSpeed;
 
-    /// <summary>
-    /// startScale begins at 0, so the first ease runs from 0 rather than from the initial scale.
-    /// </summary>
     private float startScale;
     private float targetScale;
     private float t;
@@ -28,7 +25,7 @@ public class BonfireLight : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        actualScale = transform.localScale.x;
+        startScale = actualScale = transform.localScale.x;
         targetScale = Random.Range(minScale, maxScale);
     }
 

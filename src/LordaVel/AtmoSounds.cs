@@ -44,9 +44,8 @@ namespace LordaVel {
         /// <returns><value>True</value> if AtmoSound is playing.</returns>
         public bool Check(bool isCloseup, bool inExclusivePlay)
         {
-            // A clip that is already playing finishes even in a closeup, so the stop below never
-            // runs.
-            if (this.audioSource.isPlaying)
+            // A clip that is already playing finishes, unless it may not play in a closeup.
+            if (this.audioSource.isPlaying && (!isCloseup || PlayInCloseup))
                 return true;
             if (isCloseup && !PlayInCloseup)
             {

@@ -90,7 +90,7 @@ public class EntityMirror : MonoBehaviour
 			return;
 		}
 		string activeState = contentEntity.state;
-		if (states != null) {
+		if (states != null && activeState != null) {
 			// An unknown or empty state leaves every child state as it was instead of hiding all
 			// of them.
 			if (states.ContainsKey(activeState)) {

@@ -24,12 +24,9 @@ namespace LordaVel
         [RoomName]
         public List<string> DeactivatedInRooms = new List<string>();
 
-        /// <summary>
-        /// Deactivates gameObject and not target, so _target has no effect here.
-        /// </summary>
         public void HandleRoomChange(ChangeRoomEventData evtData)
         {
-            gameObject.SetActive(!DeactivatedInRooms.Contains(evtData.RoomEntered)); 
+            target.SetActive(!DeactivatedInRooms.Contains(evtData.RoomEntered)); 
         }
 
         private void Awake()
@@ -44,7 +41,7 @@ namespace LordaVel
                 {
                     if (DeactivatedInRooms.Contains(Content.Instance.CurrentRoom))
                     {
-                        gameObject.SetActive(false);
+                        target.SetActive(false);
                     }
                 }
         }
