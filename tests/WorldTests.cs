@@ -115,6 +115,58 @@ public class WorldTests
 		Assert.Contains(c.History, e => e.evt.Action == "idle");
 	}
 
+	// Job 25: a room's sound stops in its close-up, HideInRooms hides its target (not itself) in its
+	// room only, a bonfire's light starts from its own scale, a mirror of a stateless lamp follows it.
+	[Fact]
+	public void TheRoomsAmbienceFollowsCloseUpsAndTheLampItMirrors()
+	{
+		var c = TestGame.NewGame();
+		var room = c.CurrentRoom.transform;
+		c.SwitchLamp_GirlRoom.SwitchOn();
+		AudioSource sound = null;
+		GameObject helper = null, umbrella = null, bonfire = null, glow = null;
+		Host.Build(() =>
+		{
+			sound = room.gameObject.AddComponent<AudioSource>();
+			sound.clip = new AudioClip { length = 100 };
+			room.gameObject.AddComponent<AtmoSounds>().soundEffects.Add(new AtmoSoundEffect { audioSource = sound });
+			umbrella = new GameObject("Umbrella");
+			helper = new GameObject("Helper");
+			var hide = helper.AddComponent<HideInRooms>();
+			hide.DeactivatedInRooms.Add("GirlRoom");
+			typeof(HideInRooms).GetField("_target", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(hide, umbrella);
+			bonfire = new GameObject("Bonfire");
+			var flicker = bonfire.AddComponent<BonfireLight>();
+			flicker.minScale = 0.8f;
+			flicker.maxScale = 1.2f;
+			flicker.crippleSpeed = 0.5f;
+			var mirror = new GameObject("LampMirror");
+			mirror.transform.SetParent(room, false);
+			glow = new GameObject("Glow");
+			glow.transform.SetParent(mirror.transform, false);
+			glow.AddComponent<SpriteRenderer>();
+			glow.AddComponent<LightSource>();
+			mirror.AddComponent<EntityMirror>().entityToMirror = "SwitchLamp_GirlRoom";
+		});
+		sound.Play();
+		Host.Step();
+		Assert.InRange(bonfire.transform.localScale.x, 0.8f, 1.2f);
+		Assert.True(glow.GetComponent<SpriteRenderer>().enabled);
+		Assert.True(helper.activeSelf);
+		Assert.False(umbrella.activeSelf);
+
+		c.SwitchLamp_GirlRoom.SwitchOff();
+		Assert.True(Scenes.Click("Fusebox_GirlRoom"));
+		Host.Run(6);
+		Assert.False(sound.isPlaying);
+		Assert.True(umbrella.activeSelf);
+		Assert.True(Scenes.Click("CloseupBack"));
+		Host.Run(4);
+		Assert.True(helper.activeSelf);
+		Assert.False(umbrella.activeSelf);
+		Assert.False(glow.GetComponent<SpriteRenderer>().enabled);
+	}
+
 	// An object added to the current room as a scene sets it: an entity with a square collider.
 	static GameObject Thing(string name, float x, float y, float size = 1)
 	{
@@ -299,6 +351,44 @@ public class WorldTests
 		Host.Run(10);
 		Assert.Equal(20 - 8.9f, cam.transform.position.x, 1);
 		Assert.Equal(0, cam.transform.position.y, 1);
+	}
+
+	// Job 20 (and 2): a drag on the room pans the camera; overlapping focuses give dragging back;
+	// a loaded state and a pinch clamp the camera to the edges of the new size.
+	[Fact]
+	public void TheCameraPansZoomsAndFocusesWithinTheEdgesOfItsSize()
+	{
+		var c = TestGame.NewGame();
+		var cam = c.MainCamera;
+		cam.horizontal = new Vector2(-20, 20);
+		cam.size = cam.size;
+		cam.draggingEnabled = true;
+		Scenes.Drag(new Vector2(900, 600), new Vector2(400, 600));
+		Host.Run(2);
+		Assert.True(cam.transform.position.x < -1);
+
+		cam.FocusOn(new Vector3(5, 0, 0), 5, 1);
+		Host.Step();
+		cam.FocusOn(new Vector3(8, 0, 0), 5, 1);
+		Host.Run(2);
+		Assert.Equal(8, cam.transform.position.x, 1);
+		Assert.True(cam.draggingEnabled);
+
+		cam.state = new _CameraState { positionX = 15, size = 2 };
+		Assert.Equal(15, cam.transform.position.x, 1);
+		cam.draggingEnabled = false;
+		cam.follow = true;
+		c.PlayerEntity.entity.transform.position = new Vector3(18, 0, 0);
+		cam.orthoMin = 2;
+		cam.orthoMax = 5;
+		cam.zoomEnabled = true;
+		// two fingers moving together widen the view to its largest size
+		Host.SetTouches(new Touch { position = new Vector2(600, 600), deltaPosition = new Vector2(10, 0) }, new Touch { position = new Vector2(680, 600), deltaPosition = new Vector2(-10, 0) });
+		Host.Step();
+		Host.SetTouches();
+		Host.Run(2);
+		Assert.Equal(5, cam.size);
+		Assert.Equal(20 - 8.9f, cam.transform.position.x, 1);
 	}
 	static Vector2[] Square(float x0, float y0, float x1, float y1)
 	{
