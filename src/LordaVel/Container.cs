@@ -136,6 +136,7 @@ public class Container : MonoBehaviour, IDefaultAction, IOpenable
 		}
 
 		_IsOpen = true;
+		entity.IsOpen = true;
 		sprite.enabled = VisibleWhenOpen;
 		
 		OnStateChange(true);
@@ -151,6 +152,7 @@ public class Container : MonoBehaviour, IDefaultAction, IOpenable
 			return;
 		}
 		_IsOpen = false;
+		entity.IsOpen = false;
 		sprite.enabled = VisibleWhenClosed;
 
 		OnStateChange(false);
