@@ -1574,9 +1574,7 @@ namespace LordaVel
         {
             get
             {
-                // IPlayable is looked up only while _states is null. Once states are serialized or
-                // built, playable stays at whatever it was.
-                if (_states == null && _playable == null)
+                if (_playable == null)
                 {
                     _playable = gameObject.GetComponent<IPlayable>();
                 }
