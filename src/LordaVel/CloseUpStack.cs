@@ -53,9 +53,8 @@ public class CloseUpStack : MonoBehaviour, IDefaultAction
 	
 	public void DefaultAction()
 	{
-		// With refilling off, spawning stops once the count exceeds MaximumSpawns, so
-		// MaximumSpawns + 1 places are possible.
-		if (!IsRefill && NumberOfSpawns > MaximumSpawns)
+		// With refilling off, spawning stops once MaximumSpawns places were made.
+		if (!IsRefill && NumberOfSpawns >= MaximumSpawns)
 		{
 			return; //No default action if it should not be spawn anymore.
 		}
