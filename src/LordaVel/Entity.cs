@@ -1967,9 +1967,6 @@ namespace LordaVel
                 {
                     ByName.Remove(contentEntity.name);
                 }
-                // Clearing SpawnedInScene means that on the next Start the record counts as not
-                // spawned, and the room check no longer applies.
-                contentEntity.SpawnedInScene = null;
             }
 
 

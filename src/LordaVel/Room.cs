@@ -210,6 +210,7 @@ public class Room : MonoBehaviour, IConstrainPosition {
 			if(entity.contentEntity.IsEnabled) {
 				if(!entity.AvoidInventory) {
 					Content.Instance.AddToInventory(entity.contentEntity);
+					entity.contentEntity.SpawnedInScene = null;
 					addedSomething = true;
 				}
 				entity.contentEntity.IsEnabled = false;
