@@ -96,6 +96,22 @@ public class Dragable : MonoBehaviour, IGestureDetector, IEntityBehaviour
 				// Only one object is dragged at a time, so starting one ends the previous.
 				currentlyDragged.SetDragged (false);
 			}
+			// Carries on a drag begun elsewhere (an inventory entry): the pivot follows the pointer
+			// through Detect until the pointer is released.
+			_DragOffset = Vector3.zero;
+			_currentState = GestureDectectionState.DecidedTrue;
+			_currentlyDragged = this;
+			OnDragStart(transform.position);
+			StartCoroutine(FollowPointer());
+		}
+	}
+
+	IEnumerator FollowPointer()
+	{
+		while (isDragged && _currentState == GestureDectectionState.DecidedTrue)
+		{
+			Detect(new PointerEventData(EventSystem.current) { position = EvilInput.pointerPosition });
+			yield return null;
 		}
 	}
 	
