@@ -93,6 +93,99 @@ public class WorldTests
 		Assert.True(light.enabled);
 	}
 
+	// Items a room can have laid down (the start rooms keep none): the handkerchief stays in the room it is left in,
+	// the scissors go back into the bag when the room is left.
+	static SpawnInfo[] Items()
+	{
+		var items = new SpawnInfo[2];
+		Host.Build(() =>
+		{
+			for (int i = 0; i < 2; i++)
+			{
+				var go = new GameObject(i == 0 ? "Handkerchief" : "Scissors");
+				go.AddComponent<SpriteRenderer>();
+				go.AddComponent<BoxCollider2D>();
+				go.AddComponent<Entity>().AvoidInventory = i == 0;
+				go.AddComponent<Dragable>();
+				Host.MakeAsset(go);
+				items[i] = new SpawnInfo { entity = go.GetComponent<Entity>() };
+			}
+		});
+		return items;
+	}
+
+	static void LayDownItems(ChangeRoomEventData data) { Content.Instance.CurrentRoom.Spawnables.AddRange(Items()); }
+
+	// Jobs 8 and 13: a click plays the dialogue an entity holds; a stack that doesn't refill gives no more than its maximum.
+	[Fact]
+	public void AClickPlaysTheEntitysDialogueAndAStackGivesItsMaximum()
+	{
+		var c = TestGame.NewGame();
+		Dialogue dialogue = null;
+		Host.Build(() =>
+		{
+			var stack = Thing("Laptop_GirlRoom", 5, 2).AddComponent<CloseUpStack>();
+			stack.IsRefill = false;
+			stack.LocalSpawnPostion = new Vector3(0, -2, 0);
+			stack.Spawnables.AddRange(Items());
+			var talk = Thing("Guitar_GirlRoom", 0, 2).AddComponent<FlowElement>();
+			dialogue = talk.gameObject.AddComponent<Dialogue>();
+			dialogue.UIName = "ConversationsUI";
+			Rooms.Socket(talk, FlowConnector.ConnectionType.Input).Connected.Add(Rooms.Line(talk, "Father_GoodMorning", 0).Inputs[0]);
+		});
+		Host.Step();
+		Assert.True(Scenes.Click("Laptop_GirlRoom"));
+		Assert.True(Scenes.Click("Laptop_GirlRoom"));
+		Host.Run(1);
+		Assert.NotNull(GameObject.Find("Handkerchief"));
+		Assert.Null(GameObject.Find("Scissors"));
+
+		Assert.True(Scenes.Click("Guitar_GirlRoom"));
+		Host.Run(1);
+		Assert.True(dialogue.isPlaying);
+	}
+
+	// Jobs 5, 7, 8, 9: an item dragged from the bag lands where the pointer lets it go; it and the opened drawer stay
+	// through a room change and a saved game, while an item that goes back into the bag leaves the room.
+	[Fact]
+	public void AnOpenDrawerAndAnItemLeftInTheRoomStayThroughARoomChangeAndASave()
+	{
+		var c = TestGame.NewGame();
+		LayDownItems(null);
+		Content.BeforePlacingOnRoomChange += LayDownItems;
+		c.AddToInventory(c.Handkerchief);
+		c.CurrentRoom.PlaceEntityIfPossible(c.Scissors, new Vector3(3, -3, 0), false);
+		Assert.True(Scenes.Click("Drawer_GirlRoom"));
+		Host.Run(4);
+		Assert.True(Scenes.Click("InventoryToggle"));
+		Host.Step();
+		Scenes.Drag(Scenes.ScreenPoint(GameObject.Find("Entry(Clone)")), ScreenAt(new Vector2(0, 2)));
+		Host.Step();
+		Assert.True(Vector2.Distance(GameObject.Find("Handkerchief").transform.position, new Vector2(0, 2)) < 0.1f);
+
+		Assert.True(Scenes.Click("Door_GirlRoom"));
+		Host.Run(8);
+		Assert.True(Scenes.Click("Door_MallOutside"));
+		Host.Run(8);
+		LeftAsItWas();
+		Assert.True(Scenes.Click("Save"));
+		Scenes.Boot();
+		Content.BeforePlacingOnRoomChange += LayDownItems;
+		Scenes.Click(Scenes.ScreenPoint(Object.FindObjectOfType<SelectSlotLayout>().gameObject));
+		Host.Run(6);
+		LeftAsItWas();
+
+		void LeftAsItWas()
+		{
+			c = Content.Instance;
+			Assert.Equal("GirlRoom", (string)c.CurrentRoom);
+			Assert.True(GameObject.Find("Drawer_GirlRoom").GetComponent<Container>().IsOpen);
+			Assert.NotNull(GameObject.Find("Handkerchief"));
+			Assert.Null(GameObject.Find("Scissors"));
+			Assert.True(c.AnyInventoryContains(c.Scissors));
+		}
+	}
+
 	// Job 25: the lamp's light follows its condition (the switch and the fuse box feeding it), and
 	// the idle event fires once the player did nothing for its time.
 	[Fact]
