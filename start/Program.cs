@@ -12,10 +12,11 @@ namespace LordaVel.Start
 {
 	public static class Program
 	{
-		const string Help = "commands: click <name> | click <x> <y> | drag <name|x y> <name|x y> | wait <seconds> | quit";
+		const string Help = "commands: click <name> | click <x> <y> | drag <name|x y> <name|x y> | type <name> <text> | wait <seconds> | quit";
 
 		static readonly Dictionary<Text, string> shown = new Dictionary<Text, string>(), last = new Dictionary<Text, string>();
 		static readonly Dictionary<Text, int> still = new Dictionary<Text, int>();
+		static readonly Dictionary<InputField, string> typed = new Dictionary<InputField, string>();
 		static string inventoryShown = "", roomShown = "";
 
 		public static int Main()
@@ -73,6 +74,13 @@ namespace LordaVel.Start
 						return false;
 					Scenes.Drag(from, to);
 					return true;
+				case "type":
+					if (words.Length < 3)
+						return false;
+					if (Scenes.Type(words[1], string.Join(" ", words, 2, words.Length - 2)))
+						return true;
+					Console.WriteLine("no field called " + words[1] + " on screen");
+					return false;
 			}
 			return false;
 		}
@@ -120,6 +128,14 @@ namespace LordaVel.Start
 					continue;
 				shown[text] = value;
 				Console.WriteLine("  screen: " + Name(text.gameObject) + ": " + value);
+			}
+			// An input field's text, also when it is cleared.
+			foreach (var field in UnityEngine.Object.FindObjectsOfType<InputField>())
+			{
+				string before;
+				if (typed.TryGetValue(field, out before) ? before != field.text : field.text != "")
+					Console.WriteLine("  screen: " + field.name + ": " + (field.text != "" ? field.text : "(empty)"));
+				typed[field] = field.text;
 			}
 			var items = new List<string>();
 			foreach (var entry in UnityEngine.Object.FindObjectsOfType<InventoryEntryUI>())

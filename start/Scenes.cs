@@ -108,6 +108,18 @@ namespace LordaVel.Start
 			Host.Step();
 		}
 
+		/// <summary>Types the text into the InputField of that name, as the player's keys would set it; false if no such active field.</summary>
+		public static bool Type(string name, string text)
+		{
+			var go = Find(name);
+			var field = go == null ? null : go.GetComponent<InputField>();
+			if (field == null)
+				return false;
+			field.text = text;
+			Host.Step();
+			return true;
+		}
+
 		// Builders' helpers: UI positions are screen pixels (a root canvas covers the screen).
 
 		/// <summary>The scene's EventSystem, whose input module is the game's EvilInput.</summary>

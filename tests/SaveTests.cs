@@ -75,12 +75,12 @@ public class SaveTests
 		Scenes.Boot();
 		string quest = StartMenuScene.QuestCodes[0, 1];
 		var field = Scenes.Find("QuestCodeField").GetComponent<InputField>();
-		field.text = "NOPE";
+		Assert.True(Scenes.Type("QuestCodeField", "NOPE"));
 		Assert.True(Scenes.Click("QuestCodeSubmit"));
 		Assert.Equal("", field.text);
 		Assert.Null(Scenes.Find("QuestSlots"));
 
-		field.text = StartMenuScene.QuestCodes[0, 0];
+		Assert.True(Scenes.Type("QuestCodeField", StartMenuScene.QuestCodes[0, 0]));
 		Assert.True(Scenes.Click("QuestCodeSubmit"));
 		Assert.True(Scenes.Click("QuestSlot2"));
 		Assert.True(Scenes.Click("StartGame"));
