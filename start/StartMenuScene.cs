@@ -1,6 +1,7 @@
 // The StartMenu scene: new game, the save list, the quest code, credits, record and replay.
 using LordaVel;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using static LordaVel.Start.Scenes;
@@ -36,12 +37,8 @@ namespace LordaVel.Start
 			loader.loadingSlider = bar;
 
 			// The save list: one slot per saved game, made from the slot prefab.
-			var dialog = UI("DeleteDialog", menu, 640, 360, 500, 200);
-			dialog.AddComponent<Image>();
-			Label("DeleteQuestion", dialog.transform, 640, 400, "Spielstand löschen?");
-			var abort = Button("DeleteAbort", dialog.transform, 540, 320, "Abbrechen", 160);
-			var confirm = Button("DeleteConfirm", dialog.transform, 740, 320, "Löschen", 160);
-			dialog.SetActive(false);
+			Button abort, confirm;
+			var dialog = DeleteDialog("Delete", menu, 640, 360, out abort, out confirm);
 			var list = UI("SaveList", buttons.transform, 320, 300, 420, 300);
 			list.AddComponent<ScrollRect>();
 			var slots = UI("Slots", list.transform, 320, 300, 420, 300);
@@ -64,6 +61,12 @@ namespace LordaVel.Start
 			for (int i = 0; i < QuestCodes.GetLength(0); i++)
 				code.questCodes.Add(new QuestCode { code = QuestCodes[i, 0], quest = QuestCodes[i, 1] });
 			code.LoadScreen = UI("QuestSlots", buttons.transform, 960, 200, 420, 60);
+			// The quest slots' delete asks in a dialog of its own, whose confirm each slot binds to its save.
+			// The scene's triggers show and hide it: the slots rebind those buttons' onClick.
+			Button questAbort, questConfirm;
+			var questDialog = DeleteDialog("QuestSlotDelete", menu, 960, 360, out questAbort, out questConfirm);
+			OnClick(questAbort, () => questDialog.SetActive(false));
+			OnClick(questConfirm, () => questDialog.SetActive(false));
 			for (int i = 1; i <= 3; i++)
 			{
 				var slot = Button("QuestSlot" + i, code.LoadScreen.transform, 780 + 120 * i, 210, "Platz " + i, 100);
@@ -72,7 +75,8 @@ namespace LordaVel.Start
 				layout.LoadGameButton = slot;
 				var select = slot.gameObject.AddComponent<SelectSlotButton>();
 				select.deleteButton = Button("QuestSlotDelete" + i, code.LoadScreen.transform, 780 + 120 * i, 170, "x", 30, 30);
-				select.deleteScreenButton = confirm;
+				select.deleteScreenButton = questConfirm;
+				OnClick(select.deleteButton, () => questDialog.SetActive(true));
 			}
 			code.LoadScreen.SetActive(false);
 
@@ -82,6 +86,26 @@ namespace LordaVel.Start
 			var replayButton = Button("ReplayButton", null, 0, 0, "");
 			replayButton.gameObject.AddComponent<StartReplayButton>();
 			replays.ReplayButtonPrefab = Prefab(replayButton.gameObject);
+		}
+
+		// A hidden dialog asking whether to delete a saved game, centred at (x, y).
+		static GameObject DeleteDialog(string name, Transform parent, float x, float y, out Button abort, out Button confirm)
+		{
+			var dialog = UI(name + "Dialog", parent, x, y, 500, 200);
+			dialog.AddComponent<Image>();
+			Label(name + "Question", dialog.transform, x, y + 40, "Spielstand löschen?");
+			abort = Button(name + "Abort", dialog.transform, x - 100, y - 40, "Abbrechen", 160);
+			confirm = Button(name + "Confirm", dialog.transform, x + 100, y - 40, "Löschen", 160);
+			dialog.SetActive(false);
+			return dialog;
+		}
+
+		// A click handler set in the scene (an EventTrigger's entry), which stays when code rebinds a button's onClick.
+		static void OnClick(Component target, UnityAction action)
+		{
+			var entry = new EventTrigger.Entry();
+			entry.callback.AddListener(e => action());
+			target.gameObject.AddComponent<EventTrigger>().triggers.Add(entry);
 		}
 
 		// One saved game: load by clicking it, its play time, the quest reminder, the screenshot, delete.

@@ -10,6 +10,7 @@ using Object = UnityEngine.Object;
 public class SaveTests
 {
 	static string Saved(string name) { return Path.Combine(Host.PersistentDataPath, name); }
+	static int Files(string slot) { return Directory.GetFiles(Host.PersistentDataPath, slot + ".*").Length; }
 
 	// Jobs 5 and 2: the room change and the save button write the slot; the menu lists it and its Load
 	// button brings back entities, saved values, the quest, interface states and the room.
@@ -51,20 +52,38 @@ public class SaveTests
 	}
 
 	// Job 3: the slot's delete button asks first; abort keeps the save, confirm removes its three files and the slot.
+	// A quest slot's delete asks in a dialog of its own and removes that slot's save only.
 	[Fact]
 	public void DeletingASlotRemovesItsFilesAndTheSlot()
 	{
 		TestGame.NewGame();
-		Assert.True(Scenes.Click("Save"));
-		string slot = GameSettings.SaveGameSlot;
+		foreach (var slot in new[] { "1", "2" })
+		{
+			GameSettings.SaveGameSlot = slot;
+			Assert.True(Scenes.Click("Save"));
+		}
 		Scenes.Boot();
-		Assert.True(Scenes.Click("Delete"));
+		Assert.True(Scenes.Type("QuestCodeField", StartMenuScene.QuestCodes[0, 0]));
+		Assert.True(Scenes.Click("QuestCodeSubmit"));
+		Assert.True(Scenes.Click("QuestSlotDelete1"));
+		Assert.True(Scenes.Click("QuestSlotDeleteAbort"));
+		Assert.Null(Scenes.Find("QuestSlotDeleteDialog"));
+
+		var two = Array.Find(Object.FindObjectsOfType<SelectSlotLayout>(), l => l.slotName == "2");
+		Scenes.Click(Scenes.ScreenPoint(two.DeleteButton.gameObject));
 		Assert.True(Scenes.Click("DeleteAbort"));
-		Assert.True(File.Exists(Saved(slot + ".metasave")));
-		Assert.True(Scenes.Click("Delete"));
+		Assert.True(File.Exists(Saved("2.metasave")));
+		Scenes.Click(Scenes.ScreenPoint(two.DeleteButton.gameObject));
 		Assert.True(Scenes.Click("DeleteConfirm"));
-		Assert.Empty(Directory.GetFiles(Host.PersistentDataPath));
-		Assert.Empty(Object.FindObjectsOfType<SelectSlotLayout>());
+		Assert.True(two == null);
+		Assert.Equal(0, Files("2"));
+		Assert.Equal(3, Files("1"));
+
+		Assert.True(Scenes.Click("QuestSlotDelete1"));
+		Assert.True(Scenes.Click("QuestSlotDeleteConfirm"));
+		Assert.Equal(0, Files("1"));
+		Assert.Null(Scenes.Find("QuestSlot1"));
+		Assert.Null(Scenes.Find("QuestSlotDeleteDialog"));
 	}
 
 	// Job 4: an unknown code clears the field; a known one lets the chosen slot start at its quest, in its room.
