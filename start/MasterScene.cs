@@ -23,6 +23,10 @@ namespace LordaVel.Start
 			content.ScreenshotRenderTexture = new RenderTexture(320, 180, 24);
 			content.ScreenshotLayerMask = -1;
 			content.EntityLayerMask = -1;
+			// A click on the floor shows its marker there, and the idle time counts from it.
+			var marker = new GameObject("ClickMarker");
+			marker.AddComponent<SpriteRenderer>();
+			contentGO.AddComponent<ClickFeedback>().targetPrefab = Prefab(marker);
 
 			// The flow: "start" reaches FlowStart; every quest the save names is an element of it.
 			var flow = new GameObject("Flow");

@@ -140,6 +140,7 @@ namespace LordaVel.Start
 			var movement = player.AddComponent<Movement>();
 			movement.FollowClick = true;
 			movement.WalkSpeed = 4;
+			movement.RunSpeed = 8;
 			movement.GrabStartAnimation = "";
 			Speaker(player, 640, 220);
 			content.PlayerEntity.multipleRooms = true;

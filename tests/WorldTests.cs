@@ -21,7 +21,8 @@ public class WorldTests
 		return c.History.Any(e => e.evt.Action == action && e.evt.Objects.Contains(obj));
 	}
 
-	// Job 6: a click on the floor walks the player round a barrier in it to the point.
+	// Jobs 6 and 25: a click on the floor shows its marker, counts as activity for the idle event and
+	// walks the player round a barrier in it to the point; a double click runs, faster than walking.
 	[Fact]
 	public void AClickOnTheFloorWalksThePlayerAroundABarrier()
 	{
@@ -34,12 +35,20 @@ public class WorldTests
 		Assert.True(player.position.x < -5);
 
 		Scenes.Click(ScreenAt(new Vector2(0, -3)));
+		Assert.True(c.currentIdleTime < 0.2f, "idle for " + c.currentIdleTime);
+		Assert.True(Vector2.Distance(GameObject.Find("ClickMarker(Clone)").transform.position, new Vector2(0, -3)) < 0.1f);
 		for (int i = 0; i < 120; i++)
 		{
 			Host.Step();
 			Assert.False(Mathf.Abs(player.position.x + 3) < 0.25f && Mathf.Abs(player.position.y + 3.1f) < 0.85f, "walked through the crate at " + player.position);
 		}
 		Assert.True(Vector2.Distance(player.position, new Vector2(0, -3)) < 0.3f);
+
+		// 6 units in a second: walking (4 a second) takes longer.
+		Scenes.Click(ScreenAt(new Vector2(6, -3)));
+		Scenes.Click(ScreenAt(new Vector2(6, -3)));
+		Host.Run(1);
+		Assert.True(Vector2.Distance(player.position, new Vector2(6, -3)) < 0.3f, "ran only to " + player.position);
 	}
 
 	// Job 7: a close-up opens over its room and its return button goes back; a click on the door
