@@ -551,6 +551,7 @@ public class WorldTests
 		Assert.Equal(5, cam.size);
 		Assert.Equal(20 - 8.9f, cam.transform.position.x, 1);
 	}
+
 	static Vector2[] Square(float x0, float y0, float x1, float y1)
 	{
 		return new[] { new Vector2(x0, y0), new Vector2(x1, y0), new Vector2(x1, y1), new Vector2(x0, y1) };
