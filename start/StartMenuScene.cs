@@ -103,7 +103,7 @@ namespace LordaVel.Start
 		// A click handler set in the scene (an EventTrigger's entry), which stays when code rebinds a button's onClick.
 		static void OnClick(Component target, UnityAction action)
 		{
-			var entry = new EventTrigger.Entry();
+			var entry = new EventTrigger.Entry { eventID = EventTriggerType.PointerClick };
 			entry.callback.AddListener(e => action());
 			target.gameObject.AddComponent<EventTrigger>().triggers.Add(entry);
 		}
