@@ -322,7 +322,7 @@ public class WorldTests
 
 	// Job 10: each snap makes one power link: a wall socket, a cord with one two-way connector, a
 	// cord with an input and an output, a lamp; the lamp is lit through both cords and goes dark when
-	// the second cord is pulled.
+	// the second cord is pulled. A suppressed snap or unsnap sound still links and unlinks.
 	[Fact]
 	public void SnappedCordsPowerALampFromTheSocketOneLinkPerSnap()
 	{
@@ -345,6 +345,8 @@ public class WorldTests
 			lamp = Plug(Thing("LampHouse1_HouseIndoors", 3, 2), SnapConnector.Direction.Input);
 		});
 		Host.Step();
+		socket.SuppressSnapSound = true;
+		cord2.SuppressUnSnapSound = true;
 		socket.Snap(cord1);
 		cord1.GetComponent<SnapTarget>().Snap(cord2);
 		cord2.GetComponent<SnapTarget>().Snap(lamp);

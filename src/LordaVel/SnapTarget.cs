@@ -268,14 +268,13 @@ namespace LordaVel
                         entity.currentEntityState = SnappedState;
                     }
                     // Everything okay play a sound.
-                    if (SuppressSnapSound || (snapable != null && snapable.SuppressSnapSound))
-                    {
-                        return;
-                    }
-
                     // The object's sound wins over the target's; with neither, null is passed to
                     // play a default.
-                    if (snapable != null && snapable.SnapSound != null)
+                    if (SuppressSnapSound || (snapable != null && snapable.SuppressSnapSound))
+                    {
+                        // Suppressed: no sound, but Change is still raised below.
+                    }
+                    else if (snapable != null && snapable.SnapSound != null)
                     {
                         LordaVel.Content.Instance.PlaySnapSound(snapable.SnapSound);
                     }
@@ -297,10 +296,9 @@ namespace LordaVel
                     }
                     if (SuppressUnSnapSound || (snapable != null && snapable.SuppressUnSnapSound))
                     {
-                        return;
+                        // Suppressed: no sound, but Change is still raised below.
                     }
-
-                    if (snapable != null && snapable.UnSnapSound != null)
+                    else if (snapable != null && snapable.UnSnapSound != null)
                     {
                         LordaVel.Content.Instance.PlayUnSnapSound(snapable.UnSnapSound);
                     }
