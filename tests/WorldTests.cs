@@ -466,8 +466,9 @@ public class WorldTests
 		return cord;
 	}
 
-	// Job 24: a cord is built on entering a room, its segments spread from hook to nail; one cut
-	// keeps its place through a save, a room change and a load.
+	// Job 24: a cord is built on entering a room, its segments spread evenly from hook to nail, and
+	// kept through the next room change; one cut keeps its place through a close-up and back, a
+	// save and a load.
 	[Fact]
 	public void ACutCordKeepsItsStateThroughASaveAndALoad()
 	{
@@ -475,14 +476,19 @@ public class WorldTests
 		var cord = HangCord(c);
 		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(6);
-		Assert.Equal(16, cord.GetState().elements.Count);
+		Assert.Equal(17, cord.GetState().elements.Count);
+		Assert.Equal(3.5f, cord.transform.Find("Segment_15").position.x, 3); // half a unit before the nail
+		Assert.True(Scenes.Click("Door_MallOutside"));
+		Host.Run(6);
 		cord.CutAt(new Vector3(-1.5f, 3, 0)); // Segment_5: 5 of the 16 half-unit steps from the hook
 		Host.Step();
+		Assert.True(Scenes.Click("Fusebox_GirlRoom"));
+		Host.Run(6);
+		Assert.True(Scenes.Click("CloseupBack"));
+		Host.Run(4);
+		Assert.Equal(17, cord.GetState().elements.Count);
 		Assert.Equal(2, cord.GetState().elements.Count(e => !e.isJoint)); // the cut and the hook
 		Assert.True(Scenes.Click("Save"));
-		Assert.True(Scenes.Click("Door_MallOutside")); // reloads the saved cord in place, then saves
-		Host.Run(6);
-		Assert.Equal(16, cord.GetState().elements.Count);
 
 		Scenes.Boot();
 		Scenes.Click(Scenes.ScreenPoint(Object.FindObjectOfType<SelectSlotLayout>().gameObject));
@@ -491,7 +497,7 @@ public class WorldTests
 		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(6);
 		var state = cord.GetState().elements;
-		Assert.Equal(16, state.Count);
+		Assert.Equal(17, state.Count);
 		Assert.False(state[5].isJoint);
 		Assert.True(state[4].isJoint && state[6].isJoint);
 		Assert.Null(cord.transform.Find("Segment_5").GetComponent<SpringJoint2D>());

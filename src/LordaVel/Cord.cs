@@ -83,7 +83,7 @@ namespace LordaVel {
 
 			GameObject previousElement = start;
 			RopeElements.Add(start);
-			for(int i = 1; i < segments - 1; i++) {
+			for(int i = 1; i < segments; i++) {
 				GameObject current = CreateSegment("Segment_" + i);
 				RopeElements.Add(current);
 
@@ -234,6 +234,7 @@ namespace LordaVel {
 		}
 
 		private void HandleRoomChange(ChangeRoomEventData evtData) {
+			if(RopeElements.Count > 0) return; // built already: a room change keeps it as it is
 			if(Content.Instance != null && !string.IsNullOrEmpty(SaveAsParasite)) {
 				bool loaded = LoadFromParasite();
 				if(!loaded) Setup();
