@@ -67,12 +67,13 @@ public class EvilInput : StandaloneInputModule
                 // A press is reported only on the first touch frame, and a release on the first
                 // frame with no input.
                 _pointerDown = !_pointerPresent;
+                _pointerUp = false;
                 _pointerPresent = true;
                 _pointerPosition = Input.touches[0].position;
             }
             else
             {
-                _pointerUp = _pointerPresent;
+                _pointerUp = _pointerPresent && !_pointerUp;
                 _pointerPresent = false;
             }
             base.Process();
