@@ -38,9 +38,9 @@ public class FishAnimator : MonoBehaviour {
 				var point = RandomPoint();
 				var overlaps = Physics2D.OverlapPointAll(point);
 
-				// Retries until the first collider hit is the swim area or the only hit. This can
+				// Retries until the first collider hit is the swim area or there is at most one hit. This can
 				// loop forever if no such point exists.
-				while (overlaps[0] != swimArea && overlaps.Length > 1)
+				while (overlaps.Length > 1 && overlaps[0] != swimArea)
 				{
 					
 					point = RandomPoint();
