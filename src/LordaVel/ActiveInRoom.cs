@@ -27,6 +27,11 @@ namespace LordaVel
 			Content.AnyRoomChangeEvent += HandleRoomChange;
 		}
 
+		public void OnDestroy()
+		{
+			Content.AnyRoomChangeEvent -= HandleRoomChange;
+		}
+
 		public void HandleRoomChange(ChangeRoomEventData evtData)
 		{
 			bool shouldActivate = false;
