@@ -171,6 +171,7 @@ namespace LordaVel
                 // The source's old link is dropped first, raising a Disconnect before the Connect.
                 DisconnectSource(source);
             }
+            DisconnectTarget(target);
 
             var evtData = new ConnectionChangeEventData();
             evtData.eventType = ConnectionChangeEventData.EventType.Connect;
@@ -178,8 +179,7 @@ namespace LordaVel
             evtData.source = source;
             evtData.target = target;
             SourceToTarget[source] = target;
-            // A target already linked to another source is overwritten here without a Disconnect
-            // event, and that source's forward entry stays.
+            // A target's link to another source was dropped above, raising its Disconnect.
             TargetToSource[target] = source;
             OnChangeConnection(evtData);
         }
