@@ -136,7 +136,7 @@ public class Container : MonoBehaviour, IDefaultAction, IOpenable
 		}
 
 		_IsOpen = true;
-		entity.IsOpen = true;
+		if (entity != null) entity.IsOpen = true;
 		sprite.enabled = VisibleWhenOpen;
 		
 		OnStateChange(true);
@@ -152,7 +152,7 @@ public class Container : MonoBehaviour, IDefaultAction, IOpenable
 			return;
 		}
 		_IsOpen = false;
-		entity.IsOpen = false;
+		if (entity != null) entity.IsOpen = false;
 		sprite.enabled = VisibleWhenClosed;
 
 		OnStateChange(false);
@@ -176,11 +176,11 @@ public class Container : MonoBehaviour, IDefaultAction, IOpenable
 	public void DefaultAction()
 	{
 		Debug.Log("Conatiner Default action");
-		// Goes through game events so listeners can react to or prevent the open or close.
+		// Goes through game events when an Entity is present, so listeners can react to or prevent the open or close.
 		if (IsOpen) {
-			Close(true);
+			Close(entity != null);
 		} else {
-			Open(true);
+			Open(entity != null);
 		}
 	}
 }
