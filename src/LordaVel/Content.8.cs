@@ -304,7 +304,7 @@ namespace LordaVel
 					// one wins.
 					ContentEntity entity = (ContentEntity)item;
 					
-					Debug.Log(entity.name);
+					if (entity != null) Debug.Log(entity.name);
 					if (entity != null && entity.Is ("Fish_PetShop_Seawater"))
 					{
 						foodPosition = entity.position;
