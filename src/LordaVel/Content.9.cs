@@ -450,6 +450,7 @@ namespace LordaVel
                 //If a Singleton already exists and you find
                 //another reference in scene, destroy it!            
                 Destroy(gameObject);
+                return;
             }
             else
             {
@@ -503,6 +504,7 @@ namespace LordaVel
         /// <returns></returns>
         IEnumerator Start()
         {
+            if (_Instance != this) yield break;
             if (FadeOnStart) ScreenFader.Black();
             Debug.Log("Finding Default Phrases");
             if (DefaultPhrases != null)
@@ -662,6 +664,7 @@ namespace LordaVel
         /// </summary>
         void OnDestroy()
         {
+            if (_Instance != this) return;
             TrackingUtil.Track("QuitGame");
             _CustomCleanUp();
             Time.timeScale = 1;
