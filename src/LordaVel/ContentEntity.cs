@@ -219,9 +219,9 @@ namespace LordaVel {
 				// Re-registering the room-change handler on each enable would make it fire more
 				// than once, so each enable needs a matching disable.
 				if (multipleRooms) {
-					// This dereferences entity without a null check and compares the room with the
+					// This touches entity only when it is spawned and compares the room with the
 					// name list through Room's conversions.
-					entity.gameObject.SetActive(_IsEnabled && allowedRooms.Contains(Content.Instance.CurrentRoom));
+					if (entity!=null) entity.gameObject.SetActive(_IsEnabled && allowedRooms.Contains(Content.Instance.CurrentRoom));
 					if (_IsEnabled) Content.AfterPlacingOnRoomChange += CheckIfAllowedOnEnterRoom;
 					else Content.AfterPlacingOnRoomChange -= CheckIfAllowedOnEnterRoom;
 				}
@@ -884,9 +884,9 @@ namespace LordaVel {
 				// so a dangling poweredBy counts as unpowered.
 				ContentEntity e = (ContentEntity)poweredBy;
 				// Walks the poweredBy chain, stopping at a switched-off link, at a missing name or
-				// when it gets back to itself. A loop that does not pass through this entity would
-				// spin forever.
-				while(e!=null && e!=this && e.IsSwitchedOn) {
+				// when it gets back to itself or to any link already visited.
+				HashSet<ContentEntity> visited = new HashSet<ContentEntity>();
+				while(e!=null && e!=this && e.IsSwitchedOn && visited.Add(e)) {
 					if (e.IsPowerSource) return true;
 					e = (ContentEntity)e.poweredBy;
 				}
