@@ -75,7 +75,7 @@ namespace LordaVel {
 
 			float distance = Vector2.Distance(start.transform.position, end.transform.position);
 			float segmentsFloat = distance / connectionSettings.distance;
-			int segments = Mathf.FloorToInt(segmentsFloat);
+			int segments = Mathf.Max(1, Mathf.FloorToInt(segmentsFloat));
 			float realLength = distance / segments;
 			connectionSettings.distance = realLength;
 
@@ -223,6 +223,14 @@ namespace LordaVel {
 			if(Content.Instance == null || string.IsNullOrEmpty(SaveAsParasite)) return;
 
 			SaveToParasite();
+		}
+
+		private void OnEnable() {
+			Content.Saving -= SaveStateOnSaveGame;
+			Content.Saving += SaveStateOnSaveGame;
+
+			Content.AfterPlacingOnRoomChange -= HandleRoomChange;
+			Content.AfterPlacingOnRoomChange += HandleRoomChange;
 		}
 
 		private void Start() {
