@@ -71,13 +71,17 @@ namespace LordaVel
 		}
 		
 		/// <summary>
-		/// The spoken line is looked up only after the instructions have run, so it is null for a
-		/// functional line with an empty SpokenLineId.
+		/// The spoken line is looked up only after the instructions have run; a functional line
+		/// with an empty SpokenLineId has none and calls after at once.
 		/// </summary>
 		public bool Play(System.Action after = null)
 		{
 			RunInstructions(delegate () {
-				line.Play(after);
+				SpokenLine l = line;
+				if (l != null)
+					l.Play(after);
+				else if (after != null)
+					after();
 			});
 			return true;
 		}
