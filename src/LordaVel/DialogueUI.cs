@@ -482,12 +482,13 @@ namespace LordaVel
                 currentDialogue = null;
             }
 
-            // The callback is cleared after it runs; if it starts a new dialogue, that dialogue's
-            // callback gets cleared too.
+            // The callback is cleared before it runs, so a new dialogue it starts keeps its own
+            // callback.
             if (currentAfterCB != null)
             {
-                currentAfterCB();
+                Action afterCB = currentAfterCB;
                 currentAfterCB = null;
+                afterCB();
             }
         }
 
