@@ -299,7 +299,7 @@ namespace LordaVel
                 }
                 else if ( nextRecordedPointer.afterEvent < lastRegisteredReplayEvent) //if user already moved on to next event
                 {
-                    _report.Notes.Add("As event '" + _recordedTest.gameEvents[nextExpectedReplayEvent].ToString() + "' was skipped.");
+                    _report.Notes.Add("As event '" + _recordedTest.gameEvents[nextRecordedPointer.afterEvent + 1].ToString() + "' was skipped.");
                     EndTest(false);
                 }
                 else if (timeSinceLastRegisteredReplayEvent >= nextRecordedPointer.relativeStartTime)
