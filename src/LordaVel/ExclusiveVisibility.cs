@@ -37,6 +37,10 @@ namespace LordaVel{
 		}
 
 		private void OnDestroy(){
+			for (int i = 0; i != Disable.Length; i++) {
+				MovementArea.AnyAreaClick -= Disable [i].HideOnMovement;
+				ClickFeedback.AnyFeedbackClick -= Disable [i].HideOnMovement;
+			}
 		}
 
 		public void EnforceVisiblity(IInterfaceElement ie,bool visibilityState){
