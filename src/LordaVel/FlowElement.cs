@@ -233,7 +233,7 @@ namespace LordaVel
             {
                 next = this.GetConnected<FlowElement>(null, false);
             }
-            foreach (var n in next)
+            foreach (var n in next ?? new FlowElement[0])
             {
                 n.Play();
             }
