@@ -81,6 +81,7 @@ namespace LordaVel
                 Content.Instance.CancelAllDialogues();
             }
 
+            inSwitch = true;
             Content.Instance.LoadScene(SceneToLoad, fade, moveToStartPoint, triggerEnterEvent, null);
         }
     }
