@@ -26,6 +26,14 @@ namespace LordaVel {
             }
         }
 
+        void OnDestroy()
+        {
+            if (Content.Instance != null && Content.Instance.GetDialogueUI(disableWhenActive) != null)
+            {
+                Content.Instance.GetDialogueUI(disableWhenActive).VisibilityChange -= HideOnDialogue;
+            }
+        }
+
         void HideOnDialogue(IInterfaceElement targetInterface, bool state)
         {
             // A pending re-enable is cancelled, so a UI that hides and reopens within a frame
