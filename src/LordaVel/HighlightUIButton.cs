@@ -65,12 +65,16 @@ namespace LordaVel {
             needsHighlight = false;
         }
 
+        void Awake() {
+            // Captured here as well, so a Highlight call before Start pulses around the real scale.
+            baseScale = rectTransform.localScale;
+        }
+
         void Start() {
             if (!_visibilityWasSet) {
                 visible = VisibleOnStart;
             }
-            // Captured after visibility is applied; a Highlight call before Start would pulse
-            // around a zero baseScale.
+            // Captured again after visibility is applied.
             baseScale = rectTransform.localScale;
         }
 
