@@ -50,7 +50,7 @@ namespace LordaVel {
 			}
 		}
 
-		public bool SomethingInStack { get { return (Refill || (Stack.Count > 0 && StackIndex < Stack.Count) || StackIndex < StackCount) && !Content.Instance.AnyInventoryContains(Stack[StackIndex]); } }
+		public bool SomethingInStack { get { return (Refill || (Stack.Count > 0 && StackIndex < Stack.Count) || StackIndex < StackCount) && (StackIndex >= Stack.Count || !Content.Instance.AnyInventoryContains(Stack[StackIndex])); } }
 
 		public void MoveToInventory() {
 			Content.Instance.AddToInventory(entity.contentEntity);
