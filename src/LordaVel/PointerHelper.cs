@@ -135,9 +135,14 @@ namespace LordaVel
         {
             get
             {
-                // The getter returns pixel-snapped screen coordinates. The setter maps a screen
-                // point through the canvas camera into canvas space and then into world space.
-                return RectTransformUtility.PixelAdjustPoint(VisualElement.transform.position, VisualElement.transform, canvas);
+                // The getter returns screen coordinates, pixel-snapped for an overlay canvas. The
+                // setter maps a screen point through the canvas camera into canvas space and then
+                // into world space.
+                if (canvas.renderMode == RenderMode.ScreenSpaceOverlay)
+                {
+                    return RectTransformUtility.PixelAdjustPoint(VisualElement.transform.position, VisualElement.transform, canvas);
+                }
+                return RectTransformUtility.WorldToScreenPoint(canvas.worldCamera, VisualElement.transform.position);
             }
             set
             {
@@ -370,10 +375,9 @@ namespace LordaVel
             // fps that is about 1.67 px per frame, so a 500 px move takes about 5 s.
             var targetPosition = GeometryUtil.to2D(screenPositionTarget);
             var currentScreenPosition = screenPosition;
-            // Stops within 0.1 units of the target. The check uses the transform's world position
-            // rather than the screen position, so the two agree only when world and screen space
-            // match, as in an overlay canvas.
-            while (Vector2.Distance(VisualElement.transform.position, targetPosition) > 0.1f)
+            // Stops within 0.1 pixels of the target. The check uses the tracked screen position,
+            // so it holds for every canvas render mode.
+            while (Vector2.Distance(currentScreenPosition, targetPosition) > 0.1f)
             {
                 currentScreenPosition = Vector2.MoveTowards(currentScreenPosition, targetPosition, MovementSpeed * Time.deltaTime);
                 screenPosition = currentScreenPosition;
@@ -417,7 +421,7 @@ namespace LordaVel
             // Radius and start angle are taken once at the start, so the pointer keeps a fixed
             // orbit while passedAngle runs from 0 to angleRad.
             float initialAngle = Mathf.Atan2(initialScreenPosition.y - screenPositionCenter.y, initialScreenPosition.x - screenPositionCenter.x);
-            float initialDistance = Vector2.Distance(screenPositionCenter, VisualElement.transform.position);
+            float initialDistance = Vector2.Distance(screenPositionCenter, initialScreenPosition);
             // An angle of 0 skips the loop and runs doAfter at once. At the default TurningSpeed
             // of 100°/s, a full 360° turn takes 3.6 s.
             while (Mathf.Abs(passedAngle) < Mathf.Abs(angleRad))

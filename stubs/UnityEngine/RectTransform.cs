@@ -125,6 +125,16 @@ namespace UnityEngine
 			return rect.rect.Contains(local);
 		}
 
+		// A world point on the screen: itself without a camera, as for overlay canvases.
+		public static Vector2 WorldToScreenPoint(Camera cam, Vector3 worldPoint)
+		{
+			if (cam == null) {
+				return new Vector2(worldPoint.x, worldPoint.y);
+			}
+			Vector3 s = cam.WorldToScreenPoint(worldPoint);
+			return new Vector2(s.x, s.y);
+		}
+
 		// No pixel-perfect canvases here: the point is returned as it is.
 		public static Vector2 PixelAdjustPoint(Vector2 point, Transform elementTransform, Canvas canvas)
 		{
