@@ -110,7 +110,7 @@ namespace LordaVel
             // After a wrong answer, this waits for the correct button's own flash before
             // continuing. That flash sets inFeedback to false when it ends, and this routine then
             // sets it false again.
-            if(!correct && quiz.HighlightMode == QuizUI.AnswerHighlightMode.CorrectAfterWrong)
+            if(!correct && quiz.HighlightMode == QuizUI.AnswerHighlightMode.CorrectAfterWrong && quiz.CurrentCorrectAnswer != null)
             {
                 bool finished = false;
                 quiz.CurrentCorrectAnswer.GiveFeedback(true, () => { finished = true; });
