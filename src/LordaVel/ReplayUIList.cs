@@ -38,7 +38,7 @@ namespace LordaVel
                 StartReplayButton replayButton = buttonGO.GetComponent<StartReplayButton>();
                 // The folder's own name is used as the test name, which LoadTest resolves back
                 // into this folder.
-                replayButton.TestToRun = dir.Substring(dir.LastIndexOf(Path.DirectorySeparatorChar)+1);
+                replayButton.TestToRun = Path.GetFileName(dir);
 
                 //Set Text
                 Text label = buttonGO.GetComponentInChildren<Text>();
