@@ -170,7 +170,8 @@ public class Room : MonoBehaviour, IConstrainPosition {
 		foreach(ContentEntity spawnedName in ContentEntity.ByName.Values) {
 			if(spawnedName.SpawnedInScene != name) { continue; }
 			foreach(SpawnInfo info in Spawnables) {
-				// The entity is not null-checked here, unlike in PlaceEntityIfPossible.
+				// The entity is null-checked here, as in PlaceEntityIfPossible.
+				if(info.entity == null) { continue; }
 				if(info.entity.name != spawnedName.name && !spawnedName.name.StartsWith(info.entity.name)) { continue; }
 				// which content entities are spawned in this scene?
 				if(spawnedName.SpawnedInScene != name) { continue; }
