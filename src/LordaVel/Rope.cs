@@ -129,9 +129,12 @@ namespace LordaVel
         void GenerateSteps ()
         {
             foreach (Transform child in ropeNodes) {
-                Destroy (child.gameObject);
+                if (child != endPoint) {
+                    Destroy (child.gameObject);
+                }
             }
             ropeNodes.Clear ();
+            ropeNodesRenderers.Clear ();
             if (startPoint != null && endPoint != null) {
                 float totalStepHeight = Vector2.Distance (endPoint.position, startPoint.position);
                 // steps must be above zero; with zero the division gives infinity and no nodes are
@@ -163,11 +166,10 @@ namespace LordaVel
 
                     ropeNodes.Add (step.transform);
 
-                    // Position is set while still unparented, so local coordinates equal world
-                    // coordinates here.
-                    step.transform.localPosition = new Vector3 (xpos + (deltaX * i), ypos + (deltaY * i));
+                    // Position is set in world coordinates before parenting to this rope.
+                    step.transform.position = new Vector3 (xpos + (deltaX * i), ypos + (deltaY * i));
                     // Subtracting 90 degrees turns each segment to lie along the rope direction.
-                    step.transform.localRotation = Quaternion.Euler (0, 0, (angle * Mathf.Rad2Deg) - 90);
+                    step.transform.rotation = Quaternion.Euler (0, 0, (angle * Mathf.Rad2Deg) - 90);
                     step.transform.parent = transform;
 
                     SpriteRenderer renderer = step.GetComponent<SpriteRenderer> ();
@@ -258,12 +260,20 @@ namespace LordaVel
                 newBodyPartRope.endPoint = endPoint;
 
                 newBodyPartRope.ropeNodes.Clear ();
+                newBodyPartRope.ropeNodesRenderers.Clear ();
                 for (int i = stepNum; i < ropeNodes.Count; i++) {
                     ropeNodes [i].parent = newBodyPartRope.transform;
                     newBodyPartRope.ropeNodes.Add (ropeNodes [i]);
+                    SpriteRenderer renderer = ropeNodes [i].GetComponent<SpriteRenderer> ();
+                    if (renderer != null) {
+                        newBodyPartRope.ropeNodesRenderers.Add (renderer);
+                        ropeNodesRenderers.Remove (renderer);
+                    }
                 }
 
-                newBodyPartRope.lineRenderer.positionCount = newBodyPartRope.ropeNodes.Count;
+                if (newBodyPartRope.lineRenderer != null) {
+                    newBodyPartRope.lineRenderer.positionCount = newBodyPartRope.ropeNodes.Count;
+                }
                 newBodyPartRope.AssignRenderNodes ();
                 // This part keeps only startPoint; its last node now hangs free.
                 endPoint = null;
@@ -274,7 +284,9 @@ namespace LordaVel
                 }
                 ropeNodes.Clear ();
                 ropeNodes = newNodes;
-                lineRenderer.positionCount = ropeNodes.Count;
+                if (lineRenderer != null) {
+                    lineRenderer.positionCount = ropeNodes.Count;
+                }
                 AssignRenderNodes ();
             }
         }
