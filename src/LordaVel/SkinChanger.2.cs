@@ -388,13 +388,16 @@ namespace LordaVel
             group.selectedCloth = (group.selectedCloth + 1) % group.clothes.Count;
 
             // If it is blocked through another selection we want to skipp at this point.
-            while (group.blockedClothes.Contains(group.clothes[group.selectedCloth])
+            int steps = 1;
+            while (steps < group.clothes.Count
+                   && (group.blockedClothes.Contains(group.clothes[group.selectedCloth])
                    || (group.clothes[group.selectedCloth] == "Empty" && !allowEmptySlot && !group.alwaysAllowEmpty)
                    || forbiddenClothes.Contains(group.clothes[group.selectedCloth])
 
-                   )
+                   ))
             {
                 group.selectedCloth = (group.selectedCloth + 1) % group.clothes.Count;
+                steps++;
             }
         }
 
