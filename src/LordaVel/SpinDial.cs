@@ -378,7 +378,7 @@ namespace LordaVel
             spinFromStart = 0;
             if (RotateAttachedTool && entity.SnappedHere != null)
             {
-                _attachedOriginalRotation = entity.SnappedHere.transform.localRotation;
+                _attachedOriginalRotation = Quaternion.Euler(0, 0, currentSpin) * entity.SnappedHere.transform.localRotation;
             }
         }
 
