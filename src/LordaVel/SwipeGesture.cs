@@ -148,10 +148,11 @@ namespace LordaVel
 			get
 			{
 				// False unless CanSwipe is set, the component is active, and either any attachment
-				// is snapped here (with EnabledByAttachment) or the snapped object has a type
-				// listed in EnabledByAttachedTools.
+				// is snapped here (with EnabledByAttachment), the snapped object has a type
+				// listed in EnabledByAttachedTools, or no tool is required at all.
 				return CanSwipe && this.isActiveAndEnabled && 
-                    ((EnabledByAttachment && entity.IsSomethingSnappedHere)
+                    ((!EnabledByAttachment && (EnabledByAttachedTools == null || EnabledByAttachedTools.Count == 0))
+                     || (EnabledByAttachment && entity.IsSomethingSnappedHere)
                      || EnabledByAttachedTools != null && EnabledByAttachedTools.Count > 0 &&
                     entity.SnappedHere != null && MatchUtil.AnyMatching(EnabledByAttachedTools, entity.SnappedHere.SnapTypes));
 			}
@@ -527,8 +528,9 @@ namespace LordaVel
 		{
             Debug.Log("Stop Detection");
             // Sets a state in which Detect does nothing until the next StartDetection.
+            var succeeded = _CurrentState == GestureDectectionState.Finished && LastPathPos >= 1f;
             _CurrentState = GestureDectectionState.NotInitalized;	
-            if (SnapBackOnFail)
+            if (SnapBackOnFail && !succeeded)
             {
                 transform.position = StartPosition;
                 LastPathPos = 0f;
