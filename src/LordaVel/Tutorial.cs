@@ -110,6 +110,12 @@ namespace LordaVel {
         private void OnDestroy()
         {
             Content.TriggeredGameEvent -= CheckForDisable;
+
+            Tutorial registered;
+            if (ByName.TryGetValue(name, out registered) && ReferenceEquals(registered, this))
+            {
+                ByName.Remove(name);
+            }
         }
 
         public bool preventMovementBeforeHiding
