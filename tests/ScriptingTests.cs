@@ -111,6 +111,26 @@ public class ScriptingTests
 			Assert.Same(inner, Quest.ActiveQuest);
 			Assert.True(outer.finished);
 			Assert.Same(outer, change.lastQuest);
+
+			// A Leave through an exit whose condition fails goes nowhere, and the element can still leave later.
+			FlowConnector exit = null;
+			Quest next = null;
+			Host.Build(() =>
+			{
+				exit = Rooms.Socket(inner.GetComponent<FlowElement>(), FlowConnector.ConnectionType.Output);
+				exit.gameObject.AddComponent<FlowCondition>().Key = 6;
+				var after = new GameObject("AfterNested").AddComponent<FlowElement>();
+				after.transform.SetParent(content.Flow.transform, false);
+				next = after.gameObject.AddComponent<Quest>();
+				exit.Connected.Add(Rooms.Socket(after, FlowConnector.ConnectionType.Input));
+			});
+			content.StartMyraBed_HouseIndoors.IsEnabled = false;
+			inner.GetComponent<FlowElement>().Leave(exit);
+			Host.Step();
+			content.StartMyraBed_HouseIndoors.IsEnabled = true;
+			inner.GetComponent<FlowElement>().Leave(exit);
+			Host.Step();
+			Assert.True(next.started);
 		}
 		finally
 		{
@@ -158,6 +178,21 @@ public class ScriptingTests
 			Assert.Equal("TalkToFather", ended.name);
 			Assert.False(DialogueUI.IsRunning);
 			Assert.False(Content.InteractionLock.IsLocked);
+
+			// A dialogue started when another ends keeps its own callback.
+			Dialogue coffee = null;
+			Host.Build(() =>
+			{
+				var talk = new GameObject("Coffee").AddComponent<FlowElement>();
+				talk.transform.SetParent(content.Flow.transform, false);
+				coffee = talk.gameObject.AddComponent<Dialogue>();
+				Rooms.Socket(talk, FlowConnector.ConnectionType.Input).Connected.Add(Rooms.Line(talk, "Father_Coffee", 0).Inputs[0]);
+			});
+			var ui = content.GetDialogueUI("ConversationsUI");
+			int chained = 0;
+			ui.StartDialogue(coffee, () => ui.StartDialogue(coffee, () => chained++));
+			Host.Run(15);
+			Assert.Equal(1, chained);
 		}
 		finally
 		{

@@ -401,7 +401,8 @@ public class WorldTests
 
 	// Job 11: turning a dial a quarter writes its position into its saved value (and the value turns
 	// it back); a finished spin keeps its angle on release even with SnapBackOnFail; a swipe of the
-	// tool in a slot past the swipe's end raises "use", also when the pointer leaves the slot.
+	// tool in a slot past the swipe's end raises "use", also when the pointer leaves the slot, and
+	// keeps its progress with SnapBackOnFail.
 	[Fact]
 	public void ASpinDialKeepsItsPositionAndASwipePastItsEndIsAUse()
 	{
@@ -423,6 +424,7 @@ public class WorldTests
 			slot.AddComponent<SnapTarget>().LocalSnapPosition = new Vector3(0, 1.5f, 0);
 			swipe = slot.AddComponent<SwipeGesture>();
 			swipe.EnabledByAttachment = true;
+			swipe.SnapBackOnFail = true;
 			swipe.MoveSprite = false; // the pointer leaves the slot's collider on the way
 			swipe.SwipeVector = new Vector3(2, 0, 0);
 			swipe.AngleTolerance = 30;
@@ -443,6 +445,7 @@ public class WorldTests
 		swipe.entity.snapTarget.Snap(tool);
 		Scenes.Drag(ScreenAt(new Vector2(3.5f, 2)), ScreenAt(new Vector2(6.5f, 2)));
 		Assert.True(Said(c, "use", "Printer_GirlRoom"));
+		Assert.Equal("1", c.Printer_GirlRoom.GetOrAddParasite(swipe.description).Value); // a success doesn't snap back
 	}
 
 	// A cord hung along the top of every room, kept with Content as the player is.
@@ -615,10 +618,14 @@ public class WorldTests
 
 		fuse.poweredBy = lamp; // a ring without a source
 		Assert.False(lamp.IsPowered);
+		var plug = new ContentEntity("T8Plug") { poweredBy = "T8Lamp" }; // fed from the ring, outside it
+		var powered = System.Threading.Tasks.Task.Run(() => plug.IsPowered);
+		Assert.True(powered.Wait(2000));
+		Assert.False(powered.Result);
 		lamp.poweredBy = null;
 		Assert.False(lamp.IsPowered);
 		Assert.Null(Content.poweredBy[lamp]);
-		foreach (var name in new[] { "T8Source", "T8Fuse", "T8Lamp" }) ContentEntity.ByName.Remove(name);
+		foreach (var name in new[] { "T8Source", "T8Fuse", "T8Lamp", "T8Plug" }) ContentEntity.ByName.Remove(name);
 		Connections.ClearAll();
 	}
 }
