@@ -30,6 +30,14 @@ namespace LordaVel
             CheckStatus();
         }
 
+        private void OnDestroy()
+        {
+            foreach (IInterfaceElement element in elementsToCheck)
+            {
+                element.VisibilityChange -= HandleActivation;
+            }
+        }
+
         public void CheckStatus()
         {
             // Despite its name, the flag is true only when none of the checked UIs is visible.
