@@ -62,7 +62,7 @@ namespace LordaVel.Start
 			AddEventSystem();
 		}
 
-		// The interface elements Content looks up by name (Content.7.cs), the save and menu buttons.
+		// The interface elements Content looks up by name (Content.InterfaceElements.cs), the save and menu buttons.
 		static void Interface(Content content)
 		{
 			var ui = Canvas("UI", content.transform, 10).transform;

@@ -18,7 +18,7 @@ namespace LordaVel
     /// </summary>
     public partial class Content : MonoBehaviour, IParasiteHolder
     {
-#if CONTENT_10_EDITOR_LOADING_REPEAT // the enum read by editorBehaviour is in Content.Loading.cs
+#if CONTENT_EDITOR_LOADING_REPEAT // the enum read by editorBehaviour is in Content.Loading.cs
         /// <summary>
         /// Chooses what happens when the game is entered from the editor: jump to the first quest,
         /// fire the enter-room event, or do nothing.
