@@ -103,8 +103,8 @@ namespace LordaVel.Scripting
                     e.MoveTo (t, !usePathFinding, HandleEndOfMovement);        
                 } else {
                     bool didStartMovement = e.MoveToGameObject (target, !usePathFinding, HandleEndOfMovement);
-                    // If neither the entity nor the GameObject is found, isWaiting stays true and
-                    // a waiting caller keeps waiting.
+                    // If neither the entity nor the GameObject is found, MoveToGameObject has
+                    // already run the callback, so a waiting caller does not keep waiting.
                     if (!didStartMovement) {
                         Debug.LogError(string.Format("Could not find entity or GameObject '{0}' to move to.", target));
                     }
