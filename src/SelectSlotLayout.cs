@@ -56,12 +56,12 @@ public class SelectSlotLayout : MonoBehaviour, IUIText {
     // Days are dropped: 90061 seconds (1 day, 1 h, 1 min, 1 s) shows as "01:01:01".
     TimeSpan t = TimeSpan.FromSeconds(info.timePlayed);
 
-    string answer = string.Format("{0:D2}:{1:D2}:{2:D2}", 
+    string playtime = string.Format("{0:D2}:{1:D2}:{2:D2}", 
                     t.Hours, 
                     t.Minutes, 
                     t.Seconds);
 
-    SlotFulllPlaytime.text = answer;
+    SlotFulllPlaytime.text = playtime;
 
     // An unknown reminder key leaves the prefab's text unchanged.
     if (MobileUI.ReminderTexts.ContainsKey(info.MobileReminder)) {

@@ -62,13 +62,13 @@ namespace LordaVel
             if (VisibilityChange != null)
             {
                 // Removes each listener one by one, which leaves the event null once done.
-                Delegate[] a = VisibilityChange.GetInvocationList();
+                Delegate[] invocationList = VisibilityChange.GetInvocationList();
 
-                if (a != null)
+                if (invocationList != null)
                 {
-                    foreach (UIChangeVisibility b in a)
+                    foreach (UIChangeVisibility listener in invocationList)
                     {
-                        VisibilityChange -= b;
+                        VisibilityChange -= listener;
                     }
                 }
             }
@@ -106,10 +106,10 @@ namespace LordaVel
             get
             {
                 // Each read creates a new ScriptableObject that targets this element by name.
-                ChangeUIElement a = ScriptableObject.CreateInstance<ChangeUIElement>();
-                a.targetUI = name;
-                a.visibiltity = ChangeUIElement.VisibiltiyMode.Hide;
-                return a;
+                ChangeUIElement change = ScriptableObject.CreateInstance<ChangeUIElement>();
+                change.targetUI = name;
+                change.visibiltity = ChangeUIElement.VisibiltiyMode.Hide;
+                return change;
             }
         }
 
@@ -117,10 +117,10 @@ namespace LordaVel
         {
             get
             {
-                ChangeUIElement a = ScriptableObject.CreateInstance<ChangeUIElement>();
-                a.targetUI = name;
-                a.visibiltity = ChangeUIElement.VisibiltiyMode.Show;
-                return a;
+                ChangeUIElement change = ScriptableObject.CreateInstance<ChangeUIElement>();
+                change.targetUI = name;
+                change.visibiltity = ChangeUIElement.VisibiltiyMode.Show;
+                return change;
             }
         }
 

@@ -73,8 +73,8 @@ namespace UnityEngine
 				var copy = (Object)original.MemberwiseClone();
 				copy._instanceId = ++_nextId;
 				copy._name = original._name + "(Clone)";
-				var so = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance) { { original, copy } };
-				CopyFields(original, copy, so, 0);
+				var clones = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance) { { original, copy } };
+				CopyFields(original, copy, clones, 0);
 				return copy;
 			}
 			if (!hasPose)
