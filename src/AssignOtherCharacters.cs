@@ -19,7 +19,7 @@ public class AssignOtherCharacters : MonoBehaviour
             // loop variable.
             string buttonName = b.gameObject.name;
             b.onClick.AddListener(() => {
-                AssignRandomSkin(buttonName);
+                AssignSkins(buttonName);
                 GetComponentInParent<IInterfaceElement>().visible = false;
 
                 // An empty scene name only hides the panel without loading a scene.
@@ -36,7 +36,7 @@ public class AssignOtherCharacters : MonoBehaviour
     /// Example: skins A, B, C with B picked give A to characterNames[0] and C to characterNames[1].
     /// Skins beyond the number of names are left unassigned.
     /// </summary>
-    void AssignRandomSkin(string characterSkin){
+    void AssignSkins(string characterSkin){
         int i = 0;
         foreach(string s in characterSkins){
             if(s != characterSkin){

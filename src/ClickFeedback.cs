@@ -14,12 +14,12 @@ public class ClickFeedback : MonoBehaviour, IPointerClickHandler {
     /// </summary>
     public static void ClearEventListeners()
     {
-        System.Delegate[] logDelegates = AnyFeedbackClick != null ? AnyFeedbackClick.GetInvocationList() : null;
-        if (logDelegates != null)
+        System.Delegate[] subscribers = AnyFeedbackClick != null ? AnyFeedbackClick.GetInvocationList() : null;
+        if (subscribers != null)
         {
-            //Unregister logger from all events:
-            foreach (System.Delegate singleLogDelegate in logDelegates)
-                AnyFeedbackClick -= (singleLogDelegate as ClickFeedbackEvent);
+            //Unregister every subscriber:
+            foreach (System.Delegate subscriber in subscribers)
+                AnyFeedbackClick -= (subscriber as ClickFeedbackEvent);
         }
     }
     

@@ -64,14 +64,14 @@ public class DepthScaler : MonoBehaviour
             {
                 // The actual distance between the points is used, so points that differ in x as
                 // well as y distort the interpolation.
-                float distPorportion = Vector3.Distance(innerScalePoints[closest].position, innerScalePoints[closest - 1].position);
+                float pointDistance = Vector3.Distance(innerScalePoints[closest].position, innerScalePoints[closest - 1].position);
                 float scaleDiff = innerScalePoints[closest].scale - innerScalePoints[closest - 1].scale;
 
                 // The scale changes linearly from the lower point upward. For example, with points
                 // at y 1 (scale 0.5) and y -1 (scale 1), the target at y 0 gets 1 - 1 × 0.5 / 2 =
                 // 0.75.
                 movement.transform.localScale = movement.originalScale
-                    * ((innerScalePoints[closest].scale - Mathf.Abs(movement.transform.position.y - innerScalePoints[closest].position.y) * scaleDiff / distPorportion));
+                    * ((innerScalePoints[closest].scale - Mathf.Abs(movement.transform.position.y - innerScalePoints[closest].position.y) * scaleDiff / pointDistance));
             }
         }
 

@@ -29,8 +29,8 @@ public class FishAnimator : MonoBehaviour {
 	{
 		// Each fish starts after a random delay below maxDelay, and waits another random delay
 		// after each move, so the fish stay out of step.
-		float d = UnityEngine.Random.Range(0, maxDelay);
-		LordaVel.Content.Instance.Delayed(d, () =>
+		float delay = UnityEngine.Random.Range(0, maxDelay);
+		LordaVel.Content.Instance.Delayed(delay, () =>
 			{
 				// The delayed callback can outlive this object; a destroyed Unity object compares
 				// equal to null.

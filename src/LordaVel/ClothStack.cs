@@ -99,7 +99,7 @@ namespace LordaVel
             }
         }
 
-        static System.Predicate<ClothStackEntryElement> con = delegate (ClothStackEntryElement e)
+        static System.Predicate<ClothStackEntryElement> isEmptyCloth = delegate (ClothStackEntryElement e)
         {
             // Setting a slot to "Empty" removes that slot from the top layer.
             return e.cloth == "Empty";
@@ -107,7 +107,7 @@ namespace LordaVel
         public void Set(string slot, string cloth)
         {
             top.Set(slot, cloth);
-            top.settings.RemoveAll(con);
+            top.settings.RemoveAll(isEmptyCloth);
         }
 
         public bool HasSlot(string slot)

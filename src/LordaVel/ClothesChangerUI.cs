@@ -146,8 +146,8 @@ namespace LordaVel
                     bool blocked = false;
                     // A group is hidden while any of its blocking clothes is worn in the top cloth
                     // stack.
-                    foreach (string child in group.blockingClothes) {
-                        if (changer.entity.contentEntity.ClothStack.top.settings.Exists (e => e.cloth == child)) {
+                    foreach (string blockingCloth in group.blockingClothes) {
+                        if (changer.entity.contentEntity.ClothStack.top.settings.Exists (e => e.cloth == blockingCloth)) {
                             blocked = true;
                             break;
                         }

@@ -48,7 +48,7 @@ namespace LordaVel
             get;
         }
 
-        public abstract void ForEach(Action<string, string> foo);
+        public abstract void ForEach(Action<string, string> action);
 
         public event ConnectionChange ChangeConnection;
 
@@ -99,13 +99,13 @@ namespace LordaVel
             }
         }
 
-        public override void ForEach(Action<string, string> foo)
+        public override void ForEach(Action<string, string> action)
         {
-            if (foo != null)
+            if (action != null)
             {
                 foreach (var kvp in SourceToTarget)
                 {
-                    foo(kvp.Key, kvp.Value);
+                    action(kvp.Key, kvp.Value);
                 }
             }
         }
@@ -227,13 +227,13 @@ namespace LordaVel
             }
         }
 
-        public override void ForEach(Action<string, string> foo)
+        public override void ForEach(Action<string, string> action)
         {
-            if (foo != null)
+            if (action != null)
             {
                 foreach (var kvp in SourceToTarget)
                 {
-                    foo(kvp.Key, kvp.Value);
+                    action(kvp.Key, kvp.Value);
                 }
             }
         }

@@ -71,7 +71,7 @@ namespace LordaVel {
 		private void Setup() {
 			ClearRopeElements();
 
-			Vector3 currentPosition = (end.transform.position - start.transform.position);
+			Vector3 startToEnd = (end.transform.position - start.transform.position);
 
 			float distance = Vector2.Distance(start.transform.position, end.transform.position);
 			float segmentsFloat = distance / connectionSettings.distance;
@@ -87,7 +87,7 @@ namespace LordaVel {
 				GameObject current = CreateSegment("Segment_" + i);
 				RopeElements.Add(current);
 
-				current.transform.position = start.transform.position + (float)i / segments * currentPosition;
+				current.transform.position = start.transform.position + (float)i / segments * startToEnd;
 
 				connectionSettings.Connect(current, previousElement, realLength);
 

@@ -328,9 +328,9 @@ namespace LordaVel
             if(!data.RoomEnteredIsCloseup && !data.RoomLeftIsCloseup && currentMoveTo != null) {
                 // Target is read before StopMovement because the move is dropped on a room change
                 // and the character is placed at its destination instead of half way.
-                var v = currentMoveTargetPosition;
+                var destination = currentMoveTargetPosition;
                 StopMovement();
-                transform.position = v;
+                transform.position = destination;
             }   
         }
 

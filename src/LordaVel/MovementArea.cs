@@ -216,7 +216,7 @@ namespace LordaVel
 			}
 		}
 
-		private int concaveLayer
+		private int concaveLayerMask
 		{
 			get
 			{
@@ -269,37 +269,37 @@ namespace LordaVel
 
 		private void GetTeleportConnections()
 		{
-			List<MovementAreaPoint> temp = new List<MovementAreaPoint>();
+			List<MovementAreaPoint> teleportPoints = new List<MovementAreaPoint>();
 			Teleport[] teleports = GetComponentsInChildren<Teleport>();
 
 			foreach (Teleport tele in teleports)
 			{
-				MovementAreaPoint onePair = ScriptableObject.CreateInstance<MovementAreaPoint>();
-				onePair.coordinates = tele.PointA;
-				onePair.partOfTeleport = true;
-				temp.Add(onePair);
+				MovementAreaPoint pointA = ScriptableObject.CreateInstance<MovementAreaPoint>();
+				pointA.coordinates = tele.PointA;
+				pointA.partOfTeleport = true;
+				teleportPoints.Add(pointA);
 
-				MovementAreaPoint theOtherPair = ScriptableObject.CreateInstance<MovementAreaPoint>();
-				theOtherPair.coordinates = tele.PointB;
-				theOtherPair.partOfTeleport = true;
-				temp.Add(theOtherPair);
+				MovementAreaPoint pointB = ScriptableObject.CreateInstance<MovementAreaPoint>();
+				pointB.coordinates = tele.PointB;
+				pointB.partOfTeleport = true;
+				teleportPoints.Add(pointB);
 
 				// The two ends of a teleport are joined at zero cost, so the search prefers using
 				// a teleport over walking an equal distance.
-				onePair.fixedNeighbours.Add(new MovementAreaConnection(theOtherPair, 0));
-				theOtherPair.fixedNeighbours.Add(new MovementAreaConnection(onePair, 0));
+				pointA.fixedNeighbours.Add(new MovementAreaConnection(pointB, 0));
+				pointB.fixedNeighbours.Add(new MovementAreaConnection(pointA, 0));
 
 				foreach (MovementAreaPoint point in computedConnections)
 				{
-					TestCellConnection(point, onePair);
-					TestCellConnection(point, theOtherPair);
+					TestCellConnection(point, pointA);
+					TestCellConnection(point, pointB);
 				}
 
 			}
 
 			// Teleport points are added after the loop, so they are tested against corner nodes
 			// and never against each other.
-			computedConnections.AddRange(temp);
+			computedConnections.AddRange(teleportPoints);
 		}
 
 		/// <summary>
@@ -309,14 +309,14 @@ namespace LordaVel
 		{
 			Vector2[] path = navMeshComponent.GetPath(0);
 
-			List<Vector2> temp = new List<Vector2>();
+			List<Vector2> nodes = new List<Vector2>();
 			for (int i = 0; i < path.Length; i++)
 			{
 				// On the outer path only concave corners are kept, since convex corners can never
 				// bend a shortest path.
 				if (GeometryUtil.IsVertexConcave(path, i))
 				{
-					temp.Add(path[i]);
+					nodes.Add(path[i]);
 				}
 			}
 
@@ -326,13 +326,13 @@ namespace LordaVel
 			{
 				for (int j = 0; j < navMeshComponent.GetPath(i).Length; j++)
 				{
-					temp.Add(navMeshComponent.GetPath(i)[j]);
+					nodes.Add(navMeshComponent.GetPath(i)[j]);
 				}
 			}
 
 			concaveNodes.Clear();
 			// The reference is replaced, so clearing first only empties the old list.
-			concaveNodes = temp;
+			concaveNodes = nodes;
 		}
 
 		/// <summary>
@@ -363,11 +363,11 @@ namespace LordaVel
 		/// </summary>
 		/// <param name="cell1">Cell1.</param>
 		/// <param name="cell2">Cell2.</param>
-		/// <param name="tmp">If set to <c>true</c> tmp.</param>
-		private void TestCellConnection(MovementAreaPoint cell1, MovementAreaPoint cell2, bool tmp = false, float overWriteCosts = -1)
+		/// <param name="temporary">If true, the link is temporary (tempNeighbours); otherwise fixed.</param>
+		private void TestCellConnection(MovementAreaPoint cell1, MovementAreaPoint cell2, bool temporary = false, float overWriteCosts = -1)
 		{
 			// A hit on the barrier layer means the straight line is blocked and no link is made.
-			RaycastHit2D hit = Physics2D.Raycast(cell1.coordinates, cell2.coordinates - cell1.coordinates, Vector2.Distance(cell1.coordinates, cell2.coordinates), concaveLayer);
+			RaycastHit2D hit = Physics2D.Raycast(cell1.coordinates, cell2.coordinates - cell1.coordinates, Vector2.Distance(cell1.coordinates, cell2.coordinates), concaveLayerMask);
 
 			if (hit.collider == null)
 			{
@@ -379,7 +379,7 @@ namespace LordaVel
 				}
 				// Temporary links are cleared before every search, while fixed links last until
 				// the next bake.
-				if (tmp)
+				if (temporary)
 				{
 					cell1.tempNeighbours.Add(new MovementAreaConnection(cell2, connectionDistance));
 					cell2.tempNeighbours.Add(new MovementAreaConnection(cell1, connectionDistance));
@@ -415,7 +415,7 @@ namespace LordaVel
 				targetPos = GetReachablePoint(targetPosRaw);
 			}
 
-			RaycastHit2D hit = Physics2D.Raycast(startPos, targetPos - startPos, Vector2.Distance(startPos, targetPos), concaveLayer);
+			RaycastHit2D hit = Physics2D.Raycast(startPos, targetPos - startPos, Vector2.Distance(startPos, targetPos), concaveLayerMask);
 
 			List<PathStep> steps = new List<PathStep>();
 
@@ -520,7 +520,7 @@ namespace LordaVel
 				targetPos = GetReachablePoint(targetPosRaw);
 			}
 
-			RaycastHit2D hit = Physics2D.Raycast(startPos, targetPos - startPos, Vector2.Distance(startPos, targetPos), concaveLayer);
+			RaycastHit2D hit = Physics2D.Raycast(startPos, targetPos - startPos, Vector2.Distance(startPos, targetPos), concaveLayerMask);
 
 			if (hit.collider == null || !(IsPointReachable(startPos)) && IsPointReachable(targetPos))
 			{
@@ -665,15 +665,15 @@ namespace LordaVel
 
 			Vector2[] inputData = path;
 
-			List<Vector2> ltemp = new List<Vector2>();
+			List<Vector2> offsetOutline = new List<Vector2>();
 			for (int i = 0; i < inputData.Length; i++)
 			{
 				Vector2 prev = inputData[(i == 0 ? inputData.Length - 1 : i - 1)];
-				Vector2 next = inputData[i];
-				Vector2 nextTemp = inputData[(i + 1) % inputData.Length];
+				Vector2 current = inputData[i];
+				Vector2 next = inputData[(i + 1) % inputData.Length];
 
-				Vector2 prevDir = (prev - next).normalized;
-				Vector2 nextDir = (nextTemp - next).normalized;
+				Vector2 prevDir = (prev - current).normalized;
+				Vector2 nextDir = (next - current).normalized;
 
 				Vector2 combined = prevDir + nextDir;
 				combined = combined.normalized;
@@ -681,8 +681,8 @@ namespace LordaVel
 
 				// Offset along the angle bisector, scaled so each edge moves 0.1 away. Example: at
 				// a right angle the half angle is 45°, so the corner moves about 0.141.
-				float angleHalf = 0.1f / Mathf.Sin(Vector2.Angle(prevDir, combined) * Mathf.Deg2Rad);
-				Vector2 outwardvector = (combined) * angleHalf;
+				float offsetLength = 0.1f / Mathf.Sin(Vector2.Angle(prevDir, combined) * Mathf.Deg2Rad);
+				Vector2 outwardvector = (combined) * offsetLength;
 
 
 
@@ -690,11 +690,11 @@ namespace LordaVel
 				// counter-clockwise input, so barriers always sit just outside the walkable area.
 				if ((!IsCarve && sum > 0) || (IsCarve && sum < 0))
 				{
-					ltemp.Add(GeometryUtil.IsVertexConcave(inputData, i) ? (next + outwardvector) : next - outwardvector);
+					offsetOutline.Add(GeometryUtil.IsVertexConcave(inputData, i) ? (current + outwardvector) : current - outwardvector);
 				}
 				else if ((!IsCarve && sum < 0) || (IsCarve && sum > 0))
 				{
-					ltemp.Add(GeometryUtil.IsVertexConcave(inputData, i) ? (next - outwardvector) : next + outwardvector);
+					offsetOutline.Add(GeometryUtil.IsVertexConcave(inputData, i) ? (current - outwardvector) : current + outwardvector);
 				}
 			}
 
@@ -726,12 +726,12 @@ namespace LordaVel
 				// covers everything outside the walkable area.
 				coll.pathCount = 2;
 				coll.SetPath(0, StartingVertices);
-				coll.SetPath(1, ltemp.ToArray());
+				coll.SetPath(1, offsetOutline.ToArray());
 			}
 			else
 			{
 				coll.pathCount = 1;
-				coll.SetPath(0, ltemp.ToArray());
+				coll.SetPath(0, offsetOutline.ToArray());
 			}
 
 		}
@@ -747,14 +747,14 @@ namespace LordaVel
 			{
 
 				Vector2[] path = collider.GetPath(pathNumber);
-				List<Vector2> temp = new List<Vector2>();
+				List<Vector2> reversed = new List<Vector2>();
 				foreach (Vector2 vertex in path)
 				{
-					temp.Add(vertex);
+					reversed.Add(vertex);
 				}
 
-				temp.Reverse();
-				collider.SetPath(pathNumber, temp.ToArray());
+				reversed.Reverse();
+				collider.SetPath(pathNumber, reversed.ToArray());
 			}
 		}
 

@@ -31,8 +31,8 @@ namespace LordaVel
 
 			for (int i = 0; i < path.Length; i++)
 			{
-				Vector3 tmp = this.transform.TransformPoint(path[i]);
-				path[i] = new Vector2(tmp.x, tmp.y);
+				Vector3 worldPoint = this.transform.TransformPoint(path[i]);
+				path[i] = new Vector2(worldPoint.x, worldPoint.y);
 			}
 
 			Vector2 geoCenter = GeometryUtil.Centroid(path);

@@ -142,12 +142,12 @@ namespace LordaVel
 		{
 			if (qStart == null) return null;
 			
-			PathSearchNode start = qStart;
-			qStart = start.qNext;
+			PathSearchNode head = qStart;
+			qStart = head.qNext;
 			if (qStart != null) qStart.qPrevious = null;
-			start.qNext = null;
+			head.qNext = null;
 			
-			return start;
+			return head;
 		}
 
 		public bool foundPath { get { return (targetNode != null); } }

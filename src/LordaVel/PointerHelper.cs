@@ -146,11 +146,11 @@ namespace LordaVel
             }
             set
             {
-                Vector2 pointerPositionInScreen = Vector2.zero;
+                Vector2 pointerPositionInCanvas = Vector2.zero;
                 // worldCamera is used for the conversion, which for an overlay canvas is normally
                 // null and treated as screen space.
-                RectTransformUtility.ScreenPointToLocalPointInRectangle(canvasRectTransform, GeometryUtil.to2D(value), canvas.worldCamera, out pointerPositionInScreen);
-                visualElementRectTransform.position = canvas.transform.TransformPoint(pointerPositionInScreen);
+                RectTransformUtility.ScreenPointToLocalPointInRectangle(canvasRectTransform, GeometryUtil.to2D(value), canvas.worldCamera, out pointerPositionInCanvas);
+                visualElementRectTransform.position = canvas.transform.TransformPoint(pointerPositionInCanvas);
             }
         }
 

@@ -41,21 +41,21 @@ namespace LordaVel {
 		}
 
 		public Parasite GetOrAddParasite(string key) {
-			foreach(Parasite u in parasites) {
-				if(u.Key == key) {
-					return u;
+			foreach(Parasite parasite in parasites) {
+				if(parasite.Key == key) {
+					return parasite;
 				}
 			}
 
-			Parasite newUser = new Parasite();
-			newUser.Key = key;
-			parasites.Add(newUser);
-			return newUser;
+			Parasite newParasite = new Parasite();
+			newParasite.Key = key;
+			parasites.Add(newParasite);
+			return newParasite;
 		}
 
 		public bool HasParasite(string key) {
-			foreach(Parasite u in parasites) {
-				if(u.Key == key) return true;
+			foreach(Parasite parasite in parasites) {
+				if(parasite.Key == key) return true;
 			}
 
 			return false;

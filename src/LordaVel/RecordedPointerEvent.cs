@@ -70,9 +70,9 @@ namespace LordaVel
 		/// Starts with one sample at relative time 0, so the pointer list is never empty after this
 		/// constructor.
 		/// </summary>
-		public RecordedPointerEvent (int evt, float relTime, float absTime, UnityEngine.Vector3 pos)
+		public RecordedPointerEvent (int afterEvent, float relTime, float absTime, UnityEngine.Vector3 pos)
 		{
-			afterEvent = evt;
+			this.afterEvent = afterEvent;
 			relativeStartTime = relTime;
 			absoluteStartTime = absTime;
 			pointerPositions.Add(new RecordedPointerPosition(0, pos.x, pos.y));

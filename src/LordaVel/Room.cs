@@ -167,19 +167,19 @@ public class Room : MonoBehaviour, IConstrainPosition {
 	public void Enter() {
 		// spawn inscene entities
 		// instantiate all spawned entities in their blueprint location
-		foreach(ContentEntity spawnedName in ContentEntity.ByName.Values) {
-			if(spawnedName.SpawnedInScene != name) { continue; }
+		foreach(ContentEntity spawned in ContentEntity.ByName.Values) {
+			if(spawned.SpawnedInScene != name) { continue; }
 			foreach(SpawnInfo info in Spawnables) {
 				// The entity is null-checked here, as in PlaceEntityIfPossible.
 				if(info.entity == null) { continue; }
-				if(info.entity.name != spawnedName.name && !spawnedName.name.StartsWith(info.entity.name)) { continue; }
+				if(info.entity.name != spawned.name && !spawned.name.StartsWith(info.entity.name)) { continue; }
 				// which content entities are spawned in this scene?
-				if(spawnedName.SpawnedInScene != name) { continue; }
+				if(spawned.SpawnedInScene != name) { continue; }
 
 				// spwan and register entity
 				GameObject entGO = GameObject.Instantiate(info.entity.gameObject);
 				entGO.transform.parent = transform;
-				entGO.name = spawnedName.name;
+				entGO.name = spawned.name;
 
 				Entity entity = entGO.GetComponent<Entity>();
 				entity.RegisterEntity();

@@ -238,9 +238,9 @@ namespace LordaVel
             if (stepNum < ropeNodes.Count) {
                 // The joint on node stepNum links it to the node before it, so destroying it is
                 // what physically separates the halves.
-                SpringJoint2D backupSpring = ropeNodes [stepNum].GetComponent<SpringJoint2D> ();
-                if (backupSpring != null) {
-                    Destroy (backupSpring);
+                SpringJoint2D spring = ropeNodes [stepNum].GetComponent<SpringJoint2D> ();
+                if (spring != null) {
+                    Destroy (spring);
                 }
 
                 //create new object

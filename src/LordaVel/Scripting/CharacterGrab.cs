@@ -189,9 +189,9 @@ namespace LordaVel.Scripting {
 			}
 		}
 
-		public CharacterGrab disable (params string[] toEnable) 
+		public CharacterGrab disable (params string[] toDisable) 
 		{
-			disableEntities.AddRange(toEnable);
+			disableEntities.AddRange(toDisable);
 			return this;
 		}
 		
