@@ -91,8 +91,7 @@ public class EvilInput : StandaloneInputModule
                 UpdatePointer(EvilTestRunner.current.currentPointerEvent.position, EvilTestRunner.current.currentPointerEventIsDown, EvilTestRunner.current.currentPointerEventIsUp);
                 // The following code mimics the normal behaviour of the pointer inputs.
                 eventSystem.RaycastAll(EvilTestRunner.current.currentPointerEvent, m_RaycastResultCache);
-                var pointerRaycast = FindFirstRaycast(m_RaycastResultCache);
-                EvilTestRunner.current.currentPointerEvent.pointerCurrentRaycast = pointerRaycast;
+                EvilTestRunner.current.currentPointerEvent.pointerCurrentRaycast = FindFirstRaycast(m_RaycastResultCache);
                 m_RaycastResultCache.Clear();
 
                 // Process Presses / Releases

@@ -203,10 +203,9 @@ public class ChangeStateOnHoover : MonoBehaviour, IEntityBehaviour
 					{
 						if (s.TriggerEvent)
 						{
-							GameEvent Event = new GameEvent("use", entity.contentEntity, Dragable.currentlyDragged.entity.contentEntity);
 							// The state switch runs as the event's callback, after the "use" event
 							// is processed.
-							Event.Trigger( ()=>{ 
+							new GameEvent("use", entity.contentEntity, Dragable.currentlyDragged.entity.contentEntity).Trigger( ()=>{ 
 								if (s.SwitchToState != null) entity.currentEntityState = s.SwitchToState; 
 							});
 						}

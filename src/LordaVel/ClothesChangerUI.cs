@@ -155,7 +155,7 @@ namespace LordaVel
                     // A group gets a button only if it has an icon, is in the allowed list and is
                     // not blocked.
                     if (group.icon != null && allowedClothGroups.Contains (group.name) && !blocked) {
-                        GameObject clothChangerButton = Instantiate (buttonPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                        GameObject clothChangerButton = Instantiate (buttonPrefab, Vector3.zero, Quaternion.identity);
                         clothChangerButton.transform.SetParent (Container.transform, false);
                         clothChangerButton.transform.GetChild (0).GetComponent<Image> ().sprite = group.icon;
                         // Copied per iteration so each button's listener cycles its own group.

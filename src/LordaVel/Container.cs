@@ -130,8 +130,7 @@ public class Container : MonoBehaviour, IDefaultAction, IOpenable
 		// the plain version.
 		if (triggering)
 		{
-			GameEvent evt = new GameEvent("open", entity.contentEntity.name);
-			evt.Trigger(()=>{Open();});
+			new GameEvent("open", entity.contentEntity.name).Trigger(()=>{Open();});
 			return;
 		}
 
@@ -147,8 +146,7 @@ public class Container : MonoBehaviour, IDefaultAction, IOpenable
 	{
 		if (trigggering)
 		{
-			GameEvent evt = new GameEvent("close", entity.contentEntity.name);
-			evt.Trigger(()=>{Close();});
+			new GameEvent("close", entity.contentEntity.name).Trigger(()=>{Close();});
 			return;
 		}
 		_IsOpen = false;

@@ -262,7 +262,7 @@ namespace LordaVel {
 			});
 			
 			foreach (DialogueOption opt in CurrentOptions) {
-				GameObject option = Instantiate(OptionPrefab) as GameObject;
+				GameObject option = Instantiate(OptionPrefab);
 				option.transform.SetParent(OptionsContainer.transform, false);
 				option.transform.localScale = Vector3.one;
 				Text optionText = option.GetComponentInChildren<Text>();
@@ -456,8 +456,7 @@ namespace LordaVel {
 						// The delay is worked out per character from the character just revealed;
 						// the text grows by one character per outer pass.
 						float typeTime = DialogueUI.TypeWriterTime(line.text.Substring (currentDisplayedLength, 1));
-						string displayedString = line.text.Substring(0, ++currentDisplayedLength);
-						TextLine.text = displayedString;
+						TextLine.text = line.text.Substring(0, ++currentDisplayedLength);
 						
 						
 						while (typeTime > 0) {

@@ -663,14 +663,12 @@ namespace LordaVel
 
 			Vector2[] StartingVertices = { TopLeftIn, TopRitghtIn, BottomRightIn, BottomLeftIn };
 
-			Vector2[] inputData = path;
-
 			List<Vector2> offsetOutline = new List<Vector2>();
-			for (int i = 0; i < inputData.Length; i++)
+			for (int i = 0; i < path.Length; i++)
 			{
-				Vector2 prev = inputData[(i == 0 ? inputData.Length - 1 : i - 1)];
-				Vector2 current = inputData[i];
-				Vector2 next = inputData[(i + 1) % inputData.Length];
+				Vector2 prev = path[(i == 0 ? path.Length - 1 : i - 1)];
+				Vector2 current = path[i];
+				Vector2 next = path[(i + 1) % path.Length];
 
 				Vector2 prevDir = (prev - current).normalized;
 				Vector2 nextDir = (next - current).normalized;
@@ -690,11 +688,11 @@ namespace LordaVel
 				// counter-clockwise input, so barriers always sit just outside the walkable area.
 				if ((!IsCarve && sum > 0) || (IsCarve && sum < 0))
 				{
-					offsetOutline.Add(GeometryUtil.IsVertexConcave(inputData, i) ? (current + outwardvector) : current - outwardvector);
+					offsetOutline.Add(GeometryUtil.IsVertexConcave(path, i) ? (current + outwardvector) : current - outwardvector);
 				}
 				else if ((!IsCarve && sum < 0) || (IsCarve && sum > 0))
 				{
-					offsetOutline.Add(GeometryUtil.IsVertexConcave(inputData, i) ? (current - outwardvector) : current + outwardvector);
+					offsetOutline.Add(GeometryUtil.IsVertexConcave(path, i) ? (current - outwardvector) : current + outwardvector);
 				}
 			}
 

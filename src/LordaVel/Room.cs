@@ -277,7 +277,6 @@ public class Room : MonoBehaviour, IConstrainPosition {
 	}
 	private List<DepthMarker> _depthMarkers;
 	public void SetDepthSorting(Movement m) {
-		int originalValue = m.sortingOrder;
 		// find all depth-markers and compare resulting depth-values
 		// the highest depth-value should win
 		if(depthMarkers.Count == 0) { return; }

@@ -155,8 +155,6 @@ public class RoomPortal : MonoBehaviour, IDefaultAction {
 			Content.Instance.PlayerEntity.LookAt(entity.contentEntity);
 		}
 
-		ContentEntity portalEntity = entity.contentEntity;
-
 		// jump to quest from extern script,  do it bevor the trigger
 		if(!string.IsNullOrEmpty(JumpToQuestOnEnter) && Quest.ByName.ContainsKey(JumpToQuestOnEnter)) {
 			Quest.ByName[JumpToQuestOnEnter].Activate(true);
