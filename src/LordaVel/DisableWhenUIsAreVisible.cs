@@ -40,18 +40,17 @@ namespace LordaVel
 
         public void CheckStatus()
         {
-            // Despite its name, the flag is true only when none of the checked UIs is visible.
-            bool atLeastOneUIActive = true;
+            bool noUIVisible = true;
             foreach (IInterfaceElement element in elementsToCheck)
             {
                 if (element.visible)
                 {
-                    atLeastOneUIActive = false;
+                    noUIVisible = false;
                     break;
                 }
             }
 
-            gameObject.SetActive(atLeastOneUIActive);
+            gameObject.SetActive(noUIVisible);
         }
 
         public void HandleActivation(IInterfaceElement targetInterface, bool state)

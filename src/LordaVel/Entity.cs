@@ -882,37 +882,37 @@ namespace LordaVel
                 // projected point. With GrabDistance 1.5 and a point at (3,1.9), they are
                 // (1.5,1.9) and (4.5,1.9).
                 Vector2 leftTestPosition = projectedPosition + Content.Instance.GrabDistance * Vector2.left;
-                bool leftReachable = false;
+                bool leftUnreachable = false;
                 if (!nav.IsPointReachable(leftTestPosition))
                 {
                     Vector2 left = nav.GetReachablePoint(leftTestPosition);
                     Vector2 direction = left - leftTestPosition;
                     leftTestPosition = left + direction.normalized * 0.1f;
-                    leftReachable = !nav.IsPointReachable(leftTestPosition);
+                    leftUnreachable = !nav.IsPointReachable(leftTestPosition);
                 }
 
                 Vector2 rightTestPosition = projectedPosition + Content.Instance.GrabDistance * Vector2.right;
-                bool rightReachable = false;
+                bool rightUnreachable = false;
                 if (!nav.IsPointReachable(rightTestPosition))
                 {
                     Vector2 right = nav.GetReachablePoint(rightTestPosition);
                     Vector2 direction = right - rightTestPosition;
                     rightTestPosition = right + direction.normalized * 0.1f;
-                    rightReachable = !nav.IsPointReachable(rightTestPosition);
+                    rightUnreachable = !nav.IsPointReachable(rightTestPosition);
                 }
 
                 //If nothing is reachable leave it where it is
-                if (leftReachable && rightReachable)
+                if (leftUnreachable && rightUnreachable)
                 {
                     //pass
                 }
                 //if the right one is reachable, take it
-                else if (leftReachable)
+                else if (leftUnreachable)
                 {
                     projectedPosition = rightTestPosition;
                 }
                 //if the left one is reachable
-                else if (rightReachable)
+                else if (rightUnreachable)
                 {
                     projectedPosition = leftTestPosition;
                 }

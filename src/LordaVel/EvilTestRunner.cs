@@ -67,7 +67,7 @@ namespace LordaVel
         float _referenceTimeForCurrentEvent;
         bool _testEnded;
 
-        int _nextRecordedPointer = 0;
+        int _nextRecordedPointerIndex = 0;
         int nextExpectedReplayEvent = 0;
         /// <summary>
         /// This is -1 until the first expected game event has been seen.
@@ -264,7 +264,7 @@ namespace LordaVel
                 // When pointer input has run out, the test passes only once every expected game
                 // event has also arrived. Otherwise it stays running with nothing further to
                 // trigger.
-                if (_nextRecordedPointer >= _recordedTest.pointerEvents.Count)
+                if (_nextRecordedPointerIndex >= _recordedTest.pointerEvents.Count)
                 {
                     if (nextExpectedReplayEvent >= _recordedTest.gameEvents.Count)
                     {
@@ -274,12 +274,12 @@ namespace LordaVel
                     return; //After last mouse down-up-event, nothing happens anymore
                 }
                 //Start new pointer event ?
-                RecordedPointerEvent nextRecordedPointer = _recordedTest.pointerEvents[_nextRecordedPointer];
+                RecordedPointerEvent nextRecordedPointer = _recordedTest.pointerEvents[_nextRecordedPointerIndex];
                 // An invalid recording is skipped at the cost of one frame, without starting any
                 // input.
                 if (!nextRecordedPointer.valid)
                 {
-                    _nextRecordedPointer++;
+                    _nextRecordedPointerIndex++;
                     return;
                 }
 
@@ -304,7 +304,7 @@ namespace LordaVel
                 }
                 else if (timeSinceLastRegisteredReplayEvent >= nextRecordedPointer.relativeStartTime)
                 {
-                    _nextRecordedPointer++;
+                    _nextRecordedPointerIndex++;
 
                     _referenceTimeForCurrentEvent = Time.time;
                     _currentReplayedInputEvent = nextRecordedPointer;

@@ -79,11 +79,11 @@ namespace LordaVel
             {
                 if (c.parent.parent != parent) { continue; }
 
-                T[] arr2 = c.GetConnected<T>(onExit, stopAtExit);
+                T[] reached = c.GetConnected<T>(onExit, stopAtExit);
 
-                if (arr2 != null && arr2.Length > 0)
+                if (reached != null && reached.Length > 0)
                 {
-                    l.AddRange(arr2);
+                    l.AddRange(reached);
                 }
             }
 
@@ -132,21 +132,21 @@ namespace LordaVel
                             {
                                 // Onward walks from inputs use the default arguments, so onExit is
                                 // not passed on past this point.
-                                T[] arr2 = c2.GetConnected<T>();
+                                T[] reachedPastExit = c2.GetConnected<T>();
 
-                                if (arr2 != null && arr2.Length > 0)
+                                if (reachedPastExit != null && reachedPastExit.Length > 0)
                                 {
-                                    l.AddRange(arr2);
+                                    l.AddRange(reachedPastExit);
                                 }
                             }
                             else if (c2.Direction == FlowConnector.ConnectionType.Output
                                 && c2.parent.nestedness < parent.nestedness) // lower
                             {
-                                T[] arr2 = c2.GetConnected<T>(onExit, stopAtExit);
+                                T[] reachedPastExit = c2.GetConnected<T>(onExit, stopAtExit);
 
-                                if (arr2 != null && arr2.Length > 0)
+                                if (reachedPastExit != null && reachedPastExit.Length > 0)
                                 {
-                                    l.AddRange(arr2);
+                                    l.AddRange(reachedPastExit);
                                 }
                             }
                         }
@@ -154,11 +154,11 @@ namespace LordaVel
 
                     // If connected Input-Socket
                     //	(connected "DOWN" the hierarchy or "ACROSS" in the same level)
-                    T[] arr = c.GetConnected<T>();
+                    T[] reached = c.GetConnected<T>();
 
-                    if (arr != null && arr.Length > 0)
+                    if (reached != null && reached.Length > 0)
                     {
-                        l.AddRange(arr);
+                        l.AddRange(reached);
                     }
                 }
 

@@ -38,27 +38,27 @@ namespace LordaVel {
         /// </summary>
         public static void MuteMixerGroups(params string[] muted)
         {
-            foreach (string mgs in muted)
-                if (ByName.ContainsKey(mgs))
+            foreach (string groupName in muted)
+                if (ByName.ContainsKey(groupName))
                 {
-                    ByName[mgs].isMuted = true;
+                    ByName[groupName].isMuted = true;
                 }
                 else
                 {
-                    Debug.LogError("Could not mute unknown MixerGroup " + mgs);
+                    Debug.LogError("Could not mute unknown MixerGroup " + groupName);
                 }
         }
 
         public static void UnMuteMixerGroups(params string[] muted)
         {
-            foreach (string mgs in muted)
-                if (ByName.ContainsKey(mgs))
+            foreach (string groupName in muted)
+                if (ByName.ContainsKey(groupName))
                 {
-                    ByName[mgs].isMuted = false;
+                    ByName[groupName].isMuted = false;
                 }
                 else
                 {
-                    Debug.LogError("Could not unmute unknown MixerGroup " + mgs);
+                    Debug.LogError("Could not unmute unknown MixerGroup " + groupName);
                 }
         }
 

@@ -93,9 +93,9 @@ namespace LordaVel {
                         // Move object into the world
                         transform.SetParent(inventory.EntryContainer.transform, false);
                         inventory.Remove(entry.item);
-                        var dra = newObj.GetComponent<Dragable>();
-                        if (dra != null) {
-                            dra.SetDragged(true);
+                        var dragable = newObj.GetComponent<Dragable>();
+                        if (dragable != null) {
+                            dragable.SetDragged(true);
                         }
                     };
 
@@ -140,14 +140,14 @@ namespace LordaVel {
                 }
             } else {
                 // Check if we can combine the item with the scene
-                bool result = false;
+                bool combined = false;
 
                 // Scene hit test uses EvilInput's pointer position, while placement below uses the
                 // event's position.
                 var ray = Camera.main.ScreenPointToRay(EvilInput.pointerPosition);
-                RaycastHit2D[] Hit = Physics2D.RaycastAll(ray.origin, ray.direction, float.PositiveInfinity, (int)Content.Instance.EntityLayerMask);
+                RaycastHit2D[] hits = Physics2D.RaycastAll(ray.origin, ray.direction, float.PositiveInfinity, (int)Content.Instance.EntityLayerMask);
 
-                foreach (var hit in Hit) {
+                foreach (var hit in hits) {
                     var combineEntity = hit.collider.gameObject.GetComponent<Entity>();
                     if (combineEntity == null) {
                         var state = hit.collider.gameObject.GetComponent<EntityState>();
@@ -176,13 +176,13 @@ namespace LordaVel {
                                 combineEntity.contentEntity.name
                                 ).Trigger();
                         }
-                        result = true;
+                        combined = true;
                         break;
                     }
                 }
 
                 // Nothing hit: try to drop the item into the room at the pointer.
-                if (!result) {
+                if (!combined) {
                     Content.Instance.CurrentRoom.PlaceEntityIfPossible(entry.item, Camera.main.ScreenToWorldPoint(eventData.position), true);
                 }
             }

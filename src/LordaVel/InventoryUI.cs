@@ -223,10 +223,10 @@ namespace LordaVel {
                 // Duplicates create no entry but still update containingInventory.
                 var obj = UnityEngine.Object.Instantiate(EntryPrefab);
                 obj.transform.SetParent(EntryContainer.transform, false);
-                var ett = obj.GetComponent<InventoryEntryUI>();
-                ett.icon = item.icon;
-                ett.item = item;
-                items[item] = ett;
+                var entry = obj.GetComponent<InventoryEntryUI>();
+                entry.icon = item.icon;
+                entry.item = item;
+                items[item] = entry;
                 // Counts unseen additions only while closed and outside in-memory operations.
                 if (!visible && !Content.inMemoryOperation) {
                     notificationNumber++;
@@ -267,24 +267,24 @@ namespace LordaVel {
         /// Animation progress, 1 when done. It is inverted on each toggle, so a reversal midway
         /// resumes from the mirrored point: stopped at 0.3, it continues from 0.7.
         /// </summary>
-        float t = 1f;
+        float toggleProgress = 1f;
         IEnumerator Toggle() {
             var inventoryTransform = EntryContainer.GetComponent<RectTransform>();
             switch (renderMode) {
                 case InventoryRenderMode.Screen:
-                    t = 1f - t;
+                    toggleProgress = 1f - toggleProgress;
                     var startPos = new Vector2(0.0f, inventoryTransform.anchoredPosition.y);
                     var hiddenPos = new Vector2(0.0f, -inventoryTransform.sizeDelta.y);
                     var shownPos = new Vector2(0.0f, 10.0f);
 
-                    while (t < 1f) {
-                        t += Time.deltaTime * animationSpeed;
+                    while (toggleProgress < 1f) {
+                        toggleProgress += Time.deltaTime * animationSpeed;
                         // Moves towards the shown position while visible is false, and towards the
                         // hidden one while it is true.
                         if (!visible) {
-                            inventoryTransform.anchoredPosition = Vector2.Lerp(startPos, shownPos, t);
+                            inventoryTransform.anchoredPosition = Vector2.Lerp(startPos, shownPos, toggleProgress);
                         } else {
-                            inventoryTransform.anchoredPosition = Vector2.Lerp(startPos, hiddenPos, t);
+                            inventoryTransform.anchoredPosition = Vector2.Lerp(startPos, hiddenPos, toggleProgress);
                         }
                         yield return null;
                     }
