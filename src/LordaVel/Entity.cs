@@ -215,7 +215,7 @@ namespace LordaVel
             {
                 if (_attachedBehaviours == null)
                 {
-                    _attachedBehaviours = (IEntityBehaviour[])GetComponents<IEntityBehaviour>();
+                    _attachedBehaviours = GetComponents<IEntityBehaviour>();
                 }
                 return _attachedBehaviours;
             }
@@ -223,7 +223,7 @@ namespace LordaVel
 
         public void UpdateAttachedBehaviours()
         {
-            _attachedBehaviours = (IEntityBehaviour[])GetComponents<IEntityBehaviour>();
+            _attachedBehaviours = GetComponents<IEntityBehaviour>();
         }
 
         [SerializeField]

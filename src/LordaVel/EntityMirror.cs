@@ -65,8 +65,7 @@ public class EntityMirror : MonoBehaviour
 
 	void Awake () 
 	{
-		EntityMirrorState[] _states = GetComponentsInChildren<EntityMirrorState>(true);
-		foreach(EntityMirrorState state in _states) {
+		foreach(EntityMirrorState state in GetComponentsInChildren<EntityMirrorState>(true)) {
 			// State objects are keyed by name, so two children with the same name throw here.
 			states.Add(state.name, state);
 		}

@@ -303,8 +303,7 @@ public class EntityState : MonoBehaviour
 
         foreach (IEntityBehaviour behaviour in entity.attachedBehaviours) {
             // Every attached behaviour not listed for this state is disabled.
-            bool isEnabled = ActiveBehaviours.Contains(behaviour.component);
-            behaviour.component.enabled = isEnabled;
+            behaviour.component.enabled = ActiveBehaviours.Contains(behaviour.component);
         }
 
         foreach (var subEntitySetting in SubEntitySettings) {

@@ -175,10 +175,9 @@ namespace LordaVel
                 }
             }
 
-            var connectedChild = GetConnectedChildren<FlowElement>();
-            foreach (var cc in connectedChild)
+            foreach (var child in GetConnectedChildren<FlowElement>())
             {
-                cc.Play();
+                child.Play();
             }
 
             if (doAfter != null)

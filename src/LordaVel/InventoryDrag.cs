@@ -37,10 +37,8 @@ namespace LordaVel {
         /// counts as inside the bar.
         /// </summary>
         private bool RaycastForInventory(PointerEventData eventData) {
-            var raycaster = EventSystem.current;
-
             var results = new List<RaycastResult>();
-            raycaster.RaycastAll(eventData, results);
+            EventSystem.current.RaycastAll(eventData, results);
             foreach (var result in results) {
                 if (result.gameObject == inventory.EntryDragArea) {
                     return true;
@@ -123,10 +121,8 @@ namespace LordaVel {
 
             if (inventory.visible) {
                 // In the inventory (not dragging_
-                var raycaster = EventSystem.current;
-
                 var results = new List<RaycastResult>();
-                raycaster.RaycastAll(eventData, results);
+                EventSystem.current.RaycastAll(eventData, results);
                 foreach (var result in results) {
                     var entryUI = result.gameObject.GetComponent<InventoryEntryUI>();
                     // Skips the dragged entry itself; only the first other entry hit is used.

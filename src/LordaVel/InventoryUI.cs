@@ -304,8 +304,7 @@ namespace LordaVel {
 
         public ChangeInvetory Do {
             get {
-                var change = ScriptableObject.CreateInstance<ChangeInvetory>();
-                return change;
+                return ScriptableObject.CreateInstance<ChangeInvetory>();
             }
         }
 
