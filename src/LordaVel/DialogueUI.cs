@@ -108,7 +108,7 @@ namespace LordaVel
         /// Holds Screen.sleepTimeout from the moment a dialogue starts so EndDialogue can put it
         /// back.
         /// </summary>
-        int ScreenSleepTimeOutBackup = -2;
+        int ScreenSleepTimeOutBackup = SleepTimeout.SystemSetting;
 
         public event UIChangeVisibility VisibilityChange;
 
