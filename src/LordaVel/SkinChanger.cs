@@ -364,16 +364,16 @@ namespace LordaVel
                 if (!added)
                 {
                     unnamedGroups++;
-                    ClothGroup cloth1 = new ClothGroup();
-                    cloth1.parent = this;
-                    cloth1.name = "Group_" + unnamedGroups + "_RENAME";
+                    ClothGroup newGroup = new ClothGroup();
+                    newGroup.parent = this;
+                    newGroup.name = "Group_" + unnamedGroups + "_RENAME";
                     // The group shares the cloth's slot list object rather than a copy.
-                    cloth1.boneSlots = cloth.boneSlots;
-                    cloth1.clothes.Add("Empty");
-                    cloth1.clothes.Add(cloth.name);
+                    newGroup.boneSlots = cloth.boneSlots;
+                    newGroup.clothes.Add("Empty");
+                    newGroup.clothes.Add(cloth.name);
 
-                    clothesGroups.Add(cloth1);
-                    groupNames.Add(cloth1.name);
+                    clothesGroups.Add(newGroup);
+                    groupNames.Add(newGroup.name);
                 }
             }
         }

@@ -88,7 +88,7 @@ namespace LordaVel
 		IEnumerator currentFocusOperation;
 		bool draggingWasEnabled;
 	
-		private float fadeSpeed = 2f;
+		private float fadeDuration = 2f;
 	
 		Physics2DRaycaster _raycaster;
 		[Tooltip( "Speed for changing the camera size on zooming in/out" )]
@@ -676,11 +676,10 @@ namespace LordaVel
 				}
 				else if( Dragable.inDrag )
 				{
-					// The names are swapped: VerticalScrolled holds the x fraction and is tested
-					// against horizontalScrollTolerance. With 0.2, the left and right fifths
-					// scroll.
-					float VerticalScrolled = EvilInput.pointerPosition.x / Screen.width;
-					float HorizontalScrolled = EvilInput.pointerPosition.y / Screen.height;
+					// horizontalScrolled holds the x fraction and is tested against
+					// horizontalScrollTolerance. With 0.2, the left and right fifths scroll.
+					float horizontalScrolled = EvilInput.pointerPosition.x / Screen.width;
+					float verticalScrolled = EvilInput.pointerPosition.y / Screen.height;
 					target = position;
 				
 					Vector3 dragPosition = cam.ScreenToWorldPoint( EvilInput.pointerPosition );
@@ -688,7 +687,7 @@ namespace LordaVel
 					dragTime += Time.deltaTime;
 				
 					//forcing in target direction
-					if( VerticalScrolled < horizontalScrollTolerance || 1f - VerticalScrolled < horizontalScrollTolerance )
+					if( horizontalScrolled < horizontalScrollTolerance || 1f - horizontalScrolled < horizontalScrollTolerance )
 					{
 						target.x = dragPosition.x;
 					
@@ -701,7 +700,7 @@ namespace LordaVel
 						}
 					}
 				
-					if( HorizontalScrolled < verticalScrollTolerance || 1f - HorizontalScrolled < verticalScrollTolerance )
+					if( verticalScrolled < verticalScrollTolerance || 1f - verticalScrolled < verticalScrollTolerance )
 					{
 						target.y = dragPosition.y;
 					
@@ -753,53 +752,53 @@ namespace LordaVel
 		/// Clamps to room edges first, then to the active restriction, so the restriction wins
 		/// where the two disagree. Z is always reset to the camera's first recorded depth.
 		/// </summary>
-		Vector3 ConstraintTarget( Vector3 constraint )
+		Vector3 ConstraintTarget( Vector3 point )
 		{
-			if( constraint.x > rightEdge )
-				constraint.x = rightEdge;
-			if( constraint.x < leftEdge )
-				constraint.x = leftEdge;
-			if( constraint.y > topEdge )
-				constraint.y = topEdge;
-			if( constraint.y < bottomEdge )
-				constraint.y = bottomEdge;
+			if( point.x > rightEdge )
+				point.x = rightEdge;
+			if( point.x < leftEdge )
+				point.x = leftEdge;
+			if( point.y > topEdge )
+				point.y = topEdge;
+			if( point.y < bottomEdge )
+				point.y = bottomEdge;
 
 			if (ActiveRestriction != null)
 			{
-				constraint.x = Mathf.Clamp (constraint.x, ActiveRestriction.MinX, ActiveRestriction.MaxX);
-				constraint.y = Mathf.Clamp (constraint.y, ActiveRestriction.MinY, ActiveRestriction.MaxY);
+				point.x = Mathf.Clamp (point.x, ActiveRestriction.MinX, ActiveRestriction.MaxX);
+				point.y = Mathf.Clamp (point.y, ActiveRestriction.MinY, ActiveRestriction.MaxY);
 			}
 		
-			constraint.z = originalZ;
+			point.z = originalZ;
 		
-			return constraint;
+			return point;
 		}
 	
-		Vector3 ConstraintDragTarget( Vector3 constraint )
+		Vector3 ConstraintDragTarget( Vector3 point )
 		{
-			if( constraint.x > rightDragEdge )
-				constraint.x = rightDragEdge;
-			if( constraint.x < leftDragEdge )
-				constraint.x = leftDragEdge;
-			if( constraint.y > topDragEdge )
-				constraint.y = topDragEdge;
-			if( constraint.y < bottomDragEdge )
-				constraint.y = bottomDragEdge;
+			if( point.x > rightDragEdge )
+				point.x = rightDragEdge;
+			if( point.x < leftDragEdge )
+				point.x = leftDragEdge;
+			if( point.y > topDragEdge )
+				point.y = topDragEdge;
+			if( point.y < bottomDragEdge )
+				point.y = bottomDragEdge;
 		
-			constraint.z = originalZ;
+			point.z = originalZ;
 		
-			return constraint;
+			return point;
 		}
 	
-		bool NeedToConstraintDragTarget( Vector3 constraint )
+		bool NeedToConstraintDragTarget( Vector3 point )
 		{
-			if( constraint.x > rightDragEdge )
+			if( point.x > rightDragEdge )
 				return true;
-			if( constraint.x < leftDragEdge )
+			if( point.x < leftDragEdge )
 				return true;
-			if( constraint.y > topDragEdge )
+			if( point.y > topDragEdge )
 				return true;
-			if( constraint.y < bottomDragEdge )
+			if( point.y < bottomDragEdge )
 				return true;
 		
 			return false;
@@ -935,8 +934,8 @@ namespace LordaVel
 		
 			while( t < 1 )
 			{
-				// With fadeSpeed 2 the fade takes about 2 seconds.
-				t += ( Time.deltaTime / fadeSpeed );
+				// With fadeDuration 2 the fade takes about 2 seconds.
+				t += ( Time.deltaTime / fadeDuration );
 				outlineMaterial.color = Color.Lerp( startColor, endColor, t );
 				yield return null;
 			}

@@ -11,9 +11,9 @@ namespace LordaVel
 	public class Triggering : Attribute
 	{
 		private string[] _triggering;
-		public Triggering(params string[] t)
+		public Triggering(params string[] eventNames)
 		{
-			_triggering = t;
+			_triggering = eventNames;
 		}
 		public string[] triggering { get { return _triggering; } }
 	}

@@ -52,13 +52,13 @@ namespace LordaVel {
             if (VisibilityChange != null)
             {
                 // Unsubscribes each delegate one by one, which leaves the event null once done.
-                Delegate[] a = VisibilityChange.GetInvocationList();
+                Delegate[] handlers = VisibilityChange.GetInvocationList();
 
-                if (a != null)
+                if (handlers != null)
                 {
-                    foreach (UIChangeVisibility b in a)
+                    foreach (UIChangeVisibility handler in handlers)
                     {
-                        VisibilityChange -= b;
+                        VisibilityChange -= handler;
                     }
                 }
             }
@@ -163,16 +163,16 @@ namespace LordaVel {
         public bool DisableOnAnyClick;
         public int ClicksNeededToDisable = 1;
 
-        private int clicked;
+        private int clickCount;
 
         private void Update()
         {
             // Counts presses, so a pointer held over several frames counts once.
             if (DisableOnAnyClick && visible && EvilInput.pointerDown)
             {
-                clicked++;
+                clickCount++;
 
-                if (clicked >= ClicksNeededToDisable)
+                if (clickCount >= ClicksNeededToDisable)
                 {
                     visible = false;
                 }
@@ -184,10 +184,10 @@ namespace LordaVel {
             get
             {
                 // Each read creates a new ScriptableObject that targets this element by name.
-                ChangeUIElement a = ScriptableObject.CreateInstance<ChangeUIElement>();
-                a.targetUI = name;
-                a.visibiltity = ChangeUIElement.VisibiltiyMode.Hide;
-                return a;
+                ChangeUIElement change = ScriptableObject.CreateInstance<ChangeUIElement>();
+                change.targetUI = name;
+                change.visibiltity = ChangeUIElement.VisibiltiyMode.Hide;
+                return change;
             }
         }
 
@@ -195,10 +195,10 @@ namespace LordaVel {
         {
             get
             {
-                ChangeUIElement a = ScriptableObject.CreateInstance<ChangeUIElement>();
-                a.targetUI = name;
-                a.visibiltity = ChangeUIElement.VisibiltiyMode.Show;
-                return a;
+                ChangeUIElement change = ScriptableObject.CreateInstance<ChangeUIElement>();
+                change.targetUI = name;
+                change.visibiltity = ChangeUIElement.VisibiltiyMode.Show;
+                return change;
             }
         }
 

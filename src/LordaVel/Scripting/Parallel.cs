@@ -77,9 +77,9 @@ namespace LordaVel.Scripting
 
         public static LordaVel.Scripting.Parallel Do(params Task[] actions)
         {
-            LordaVel.Scripting.Parallel p1 = ScriptableObject.CreateInstance<LordaVel.Scripting.Parallel> ();
-            p1.tasks.AddRange (actions);
-            return p1;
+            LordaVel.Scripting.Parallel parallel = ScriptableObject.CreateInstance<LordaVel.Scripting.Parallel> ();
+            parallel.tasks.AddRange (actions);
+            return parallel;
         }
 
         /// <summary>

@@ -120,10 +120,10 @@ namespace LordaVel.Scripting
         /// <summary>
         /// A named target takes priority over pixel offsets in DoAction.
         /// </summary>
-        public PointerHelp moveTo(string positionTarget)
+        public PointerHelp moveTo(string movementTarget)
         {
             action = PointerTaskActionType.Move;
-            movementTarget = positionTarget;
+            this.movementTarget = movementTarget;
             return this;
         }
 

@@ -6,11 +6,11 @@ namespace LordaVel.Scripting
         /// <summary>
         /// Wraps a delegate; it is held in a field and is not part of the serialized task data.
         /// </summary>
-        public static RunFunction Function (System.Action foo)
+        public static RunFunction Function (System.Action function)
         {
-            LordaVel.Scripting.RunFunction daction = ScriptableObject.CreateInstance<RunFunction> ();
-            daction.FunctionToRun = foo;
-            return daction;
+            LordaVel.Scripting.RunFunction task = ScriptableObject.CreateInstance<RunFunction> ();
+            task.FunctionToRun = function;
+            return task;
         }
     }
 

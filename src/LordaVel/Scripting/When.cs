@@ -41,22 +41,22 @@ namespace LordaVel.Scripting {
 				/// </summary>
 				public override IEnumerator WaitForFinish (MonoBehaviour context,TaskDoneCallback done)
 				{
-						bool needsWaiting=false;
+						bool stillWaiting=false;
 						do {	
-								needsWaiting=false;
+								stillWaiting=false;
 								foreach (WaitForState s in statesToAwait) {
 										if (s == WaitForState.FadedIn) {
 												// If both FadedIn and FadedOut are listed, it waits
 												// until ScreenFader reports both at once.
-												needsWaiting |= !ScreenFader.isFadedIn;
+												stillWaiting |= !ScreenFader.isFadedIn;
 										} else if (s == WaitForState.FadedOut) {
-												needsWaiting |= !ScreenFader.isFadedOut;
+												stillWaiting |= !ScreenFader.isFadedOut;
 										}
 								}
-								if (needsWaiting) {
+								if (stillWaiting) {
 										yield return null;
 								}
-						} while(needsWaiting);
+						} while(stillWaiting);
 
 						if (done != null)
 								done (true, this);
