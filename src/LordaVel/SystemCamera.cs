@@ -970,13 +970,11 @@ namespace LordaVel
 		{
 			if(Content.Instance.PlayerEntity.entity.cameraTarget != null)
 			{
-				Vector3 temp = Content.Instance.PlayerEntity.entity.cameraTarget.position;
-				position = temp;
+				position = Content.Instance.PlayerEntity.entity.cameraTarget.position;
 			}
 			else
 			{
-				Vector3 temp = Content.Instance.PlayerEntity.position;
-				position = temp;
+				position = Content.Instance.PlayerEntity.position;
 			}
 		}
 

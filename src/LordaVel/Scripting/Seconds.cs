@@ -21,7 +21,7 @@ namespace LordaVel.Scripting
 
         public static LordaVel.Scripting.Wait Wait(int time)
         {
-            return LordaVel.Scripting.Wait.Seconds ((float)time);
+            return LordaVel.Scripting.Wait.Seconds (time);
         }
     }
 
