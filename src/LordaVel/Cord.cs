@@ -233,14 +233,6 @@ namespace LordaVel {
 			Content.AfterPlacingOnRoomChange += HandleRoomChange;
 		}
 
-		private void Start() {
-			Content.Saving -= SaveStateOnSaveGame;
-			Content.Saving += SaveStateOnSaveGame;
-
-			Content.AfterPlacingOnRoomChange -= HandleRoomChange;
-			Content.AfterPlacingOnRoomChange += HandleRoomChange;
-		}
-
 		private void HandleRoomChange(ChangeRoomEventData evtData) {
 			if(RopeElements.Count > 0) return; // built already: a room change keeps it as it is
 			if(Content.Instance != null && !string.IsNullOrEmpty(SaveAsParasite)) {
