@@ -771,6 +771,8 @@ namespace LordaVel
                     }
                 }
             }
+            snappedTo.ChangeConnection -= _HandleSnapToConnectionChange;
+            poweredBy.ChangeConnection -= _HandlePoweredByConnectionChange;
             ContentEntity.ClearEventListeners();
             MovementArea.ClearEventListeners();
             Quest.ClearEventListeners();
