@@ -915,14 +915,16 @@ namespace LordaVel
         }
 
         /// <summary>
-        /// The callback is cleared after it runs, so it fires at most once per event.
+        /// The callback is cleared before it runs, so it fires at most once per event and an event
+        /// it triggers keeps its own callback.
         /// </summary>
         public void _AfterEventCB()
         {
             if (_doAfter != null)
             {
-                _doAfter();
+                Action afterCB = _doAfter;
                 _doAfter = null;
+                afterCB();
             }
         }
 
