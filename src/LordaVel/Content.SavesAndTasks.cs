@@ -983,6 +983,7 @@ namespace LordaVel
 
                         if (listener.Listen(evt, _AfterEventCB))
                             return true;
+                        _doAfter = null;
                     }
                 }
             }
