@@ -280,7 +280,8 @@ namespace LordaVel {
 				});
 			}
 			visible = true;
-			// Released in ShowTextCoroutine, which does so only when BlockInteraction is set.
+			// Released in ShowTextCoroutine, which does so only when BlockInteraction is set, or by
+			// HandleCancel.
 			if(DialogueUI.BlockInteraction) {
 				Content.InteractionLock.Block(this);
 			}
@@ -352,7 +353,8 @@ namespace LordaVel {
 		public void HandleCancel() {
 			// interrupt current Dialogue
 			// 1) Stop playing the clip
-			CurrentOptions.Clear();
+			ClearOptions();
+			Content.InteractionLock.Unblock(this);
 			
 			if (entity != null && entity.audioSource != null) {
 				entity.audioSource.Stop();
