@@ -327,6 +327,7 @@ namespace LordaVel
         /// </summary>
         private void OnDestroy()
         {
+            Content.TriggeredGameEvent -= CheckGameEventOnReplay;
             if (!_testEnded)
             {
                 _report.Notes.Add("Ended test as application was quited.");
