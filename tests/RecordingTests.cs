@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using LordaVel;
 using LordaVel.Start;
 using UnityEngine;
@@ -84,6 +85,13 @@ public class RecordingTests
 		var report = Replay();
 		Assert.False(report.Success);
 		Assert.StartsWith("Triggered event talkTo Father did not match", Assert.Single(report.Notes));
+
+		// Job 19: a runner that is gone no longer hears the game's events (an ended runner ignores them, so
+		// only the event's own list shows it).
+		UnityEngine.Object.Destroy(GameObject.Find("Replay"));
+		Host.Step();
+		var heard = (Delegate)typeof(Content).GetField("TriggeredGameEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		Assert.DoesNotContain(heard?.GetInvocationList() ?? Array.Empty<Delegate>(), d => d.Target is EvilTestRunner);
 	}
 
 	// Restarts the game, replays the one recording from the start menu's list and reads its report.

@@ -65,9 +65,10 @@ public class ScriptingTests
 	{
 		var content = TestGame.NewGame();
 		Quest outer = null, inner = null;
+		DefaultLine fallback = null;
 		Host.Build(() =>
 		{
-			var fallback = new GameObject("UseFather").AddComponent<DefaultLine>();
+			fallback = new GameObject("UseFather").AddComponent<DefaultLine>();
 			fallback.transform.SetParent(content.DefaultPhrases.transform, false);
 			fallback.Event = new GameEvent("use", "Father");
 			fallback.spokenLineId = "Father_Coffee";
@@ -92,6 +93,21 @@ public class ScriptingTests
 		Assert.Equal(0, played); // Father's default line is still being said
 		Host.Run(3);
 		Assert.Equal(1, played);
+
+		// Job 12: an event triggered from another one's callback keeps its own callback; an event that only a
+		// refusing listener matches runs its callback at once, and not again when a flow still playing ends.
+		int chained = 0, refused = 0;
+		new GameEvent("use", "Father").Trigger(() => new GameEvent("use", "Father").Trigger(() => chained++));
+		Host.Run(7);
+		Assert.Equal(1, chained);
+		new GameEvent("use", "Father").Trigger();
+		Host.Run(0.5f);
+		fallback.isActive = false;
+		new GameEvent("use", "Father").Trigger(() => refused++);
+		Assert.Equal(1, refused);
+		fallback.isActive = true;
+		Host.Run(3);
+		Assert.Equal(1, refused);
 
 		ChangeQuestEventData change = null;
 		ChangeQuestEvent onChange = e => change = e;
@@ -193,6 +209,20 @@ public class ScriptingTests
 			ui.StartDialogue(coffee, () => ui.StartDialogue(coffee, () => chained++));
 			Host.Run(15);
 			Assert.Equal(1, chained);
+
+			// Jobs 13, 2, 18: a dialogue cancelled with the options up (Load, a GoToSceneButton) takes them away and
+			// frees the interaction lock they took.
+			DialogueUI.BlockInteraction = true;
+			Scenes.Click("Father");
+			Host.Run(1.5f);
+			Scenes.Click(new Vector2(640, 650));
+			Scenes.Click(new Vector2(640, 650));
+			Host.Step();
+			Assert.Equal(2, Options().Length);
+			content.CancelAllDialogues();
+			Host.Step();
+			Assert.Empty(Options());
+			Assert.False(Content.InteractionLock.IsLocked);
 		}
 		finally
 		{

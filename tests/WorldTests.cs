@@ -322,11 +322,17 @@ public class WorldTests
 
 	// Job 10: each snap makes one power link: a wall socket, a cord with one two-way connector, a
 	// cord with an input and an output, a lamp; the lamp is lit through both cords and goes dark when
-	// the second cord is pulled. A suppressed snap or unsnap sound still links and unlinks.
+	// the second cord is pulled. A suppressed snap or unsnap sound still links and unlinks. Jobs 18, 1:
+	// a game left through the menu and started again handles each snap once.
 	[Fact]
 	public void SnappedCordsPowerALampFromTheSocketOneLinkPerSnap()
 	{
-		var c = TestGame.NewGame();
+		TestGame.NewGame();
+		Assert.True(Scenes.Click("Menu"));
+		Host.Run(3);
+		Assert.True(Scenes.Click("StartGame"));
+		Host.Run(6);
+		var c = Content.Instance;
 		Snapable Plug(GameObject go, params SnapConnector.Direction[] ends)
 		{
 			foreach (var d in ends) go.AddComponent<SnapConnector>().direction = d;
@@ -347,7 +353,10 @@ public class WorldTests
 		Host.Step();
 		socket.SuppressSnapSound = true;
 		cord2.SuppressUnSnapSound = true;
+		int changes = 0;
+		socket.Change += e => changes++;
 		socket.Snap(cord1);
+		Assert.Equal(1, changes);
 		cord1.GetComponent<SnapTarget>().Snap(cord2);
 		cord2.GetComponent<SnapTarget>().Snap(lamp);
 		// The links are checked before IsOn walks them: a ring would make that walk endless.
