@@ -74,6 +74,7 @@ public class EvilInput : StandaloneInputModule
             else
             {
                 _pointerUp = _pointerPresent && !_pointerUp;
+                _pointerDown = false;
                 _pointerPresent = false;
             }
             base.Process();
