@@ -114,13 +114,13 @@ namespace LordaVel
 
         private void Continue()
         {
-            // Cleared before ContinueAfterLine so that any re-entrant input is ignored.
-            // _currentLine is nulled afterwards, which disables Update until the next line
-            // arrives.
+            // Cleared before ContinueAfterLine so that any re-entrant input is ignored, and so
+            // that the next explainer line it may set stays.
             canContinue = false;
-            quiz.PlayContinueSound();
-            quiz.ContinueAfterLine(_currentLine);
+            DialogueLine line = _currentLine;
             _currentLine = null;
+            quiz.PlayContinueSound();
+            quiz.ContinueAfterLine(line);
         }
 
         private void Update()
