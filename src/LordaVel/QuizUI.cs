@@ -23,8 +23,8 @@ namespace LordaVel
 		public QuizAnswerButton[] AnswerButtons;
 		public AnswerHighlightMode HighlightMode = AnswerHighlightMode.OnlyClicked;
 		/// <summary>
-		/// Set only when an answer line has the parasite parsing as true; it is never cleared, so a
-		/// question with no marked answer keeps the previous question's button.
+		/// Set only when an answer line has the parasite parsing as true; cleared for each question,
+		/// so a question with no marked answer has none.
 		/// </summary>
 		QuizAnswerButton _CurrentCorrectAnswer;
 
@@ -219,6 +219,7 @@ namespace LordaVel
 			QuestionUI.text = currentQuestion.line.text;
 			ExplainerUI.RepeatedQuestion = currentQuestion.line.text;
 
+			_CurrentCorrectAnswer = null;
 			int awnserCount = 0;
 			bool foundAny = false;
 			foreach(var awnserLine in currentQuestion.NextLines()) {
