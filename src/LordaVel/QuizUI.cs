@@ -175,16 +175,18 @@ namespace LordaVel
 				visible = true;
 
 				var dialogueStarts = dialogue.StartLines();
-				// A quiz must have exactly one start line; zero or several ends the dialogue at
-				// once, and the screen stays faded out.
+				// A quiz must have exactly one start line; zero or several fade back in and end the
+				// dialogue at once.
 				if(dialogueStarts.Length != 1) {
 					Debug.LogError("Quiz " + dialogue.name + " needs to start with one Possible option");
+					ScreenFader.FadeIn(1);
 					EndDialogue();
 					return;
 				}
 
 				if(!SetQuestionsAndAwnsers(dialogueStarts[0])) {
 					Debug.LogError("Could not find inital Questions and awnsers for Quiz.");
+					ScreenFader.FadeIn(1);
 					EndDialogue();
 					return;
 				}
