@@ -33,6 +33,8 @@ namespace LordaVel
 		public AudioClip FadeInSound;
 		public AudioClip FadeOutSound;
 		AudioSource _audioSource;
+		// In Animation mode the doAfter of the running fade, until the animator's event reports it done.
+		System.Action _doAfterAnimation;
 		
 		public Image overlay
 		{
@@ -70,6 +72,7 @@ namespace LordaVel
 		{
 			if(!fadedByAnimation) {
 				fadedByAnimation = true;
+				AnimationDone();
 			}
 		}
 		
@@ -77,7 +80,16 @@ namespace LordaVel
 		{
 			if(fadedByAnimation) {
 				fadedByAnimation = false;
+				AnimationDone();
 			}
+		}
+		
+		void AnimationDone()
+		{
+			System.Action doAfter = _doAfterAnimation;
+			_doAfterAnimation = null;
+			if(doAfter != null)
+				doAfter();
 		}
 		
 		
@@ -209,8 +221,8 @@ namespace LordaVel
 				_instance.StartCoroutine(_instance.FadeInCoroutine(fadeTime, doAfter));
 			}
 			else {
-				// In Animation mode doAfter is never called and fadedByAnimation is set only by
-				// the animator events.
+				// In Animation mode fadedByAnimation is set, and doAfter run, by the animator events.
+				_instance._doAfterAnimation = doAfter;
 				_instance.animator.SetTrigger(_instance.FadeInTrigger);
 			}
 		}
@@ -247,6 +259,7 @@ namespace LordaVel
 				_instance.StartCoroutine(_instance.FadeOutCoroutine(fadeTime, doAfter));
 			}
 			else {
+				_instance._doAfterAnimation = doAfter;
 				_instance.animator.SetTrigger(_instance.FadeOutTrigger);
 			}
 		}
