@@ -41,8 +41,8 @@ namespace LordaVel.Scripting
         }
 
         /// <summary>
-        /// Groups are muted in DoAction and unmuted only at the end of WaitForFinish, so dontWait
-        /// leaves them muted.
+        /// Groups are muted in DoAction and unmuted at the end of WaitForFinish, which DoAction
+        /// runs itself under dontWait.
         /// </summary>
         public PlaySound mute(params string[] mutedMixerGroups)
         {
@@ -63,6 +63,9 @@ namespace LordaVel.Scripting
             Content.Instance.PlaySound (audioClip, usedMixerGroup);
             foreach(var group in mutedGroups) {
                 HandleMixerGroupVolume.MuteMixerGroups(group);
+            }
+            if (!wait) {
+                Content.Instance.StartCoroutine(WaitForFinish(Content.Instance, null));
             }
         }
 
