@@ -6,10 +6,7 @@ namespace LordaVel.Scripting
 {
     public static partial class Run
     {
-        /// <summary>
-        /// A null mixerGroup is passed through to PlaySound unchanged.
-        /// </summary>
-        public static LordaVel.Scripting.PlaySound Sound (string audioClip, string mixerGroup = null)
+        public static LordaVel.Scripting.PlaySound Sound (string audioClip, string mixerGroup = "ObjectSounds")
         {
             LordaVel.Scripting.PlaySound playSoundT = ScriptableObject.CreateInstance<PlaySound> ();
             playSoundT.audioClip = audioClip;
