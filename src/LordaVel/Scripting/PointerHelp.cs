@@ -75,19 +75,19 @@ namespace LordaVel.Scripting
         }
 
         /// <summary>
-        /// Left is positive X and right negative, so the sign is the reverse of screen axes.
+        /// Left is negative X and right positive, as on screen.
         /// </summary>
         public PointerHelp moveLeft(double pixels)
         {
             action = PointerTaskActionType.Move;
-            moveX = (float)pixels;
+            moveX = -(float)pixels;
             return this;
         }
 
         public PointerHelp moveRight(double pixels)
         {
             action = PointerTaskActionType.Move;
-            moveX = -(float)pixels;
+            moveX = (float)pixels;
             return this;
         }
 
