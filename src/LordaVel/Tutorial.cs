@@ -89,6 +89,7 @@ namespace LordaVel {
                 // visible is set to true repeatedly.
                 if (value)
                 {
+                    clickCount = 0;
                     Content.TriggeredGameEvent -= CheckForDisable;
                     Content.TriggeredGameEvent += CheckForDisable;
                 }
