@@ -53,11 +53,11 @@ public class SelectSlotLayout : MonoBehaviour, IUIText {
   public void Setup (string slotName, SaveGameMetaInformation info) {
     _slotName = slotName;
     _info = info;
-    // Days are dropped: 90061 seconds (1 day, 1 h, 1 min, 1 s) shows as "01:01:01".
+    // Hours in total: 90061 seconds (1 day, 1 h, 1 min, 1 s) shows as "25:01:01".
     TimeSpan t = TimeSpan.FromSeconds(info.timePlayed);
 
     string playtime = string.Format("{0:D2}:{1:D2}:{2:D2}", 
-                    t.Hours, 
+                    (int)t.TotalHours, 
                     t.Minutes, 
                     t.Seconds);
 
