@@ -58,8 +58,8 @@ namespace LordaVel {
             visible = true;
             if (!string.IsNullOrEmpty(toggleAnimationTargetEntity) && !string.IsNullOrEmpty(activeAnimation)) {
                 // Plays the active animation on the named entity, only if both names are set.
-                var ent = Entity.ByName[toggleAnimationTargetEntity];
-                if (ent != null) {
+                Entity ent;
+                if (Entity.ByName.TryGetValue(toggleAnimationTargetEntity, out ent) && ent != null) {
                     ent.contentEntity.Animation(activeAnimation);
                 }
             }
