@@ -160,8 +160,14 @@ public class ScriptingTests
 			Assert.StartsWith("Guten", Says("Father"));
 			Assert.NotEqual("Guten Morgen, Serena! Gut geschlafen?", Says("Father"));
 			Assert.Empty(Options());
-			Scenes.Click(new Vector2(640, 650)); // skips the typing, then the wait after the line
-			Scenes.Click(new Vector2(640, 650));
+			// Job 19's input: a touch of one frame skips the typing alone; the frames without input after it press nothing.
+			Host.SetTouches(new Touch { position = new Vector2(640, 650) });
+			Host.Step();
+			Host.SetTouches();
+			Host.Run(0.5f);
+			Assert.Equal("Guten Morgen, Serena! Gut geschlafen?", Says("Father"));
+			Assert.Empty(Options());
+			Scenes.Click(new Vector2(640, 650)); // skips the wait after the line
 			Host.Step();
 			var options = Options();
 			Assert.Equal(new[] { "Ja, richtig gut!", "Geht so. Ich bin noch müde." }, options.Select(b => b.GetComponentInChildren<Text>().text));
@@ -200,8 +206,8 @@ public class ScriptingTests
 		}
 	}
 
-	// Job 14: a quiz on the QuizUI shows the question and its answers, judges a wrong answer, explains, asks the
-	// next question, whose right answer follows a cue line, judges it right and ends with the dialogue's callback.
+	// Job 14: a quiz on the QuizUI shows the question and its answers, judges a wrong answer, explains in two lines,
+	// asks the next question, whose right answer follows a cue line, judges it right and ends with the dialogue's callback.
 	[Fact]
 	public void AQuizJudgesAWrongAndARightAnswerExplainsAndMovesOn()
 	{
@@ -234,7 +240,7 @@ public class ScriptingTests
 			right2 = Rooms.Line(d, "Quiz_Light_Answer_LED", 0);
 			var cue = Rooms.Line(d, "Serena_SleptWell", 0, right2); // a cue line before the answer
 			var second = Rooms.Line(d, "Quiz_Light_Question", 0, cue, Rooms.Line(d, "Quiz_Light_Answer_Bulb", 0));
-			var explainer = Rooms.Line(d, "Quiz_Light_Explainer", 0, second);
+			var explainer = Rooms.Line(d, "Quiz_Light_Explainer", 0, Rooms.Line(d, "Quiz_Light_Explainer", 0, second));
 			FlowElement right1 = Rooms.Line(d, "Quiz_Light_Answer_LED", 0, explainer), wrong1 = Rooms.Line(d, "Quiz_Light_Answer_Bulb", 0, explainer);
 			Rooms.Socket(d, FlowConnector.ConnectionType.Input).Connected.Add(Rooms.Line(d, "Quiz_Light_Question", 0, right1, wrong1).Inputs[0]);
 			right1.GetComponent<DialogueLine>().SetString("CorrectAnswer", "true");
@@ -255,6 +261,8 @@ public class ScriptingTests
 		Assert.StartsWith("Eine LED", quiz.ExplainerUI.ExplainerText);
 		Assert.False(quiz.QuestionUI.shown);
 
+		Scenes.Click(new Vector2(640, 200)); // on to the second explanation line
+		Assert.False(quiz.QuestionUI.shown);
 		Scenes.Click(new Vector2(640, 200));
 		Assert.True(quiz.QuestionUI.shown);
 		Assert.Equal("Die LED-Lampe", quiz.AnswerButtons[0].text);
@@ -266,19 +274,74 @@ public class ScriptingTests
 		Assert.True(quiz.AnswerButtons[0].GetComponent<Image>().color.r < 0.2f); // green
 		Assert.True(ended);
 		Assert.False(quiz.visible);
+
+		// Jobs 14, 15, 7: a quiz without a question fades back in as it ends; in Animation mode a fade calls back on
+		// the animator's event, and a question with no marked answer flashes no other button after a wrong one.
+		Dialogue empty = null, unmarked = null;
+		var fader = UnityEngine.Object.FindObjectOfType<ScreenFader>();
+		Host.Build(() =>
+		{
+			empty = QuizDialogue(content, "EmptyQuiz", d => Rooms.Line(d, "Quiz_Light_Answer_LED", 0));
+			unmarked = QuizDialogue(content, "UnmarkedQuiz", d => Rooms.Line(d, "Quiz_Light_Question", 0, Rooms.Line(d, "Quiz_Light_Answer_LED", 0), Rooms.Line(d, "Quiz_Light_Answer_Bulb", 0)));
+			fader.gameObject.AddComponent<Animator>();
+		});
+		ended = false;
+		empty.Play(() => ended = true);
+		Host.Run(2.5f);
+		Assert.True(ended);
+		Assert.True(ScreenFader.isFadedIn);
+
+		fader.Mode = ScreenFader.ScreenFaderMode.Animation;
+		fader.fadedByAnimation = false; // faded in
+		quiz.HighlightMode = QuizUI.AnswerHighlightMode.CorrectAfterWrong;
+		ended = false;
+		unmarked.Play(() => ended = true);
+		Host.Run(1.5f);
+		Assert.False(quiz.visible);
+		fader.SendMessage("AnimatorFadeOut"); // the fade clips' events
+		Assert.True(quiz.QuestionUI.shown);
+		fader.SendMessage("AnimatorFadeIn");
+		Scenes.Click("Answer880");
+		Host.Run(1.5f);
+		Assert.Equal(quiz.NotDecidedAnswerColor, quiz.AnswerButtons[0].GetComponent<Image>().color);
+		Assert.True(ended);
+		bool faded = false;
+		content.Await(Fade.Out - Fade.In, () => faded = true);
+		fader.SendMessage("AnimatorFadeOut");
+		Host.Run(0.2f);
+		Assert.False(faded);
+		fader.SendMessage("AnimatorFadeIn");
+		Host.Run(0.2f);
+		Assert.True(faded);
+	}
+
+	// A dialogue on the QuizUI in the flow, starting at the line that start makes in it.
+	static Dialogue QuizDialogue(Content content, string name, Func<FlowElement, FlowElement> start)
+	{
+		var flow = new GameObject(name);
+		flow.transform.SetParent(content.Flow.transform, false);
+		var dialogue = flow.AddComponent<Dialogue>();
+		dialogue.UIName = "QuizUI";
+		var d = flow.AddComponent<FlowElement>();
+		Rooms.Socket(d, FlowConnector.ConnectionType.Input).Connected.Add(start(d).Inputs[0]);
+		return dialogue;
 	}
 
 	// Job 21: a hint shown by a task (its doAfter runs) stays through other events and hides after its own; one that
-	// needs two clicks stays after the first.
+	// needs two clicks stays after the first, also when shown again; the pointer help moves the pointer left and right.
 	[Fact]
 	public void ATutorialHintShownByATaskHidesAfterItsEvent()
 	{
 		var content = TestGame.NewGame();
 		Tutorial hint = null;
+		PointerHelper pointer = null;
 		Host.Build(() =>
 		{
 			hint = Scenes.Label("TalkHint", content.transform.Find("UI"), 640, 500, "Sprich mit Papa!").gameObject.AddComponent<Tutorial>();
 			hint.DisableAfterEvent = new GameEvent("talkTo", "Father");
+			var canvas = Scenes.Canvas("PointerHelp", content.transform, 40);
+			pointer = canvas.AddComponent<PointerHelper>();
+			pointer.VisualElement = Scenes.UI("Pointer", canvas.transform, 640, 360, 40, 40);
 		});
 		content.InterfaceElement["TalkHint"] = hint;
 		Assert.False(hint.visible);
@@ -298,6 +361,18 @@ public class ScriptingTests
 		Assert.True(hint.visible);
 		Scenes.Click(new Vector2(640, 650));
 		Assert.False(hint.visible);
+		Tutorial.ShowHint("TalkHint");
+		Scenes.Click(new Vector2(640, 650));
+		Assert.True(hint.visible);
+
+		bool moved = false;
+		content.Await(Content.HelpPointer.moveLeft(100), () => moved = true);
+		Host.Run(1.5f);
+		Assert.True(moved);
+		Assert.Equal(540, pointer.screenPosition.x, 1);
+		content.Await(Content.HelpPointer.moveRight(60));
+		Host.Run(1);
+		Assert.Equal(600, pointer.screenPosition.x, 1);
 	}
 
 	// The rules under every script (job 15): a sequence stops at a failed step and reports itself as failed, so
