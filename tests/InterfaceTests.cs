@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using LordaVel;
+using LordaVel.Scripting;
 using LordaVel.Start;
 using Spine;
 using Spine.Unity;
@@ -13,7 +14,8 @@ using Xunit;
 
 public class InterfaceTests
 {
-	// Job 9: items added by play show in the bar; an entry clicked gives "inventoryClick", dropped on another "combine".
+	// Job 9: items added by play show in the bar; an entry clicked gives "inventoryClick", dropped on another "combine";
+	// a task shows the bag also when the entity meant to animate with it is not in the room.
 	[Fact]
 	public void InventoryShowsItemsAndRaisesClickAndCombine()
 	{
@@ -45,6 +47,12 @@ public class InterfaceTests
 		Assert.Equal(new[] { "inventoryClick Sock", "combine Sock, Handkerchief" }, events);
 		Assert.Same(inv.EntryContainer.transform, entries[0].transform.parent);
 		Assert.True(inv.Contains(c.Sock) && inv.Contains(c.Handkerchief));
+
+		inv.visible = false;
+		inv.toggleAnimationTargetEntity = "Backpack_MallOutside";
+		inv.activeAnimation = "Open";
+		c.Await(inv.DoShow);
+		Assert.True(inv.visible);
 	}
 
 	// The bar's rules: no room, no item; an item shows once; additions count as unseen until the bar opens, and
@@ -193,8 +201,9 @@ public class InterfaceTests
 	}
 
 	// Job 17: a volume slider sets its mixer group and the level is saved with the game; the pause panel mutes the group
-	// and gives the chosen level back; UIText shows its key's localized text; a saved-value display follows its value;
-	// the clock label follows the time.
+	// and gives the chosen level back, as does a sound task muting it without waiting when its clip ends (job 15); a
+	// sound task plays in the ObjectSounds group; UIText shows its key's localized text; a saved-value display follows
+	// its value; the clock label follows the time.
 	[Fact]
 	public void SettingsWidgetsSetMixerShowTextsAndFollowValues()
 	{
@@ -207,6 +216,7 @@ public class InterfaceTests
 		{
 			c.MainMixer = new AudioMixer();
 			c.MainMixer.groups.Add(new AudioMixerGroup { name = "Music", audioMixer = c.MainMixer });
+			c.MainMixer.groups.Add(new AudioMixerGroup { name = "ObjectSounds", audioMixer = c.MainMixer });
 			var slider = Scenes.UI("MusicVolume", ui, 640, 600, 400, 20).AddComponent<Slider>();
 			slider.gameObject.AddComponent<Image>();
 			slider.minValue = -80;
@@ -242,6 +252,15 @@ public class InterfaceTests
 		c.MainMixer.GetFloat("MusicVolume", out level);
 		Assert.Equal(-80, level);
 		pause.SetActive(false);
+		c.MainMixer.GetFloat("MusicVolume", out level);
+		Assert.Equal(-20, level);
+		Resources.Load<AudioClip>("AudioEffects/Ding").length = 0.5f;
+		c.Await(Run.Sound("Ding").mute("Music").dontWait);
+		var sounds = c.GetComponents<AudioSource>();
+		Assert.Equal("ObjectSounds", sounds[sounds.Length - 1].outputAudioMixerGroup.name);
+		c.MainMixer.GetFloat("MusicVolume", out level);
+		Assert.Equal(-80, level);
+		Host.Run(0.6f);
 		c.MainMixer.GetFloat("MusicVolume", out level);
 		Assert.Equal(-20, level);
 
