@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using LordaVel;
 using LordaVel.Start;
 using UnityEngine.UI;
@@ -12,8 +13,8 @@ public class SaveTests
 	static string Saved(string name) { return Path.Combine(Host.PersistentDataPath, name); }
 	static int Files(string slot) { return Directory.GetFiles(Host.PersistentDataPath, slot + ".*").Length; }
 
-	// Jobs 5 and 2: the room change and the save button write the slot; the menu lists it and its Load
-	// button brings back entities, saved values, the quest, interface states and the room.
+	// Jobs 5 and 2: the room change and the save button write the slot; the menu lists it with its play time in
+	// hours, and its Load button brings back entities, saved values, the quest, interface states and the room.
 	[Fact]
 	public void ASavedGameContinuesFromTheSaveList()
 	{
@@ -28,6 +29,7 @@ public class SaveTests
 		Assert.Equal("MallOutside", (string)c.CurrentRoom);
 		Assert.True(File.Exists(Saved(slot + ".save"))); // AutoSaveOnRoomChange
 		c.HotDog_Ketchup.Integer = 4;
+		typeof(Content).GetField("_timePlayed", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(c, 90061f); // a day, an hour, a minute and a second
 		Assert.True(Scenes.Click("Save"));
 		foreach (var ext in new[] { ".save", ".metasave", ".png" })
 			Assert.True(File.Exists(Saved(slot + ext)), ext);
@@ -37,7 +39,7 @@ public class SaveTests
 		Assert.Equal(slot, layout.slotName);
 		Assert.Equal("MallOutside", layout.info.currentRoom);
 		Assert.Equal("GetDressed", layout.info.activeQuest);
-		Assert.NotEqual("00:00:00", layout.SlotFulllPlaytime.text);
+		Assert.Equal("25:01:01", layout.SlotFulllPlaytime.text);
 		Scenes.Click(Scenes.ScreenPoint(layout.gameObject));
 		Host.Run(6);
 
