@@ -23,8 +23,8 @@ namespace LordaVel
 		public QuizAnswerButton[] AnswerButtons;
 		public AnswerHighlightMode HighlightMode = AnswerHighlightMode.OnlyClicked;
 		/// <summary>
-		/// Set only when an answer line has the parasite parsing as true; it is never cleared, so a
-		/// question with no marked answer keeps the previous question's button.
+		/// Set only when an answer line has the parasite parsing as true; cleared for each question,
+		/// so a question with no marked answer has none.
 		/// </summary>
 		QuizAnswerButton _CurrentCorrectAnswer;
 
@@ -175,16 +175,18 @@ namespace LordaVel
 				visible = true;
 
 				var dialogueStarts = dialogue.StartLines();
-				// A quiz must have exactly one start line; zero or several ends the dialogue at
-				// once, and the screen stays faded out.
+				// A quiz must have exactly one start line; zero or several fade back in and end the
+				// dialogue at once.
 				if(dialogueStarts.Length != 1) {
 					Debug.LogError("Quiz " + dialogue.name + " needs to start with one Possible option");
+					ScreenFader.FadeIn(1);
 					EndDialogue();
 					return;
 				}
 
 				if(!SetQuestionsAndAwnsers(dialogueStarts[0])) {
 					Debug.LogError("Could not find inital Questions and awnsers for Quiz.");
+					ScreenFader.FadeIn(1);
 					EndDialogue();
 					return;
 				}
@@ -219,6 +221,7 @@ namespace LordaVel
 			QuestionUI.text = currentQuestion.line.text;
 			ExplainerUI.RepeatedQuestion = currentQuestion.line.text;
 
+			_CurrentCorrectAnswer = null;
 			int awnserCount = 0;
 			bool foundAny = false;
 			foreach(var awnserLine in currentQuestion.NextLines()) {

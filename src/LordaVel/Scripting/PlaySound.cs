@@ -6,10 +6,7 @@ namespace LordaVel.Scripting
 {
     public static partial class Run
     {
-        /// <summary>
-        /// A null mixerGroup is passed through to PlaySound unchanged.
-        /// </summary>
-        public static LordaVel.Scripting.PlaySound Sound (string audioClip, string mixerGroup = null)
+        public static LordaVel.Scripting.PlaySound Sound (string audioClip, string mixerGroup = "ObjectSounds")
         {
             LordaVel.Scripting.PlaySound playSoundT = ScriptableObject.CreateInstance<PlaySound> ();
             playSoundT.audioClip = audioClip;
@@ -41,8 +38,8 @@ namespace LordaVel.Scripting
         }
 
         /// <summary>
-        /// Groups are muted in DoAction and unmuted only at the end of WaitForFinish, so dontWait
-        /// leaves them muted.
+        /// Groups are muted in DoAction and unmuted at the end of WaitForFinish, which DoAction
+        /// runs itself under dontWait.
         /// </summary>
         public PlaySound mute(params string[] mutedMixerGroups)
         {
@@ -63,6 +60,9 @@ namespace LordaVel.Scripting
             Content.Instance.PlaySound (audioClip, usedMixerGroup);
             foreach(var group in mutedGroups) {
                 HandleMixerGroupVolume.MuteMixerGroups(group);
+            }
+            if (!wait) {
+                Content.Instance.StartCoroutine(WaitForFinish(Content.Instance, null));
             }
         }
 
