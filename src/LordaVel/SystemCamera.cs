@@ -407,6 +407,13 @@ namespace LordaVel
 		{
 			raycaster.enabled = false;
 			cam.enabled = false;
+
+			if( DragSceneDetectionCoroutine != null )
+				StopCoroutine( DragSceneDetectionCoroutine );
+			if( PinchToZoomCoroutine != null )
+				StopCoroutine( PinchToZoomCoroutine );
+			DragSceneDetectionCoroutine = null;
+			PinchToZoomCoroutine = null;
 		}
 	
 		void OnEnable()
@@ -434,8 +441,6 @@ namespace LordaVel
 				position = target;
 			}
 		
-			// Reads the backing field directly; going through the setter would skip the start
-			// whenever a stale coroutine reference is still held.
 			if( _draggingEnabled )
 			{
 				DragSceneDetectionCoroutine = DragSceneDetection();
