@@ -1961,9 +1961,9 @@ namespace LordaVel
                     contentEntity.SavePosition();
                 }
 
-                // The entry is removed by key, even if the dictionary now points to a different
-                // instance registered under the same name.
-                if (ByName.ContainsKey(contentEntity.name))
+                // The entry is removed only while it is this instance; the next room may already
+                // have registered its own entity under the same name.
+                if (ByName.TryGetValue(contentEntity.name, out Entity registered) && registered == this)
                 {
                     ByName.Remove(contentEntity.name);
                 }
