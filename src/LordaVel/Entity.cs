@@ -1244,13 +1244,27 @@ namespace LordaVel
         public void LookLeft()
         {
             // Which FlipX value means "left" depends on the art's base facing, given by
-            // _CharacterLooksLeft. There is no null check on the skeleton animator.
-            skeletonAnimator.skeleton.FlipX = _CharacterLooksLeft;
+            // _CharacterLooksLeft. Entities without Spine flip their sprite, as in LookAtPoint.
+            if (skeletonAnimator != null)
+            {
+                skeletonAnimator.skeleton.FlipX = _CharacterLooksLeft;
+            }
+            else if (spriteRenderer != null)
+            {
+                spriteRenderer.flipX = _CharacterLooksLeft;
+            }
         }
 
         public void LookRight()
         {
-            skeletonAnimator.skeleton.FlipX = !_CharacterLooksLeft;
+            if (skeletonAnimator != null)
+            {
+                skeletonAnimator.skeleton.FlipX = !_CharacterLooksLeft;
+            }
+            else if (spriteRenderer != null)
+            {
+                spriteRenderer.flipX = !_CharacterLooksLeft;
+            }
         }
 
         /// <summary>
