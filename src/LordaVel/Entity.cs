@@ -1893,16 +1893,9 @@ namespace LordaVel
                 return;
             }
           
-            // During a camera drag across the scene, release returns before click detection and
-            // gesture stop. Neither a click nor a gesture end is reported here.
-            if(Content.Instance.Camera.inSceneDrag)
-            {
-                return;
-            }
-
-            // A click fires only if no gesture took over between press and release, and AbortClick
-            // was not called.
-            if (_IsInClickDetection)
+            // A click fires only if no gesture took over between press and release, AbortClick
+            // was not called and the camera is not dragging the scene.
+            if (_IsInClickDetection && !Content.Instance.Camera.inSceneDrag)
             {
                 ReciveClick();
             }
