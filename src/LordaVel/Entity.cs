@@ -237,7 +237,7 @@ namespace LordaVel
             foreach (Transform child in transform)
             {
                 Entity subEntitiy = child.gameObject.GetComponent<Entity>();
-                if (_subEntities != null && subEntitiy != null)
+                if (subEntitiy != null)
                 {
                     subEntities.Add(subEntitiy);
                 }
