@@ -1088,7 +1088,7 @@ namespace LordaVel {
 			// Single-room entities are left as they are.
 			if (!multipleRooms) return;
 			if (gameObject!=null) {
-				if (allowedInCurrentRoom) {
+				if (allowedInCurrentRoom && IsEnabled) {
 					entity.ReactiveState();
 					gameObject.SetActive(true);
 				}
