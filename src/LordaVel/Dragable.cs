@@ -98,6 +98,7 @@ public class Dragable : MonoBehaviour, IGestureDetector, IEntityBehaviour
 			}
 			// Carries on a drag begun elsewhere (an inventory entry): the pivot follows the pointer
 			// through Detect until the pointer is released.
+			CurrentInteractionHadDragEvent = false;
 			_DragOffset = Vector3.zero;
 			_currentState = GestureDectectionState.DecidedTrue;
 			_currentlyDragged = this;
