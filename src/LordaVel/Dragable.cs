@@ -419,7 +419,7 @@ public class Dragable : MonoBehaviour, IGestureDetector, IEntityBehaviour
 		Vector2 bottomLeft = Content.Instance.MainCamera.cam.ViewportToWorldPoint(new Vector3(clampBorder, clampBorder, 0));
 
 		// Moves clampAnimationSpeed world units per frame per axis, so speed depends on frame
-		// rate; target points use z 0, pulling z toward 0 too.
+		// rate; target points keep the object's own z.
 		while(entity.transform.position.x > topRight.x || 
 			  entity.transform.position.y > topRight.y ||
 			  entity.transform.position.x < bottomLeft.x ||
@@ -427,19 +427,19 @@ public class Dragable : MonoBehaviour, IGestureDetector, IEntityBehaviour
 		{
 			if (entity.transform.position.x > topRight.x)
 			{
-				entity.transform.position = Vector3.MoveTowards(entity.transform.position, new Vector3(topRight.x, entity.transform.position.y, 0), clampAnimationSpeed);
+				entity.transform.position = Vector3.MoveTowards(entity.transform.position, new Vector3(topRight.x, entity.transform.position.y, entity.transform.position.z), clampAnimationSpeed);
 			}
 			if (entity.transform.position.y > topRight.y)
 			{
-				entity.transform.position = Vector3.MoveTowards(entity.transform.position, new Vector3(entity.transform.position.x, topRight.y, 0), clampAnimationSpeed);
+				entity.transform.position = Vector3.MoveTowards(entity.transform.position, new Vector3(entity.transform.position.x, topRight.y, entity.transform.position.z), clampAnimationSpeed);
 			}
 			if (entity.transform.position.x < bottomLeft.x)
 			{
-				entity.transform.position = Vector3.MoveTowards(entity.transform.position, new Vector3(bottomLeft.x, entity.transform.position.y, 0), clampAnimationSpeed);
+				entity.transform.position = Vector3.MoveTowards(entity.transform.position, new Vector3(bottomLeft.x, entity.transform.position.y, entity.transform.position.z), clampAnimationSpeed);
 			}
 			if (entity.transform.position.y < bottomLeft.y)
 			{
-				entity.transform.position = Vector3.MoveTowards(entity.transform.position, new Vector3(entity.transform.position.x, bottomLeft.y, 0), clampAnimationSpeed);
+				entity.transform.position = Vector3.MoveTowards(entity.transform.position, new Vector3(entity.transform.position.x, bottomLeft.y, entity.transform.position.z), clampAnimationSpeed);
 			}
 
 			yield return null;
