@@ -86,7 +86,8 @@ public class SaveTests
 		Assert.Null(Scenes.Find("QuestSlotDeleteDialog"));
 	}
 
-	// Job 4: an unknown code clears the field; a known one lets the chosen slot start at its quest, in its room.
+	// Job 4: an unknown code clears the field; a known one lets the chosen slot start at its quest, in its room,
+	// where a multi-room entity that is disabled stays hidden.
 	[Fact]
 	public void AQuestCodeStartsTheChosenSlotAtItsQuest()
 	{
@@ -103,13 +104,18 @@ public class SaveTests
 		Assert.True(Scenes.Click("QuestCodeSubmit"));
 		Assert.True(Scenes.Click("QuestSlot2"));
 		Assert.True(Scenes.Click("StartGame"));
+		while (Content.Instance == null) Host.Step();
+		var c = Content.Instance;
+		c.Father.multipleRooms = true; // one who goes between rooms, sent off for now
+		c.Father.AddAllowedRoom("GirlRoom");
+		c.Father.IsEnabled = false;
 		Host.Run(8);
 
-		var c = Content.Instance;
 		Assert.Equal("2", GameSettings.SaveGameSlot);
 		Assert.True(c.GameStartedWithSkip && c.GameStarted);
 		Assert.Equal(quest, c.CurrentQuest.name);
 		Assert.Equal("GirlRoom", (string)c.CurrentRoom);
+		Assert.False(c.Father.entity.gameObject.activeSelf);
 	}
 
 	// Job 5's rule: a save asked for while one is being written is refused; SaveWhenAllowed waits for it instead.

@@ -22,7 +22,8 @@ public class WorldTests
 	}
 
 	// Jobs 6 and 25: a click on the floor shows its marker, counts as activity for the idle event and
-	// walks the player round a barrier in it to the point; a double click runs, faster than walking.
+	// walks the player round a barrier in it to the point; a double click runs, faster than walking;
+	// a teleport with a set facing is walked through by a player without Spine.
 	[Fact]
 	public void AClickOnTheFloorWalksThePlayerAroundABarrier()
 	{
@@ -49,14 +50,42 @@ public class WorldTests
 		Scenes.Click(ScreenAt(new Vector2(6, -3)));
 		Host.Run(1);
 		Assert.True(Vector2.Distance(player.position, new Vector2(6, -3)) < 0.3f, "ran only to " + player.position);
+
+		// A teleport over the crate, landing with the floor's facing, is taken on the way back.
+		Host.Build(() =>
+		{
+			var ladder = new GameObject("Ladder").AddComponent<Teleport>();
+			ladder.transform.SetParent(floor.transform, false);
+			ladder.PointA = new Vector3(-2, -3, 0);
+			ladder.PointB = new Vector3(-4, -3, 0);
+		});
+		floor.facing = PathStep.FacingOption.Left;
+		floor.BakeNavMesh();
+		Scenes.Click(ScreenAt(new Vector2(-6, -3)));
+		Host.Run(3);
+		Assert.True(Vector2.Distance(player.position, new Vector2(-6, -3)) < 0.3f, "walked only to " + player.position);
 	}
 
-	// Job 7: a close-up opens over its room and its return button goes back; a click on the door
-	// loads the room behind it and places the player at its door.
+	// Jobs 7 and 20: a close-up opens over its room and its return button goes back, after which a
+	// drag pans the room's camera as far as before; a click on the door loads the room behind it,
+	// places the player at its door, and an entity there named as one in the old room keeps the name.
 	[Fact]
 	public void ACloseUpReturnsToItsRoomAndADoorPlacesThePlayerInTheNext()
 	{
 		var c = TestGame.NewGame();
+		var cam = c.MainCamera;
+		cam.horizontal = new Vector2(-20, 20);
+		cam.size = cam.size;
+		cam.draggingEnabled = true;
+		float Pan()
+		{
+			float x = cam.transform.position.x;
+			Scenes.Drag(new Vector2(900, 600), new Vector2(400, 600));
+			Host.Run(2);
+			return cam.transform.position.x - x;
+		}
+		float panned = Pan();
+		Assert.True(panned < -1);
 		Assert.True(Scenes.Click("Fusebox_GirlRoom"));
 		Host.Run(6);
 		Assert.Equal("GirlRoom_Fusebox", (string)c.CurrentRoom);
@@ -65,7 +94,14 @@ public class WorldTests
 		Host.Run(4);
 		Assert.Equal("GirlRoom", (string)c.CurrentRoom);
 		Assert.Null(GameObject.Find("GirlRoom_Fusebox"));
+		Assert.InRange(Pan(), panned - 0.5f, panned + 0.5f); // one drag loop, not two
 
+		Entity father = null;
+		Content.AfterFadeOutOnRoomChange += data => Host.Build(() =>
+		{
+			father = new GameObject("Father").AddComponent<Entity>();
+			father.transform.SetParent(GameObject.Find("MallOutside").transform, false);
+		});
 		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(6);
 		Assert.Equal("MallOutside", (string)c.CurrentRoom);
@@ -73,6 +109,7 @@ public class WorldTests
 		Vector2 at = c.PlayerEntity.entity.transform.position, marker = GameObject.Find("Door_MallOutside").GetComponent<Entity>().marker.transform.position;
 		Assert.True(Vector2.Distance(at, marker) < 0.3f);
 		Assert.True(Said(c, "enter", "MallOutside"));
+		Assert.Same(father, c.Father.entity);
 	}
 
 	// Job 8: a click uses an object: the sock goes into the inventory, the drawer opens and its
@@ -125,6 +162,18 @@ public class WorldTests
 
 	static void LayDownItems(ChangeRoomEventData data) { Content.Instance.CurrentRoom.Spawnables.AddRange(Items()); }
 
+	// A shelf in the girl's room with a cup on it, the cup a sub-entity of the shelf that can be taken down.
+	static void PutUpShelf(ChangeRoomEventData data)
+	{
+		if ((string)Content.Instance.CurrentRoom != "GirlRoom") return;
+		Host.Build(() =>
+		{
+			var cup = Thing("PaperCV", 3, 3.8f, 0.5f);
+			cup.AddComponent<Dragable>();
+			cup.transform.SetParent(Thing("Laptop_GirlRoom", 3, 3).transform, true);
+		});
+	}
+
 	// Jobs 8 and 13: a click plays the dialogue an entity holds; a stack that doesn't refill gives no more than its maximum.
 	[Fact]
 	public void AClickPlaysTheEntitysDialogueAndAStackGivesItsMaximum()
@@ -154,23 +203,44 @@ public class WorldTests
 		Assert.True(dialogue.isPlaying);
 	}
 
-	// Jobs 5, 7, 8, 9: an item dragged from the bag lands where the pointer lets it go; it and the opened drawer stay
-	// through a room change and a saved game, while an item that goes back into the bag leaves the room.
+	// Jobs 2, 5, 7, 8, 9, 10: an item let go past the screen's edge comes back inside it at its depth and is dropped
+	// in a box; an item dragged from the bag after that drop lands where the pointer lets it go and is dropped there
+	// too; it, the opened drawer and a cup moved off its shelf (the shelf's sub-entity) stay through a room change and
+	// a saved game, while an item that goes back into the bag leaves the room.
 	[Fact]
 	public void AnOpenDrawerAndAnItemLeftInTheRoomStayThroughARoomChangeAndASave()
 	{
 		var c = TestGame.NewGame();
 		LayDownItems(null);
 		Content.BeforePlacingOnRoomChange += LayDownItems;
+		PutUpShelf(null);
+		Content.BeforePlacingOnRoomChange += PutUpShelf;
 		c.AddToInventory(c.Handkerchief);
 		c.CurrentRoom.PlaceEntityIfPossible(c.Scissors, new Vector3(3, -3, 0), false);
+		Dragable dropped = null;
+		Host.Build(() =>
+		{
+			var box = Thing("Guitar_GirlRoom", 0, 2, 1.5f); // a box to drop things in
+			box.AddComponent<Rigidbody2D>().isKinematic = true;
+			box.AddComponent<DropArea>().Drop += (area, drag) => dropped = drag;
+		});
 		Assert.True(Scenes.Click("Drawer_GirlRoom"));
 		Host.Run(4);
+		var scissors = GameObject.Find("Scissors").transform;
+		float depth = scissors.position.z;
+		Scenes.Drag(ScreenAt(new Vector2(3, -3)), ScreenAt(new Vector2(-8.6f, -3)));
+		Host.Run(1);
+		Assert.InRange(scissors.position.x, -7.2f, -7f); // pulled back inside the screen's border
+		Assert.Equal(depth, scissors.position.z);
+		Scenes.Drag(ScreenAt(scissors.position), ScreenAt(new Vector2(0, 2)));
+		Assert.Equal("Scissors", dropped?.name);
 		Assert.True(Scenes.Click("InventoryToggle"));
 		Host.Step();
 		Scenes.Drag(Scenes.ScreenPoint(GameObject.Find("Entry(Clone)")), ScreenAt(new Vector2(0, 2)));
 		Host.Step();
 		Assert.True(Vector2.Distance(GameObject.Find("Handkerchief").transform.position, new Vector2(0, 2)) < 0.1f);
+		Assert.Equal("Handkerchief", dropped.name);
+		Scenes.Drag(ScreenAt(new Vector2(3, 3.8f)), ScreenAt(new Vector2(5, 3)));
 
 		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(8);
@@ -180,6 +250,7 @@ public class WorldTests
 		Assert.True(Scenes.Click("Save"));
 		Scenes.Boot();
 		Content.BeforePlacingOnRoomChange += LayDownItems;
+		Content.BeforePlacingOnRoomChange += PutUpShelf;
 		Scenes.Click(Scenes.ScreenPoint(Object.FindObjectOfType<SelectSlotLayout>().gameObject));
 		Host.Run(6);
 		LeftAsItWas();
@@ -192,6 +263,7 @@ public class WorldTests
 			Assert.NotNull(GameObject.Find("Handkerchief"));
 			Assert.Null(GameObject.Find("Scissors"));
 			Assert.True(c.AnyInventoryContains(c.Scissors));
+			Assert.True(Vector2.Distance(GameObject.Find("PaperCV").transform.position, new Vector2(5, 3)) < 0.1f);
 		}
 	}
 
@@ -400,7 +472,8 @@ public class WorldTests
 	}
 
 	// Job 11: turning a dial a quarter writes its position into its saved value (and the value turns
-	// it back); a finished spin keeps its angle on release even with SnapBackOnFail; a swipe of the
+	// it back); a finished spin keeps its angle on release even with SnapBackOnFail, and is saved
+	// also when the camera's scene drag (job 20) ran along with it; a swipe of the
 	// tool in a slot past the swipe's end raises "use", also when the pointer leaves the slot, and
 	// keeps its progress with SnapBackOnFail.
 	[Fact]
@@ -438,6 +511,7 @@ public class WorldTests
 		c.LampMirror_GirlRoom_usedLamp.Integer = 3;
 		Assert.Equal(3, dial.CurrentPosition);
 
+		c.MainCamera.draggingEnabled = true;
 		QuarterTurn(5, -1);
 		Assert.True(Said(c, "use", "Tap_PetShop"));
 		Assert.Equal("80", c.Tap_PetShop.GetOrAddParasite("spin").Value);
