@@ -237,7 +237,7 @@ namespace LordaVel
             foreach (Transform child in transform)
             {
                 Entity subEntitiy = child.gameObject.GetComponent<Entity>();
-                if (_subEntities != null && subEntitiy != null)
+                if (subEntitiy != null)
                 {
                     subEntities.Add(subEntitiy);
                 }
@@ -1244,13 +1244,27 @@ namespace LordaVel
         public void LookLeft()
         {
             // Which FlipX value means "left" depends on the art's base facing, given by
-            // _CharacterLooksLeft. There is no null check on the skeleton animator.
-            skeletonAnimator.skeleton.FlipX = _CharacterLooksLeft;
+            // _CharacterLooksLeft. Entities without Spine flip their sprite, as in LookAtPoint.
+            if (skeletonAnimator != null)
+            {
+                skeletonAnimator.skeleton.FlipX = _CharacterLooksLeft;
+            }
+            else if (spriteRenderer != null)
+            {
+                spriteRenderer.flipX = _CharacterLooksLeft;
+            }
         }
 
         public void LookRight()
         {
-            skeletonAnimator.skeleton.FlipX = !_CharacterLooksLeft;
+            if (skeletonAnimator != null)
+            {
+                skeletonAnimator.skeleton.FlipX = !_CharacterLooksLeft;
+            }
+            else if (spriteRenderer != null)
+            {
+                spriteRenderer.flipX = !_CharacterLooksLeft;
+            }
         }
 
         /// <summary>
@@ -1879,16 +1893,9 @@ namespace LordaVel
                 return;
             }
           
-            // During a camera drag across the scene, release returns before click detection and
-            // gesture stop. Neither a click nor a gesture end is reported here.
-            if(Content.Instance.Camera.inSceneDrag)
-            {
-                return;
-            }
-
-            // A click fires only if no gesture took over between press and release, and AbortClick
-            // was not called.
-            if (_IsInClickDetection)
+            // A click fires only if no gesture took over between press and release, AbortClick
+            // was not called and the camera is not dragging the scene.
+            if (_IsInClickDetection && !Content.Instance.Camera.inSceneDrag)
             {
                 ReciveClick();
             }
@@ -1961,9 +1968,9 @@ namespace LordaVel
                     contentEntity.SavePosition();
                 }
 
-                // The entry is removed by key, even if the dictionary now points to a different
-                // instance registered under the same name.
-                if (ByName.ContainsKey(contentEntity.name))
+                // The entry is removed only while it is this instance; the next room may already
+                // have registered its own entity under the same name.
+                if (ByName.TryGetValue(contentEntity.name, out Entity registered) && registered == this)
                 {
                     ByName.Remove(contentEntity.name);
                 }
