@@ -309,12 +309,19 @@ namespace LordaVel
 		{
 			Vector2[] path = navMeshComponent.GetPath(0);
 
+			// Shoelace sum as in GenerateInverse: above zero the outline runs clockwise.
+			float sum = 0;
+			for (int i = 0; i < path.Length; i++)
+			{
+				sum += (path[(i + 1) % path.Length].x - path[i].x) * (path[(i + 1) % path.Length].y + path[i].y);
+			}
+
 			List<Vector2> nodes = new List<Vector2>();
 			for (int i = 0; i < path.Length; i++)
 			{
 				// On the outer path only concave corners are kept, since convex corners can never
-				// bend a shortest path.
-				if (GeometryUtil.IsVertexConcave(path, i))
+				// bend a shortest path; a left turn is concave in clockwise order only.
+				if (GeometryUtil.IsVertexConcave(path, i) == sum > 0)
 				{
 					nodes.Add(path[i]);
 				}
