@@ -98,8 +98,8 @@ namespace LordaVel {
         }
         
         /// <summary>
-        /// This finds the first playing effect only. If that effect is exclusive, nothing else is
-        /// checked this frame.
+        /// This finds the first playing effect only. If that effect is exclusive, only the playing
+        /// effects are checked this frame.
         /// </summary>
         void Update () {
             bool notPlaying = true;
@@ -118,12 +118,10 @@ namespace LordaVel {
 
             // Any current room other than this one is treated as a closeup.
             bool isCloseup = Content.Instance.CurrentRoom != room;
-            if (!exclusivePlay)
+            foreach (AtmoSoundEffect se in soundEffects)
             {
-                foreach (AtmoSoundEffect se in soundEffects)
-                {
+                if (!exclusivePlay || se.IsPlaying)
                    se.Check(isCloseup, notPlaying);
-                }
             }
         }
 
