@@ -62,9 +62,7 @@ public class DepthScaler : MonoBehaviour
                 movement.transform.localScale = movement.originalScale * innerScalePoints[0].scale;
             else      //In between depth values - Linear interpolation
             {
-                // The actual distance between the points is used, so points that differ in x as
-                // well as y distort the interpolation.
-                float pointDistance = Vector3.Distance(innerScalePoints[closest].position, innerScalePoints[closest - 1].position);
+                float pointDistance = innerScalePoints[closest - 1].position.y - innerScalePoints[closest].position.y;
                 float scaleDiff = innerScalePoints[closest].scale - innerScalePoints[closest - 1].scale;
 
                 // The scale changes linearly from the lower point upward. For example, with points
