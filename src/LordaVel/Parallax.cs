@@ -17,8 +17,7 @@ public class Parallax : MonoBehaviour {
 			// The layer moves by the camera position times parallaxAmount; 0 keeps it fixed. For
 			// example, a camera at x=10 with an amount of 0.5 shifts the layer by -5.
 			Vector3 parallaxPosition = startPosition - Content.Instance.MainCamera.transform.position * parallaxAmount;
-			// z is forced to 0, dropping the starting depth.
-			parallaxPosition.z = 0;
+			parallaxPosition.z = startPosition.z;
 			transform.position = parallaxPosition;
 		}
 	}
