@@ -5,8 +5,7 @@ using LordaVel;
 public class ListenersAllwaysActive : MonoBehaviour {
     private void Start()
     {
-        // Inactive children are not included.
-        EventListener[] listeners = GetComponentsInChildren<EventListener>();
+        EventListener[] listeners = GetComponentsInChildren<EventListener>(true);
         foreach(EventListener listener in listeners)
         {
             listener.Enable();
