@@ -5,6 +5,7 @@ using UnityEngine;
 public class DisableDuringRoomChange : MonoBehaviour
 {
     [SerializeField] public List<GameObject> targetedObjects = new List<GameObject>();
+    private List<GameObject> activeBefore = new List<GameObject>();
 
     private void Awake()
     {
@@ -23,22 +24,25 @@ public class DisableDuringRoomChange : MonoBehaviour
     }
 
     /// <summary>
-    /// Every targeted object is switched off and later on, no matter whether it was active before
-    /// the room change.
+    /// Every targeted object is switched off, and later on again if it was active before the room
+    /// change.
     /// </summary>
     public void HandleBeginRoomChange(ChangeRoomEventData evtData)
     {
         foreach (GameObject target in targetedObjects)
         {
+            if (target.activeSelf)
+                activeBefore.Add(target);
             target.SetActive(false);
         }
     }
 
     public void HandleEndRoomChange(ChangeRoomEventData evtData)
     {
-        foreach(GameObject target in targetedObjects)
+        foreach(GameObject target in activeBefore)
         {
             target.SetActive(true);
         }
+        activeBefore.Clear();
     }
 }
