@@ -786,8 +786,7 @@ namespace LordaVel
         }
 
         public void Give(Entity target, bool blocking = false, System.Action onPeak = null, System.Action onEnd = null) {
-            // Give checks GrabStartAnimation, not GiveStartAnimation, for the early exit.
-            if (Content.Instance.InSkipMode || string.IsNullOrEmpty(GrabStartAnimation) || target == null) { if (onPeak != null) onPeak(); if (onEnd != null) onEnd(); return; }
+            if (Content.Instance.InSkipMode || (string.IsNullOrEmpty(GiveStartAnimation) && string.IsNullOrEmpty(GrabStartAnimation)) || target == null) { if (onPeak != null) onPeak(); if (onEnd != null) onEnd(); return; }
             entity.LookAtPoint(target.transform.position);
             if (blocking) { Content.InteractionLock.Block(this); Content.FlowLock.Block(this); }
             string giveStart = GiveStartAnimation, giveEnd = GiveEndAnimation;
