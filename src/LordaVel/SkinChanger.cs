@@ -260,7 +260,7 @@ namespace LordaVel
                                         // Index 0 is "Empty" in generated groups, so
                                         // alwaysAllowEmpty restores to empty and otherwise to the
                                         // first real piece.
-                                        specialDeactivatable._selectedCloth = group.alwaysAllowEmpty ? 0 : 1;
+                                        specialDeactivatable._selectedCloth = specialDeactivatable.alwaysAllowEmpty ? 0 : 1;
 
                                         ActivateCloth(specialDeactivatable, specialDeactivatable.clothes[specialDeactivatable._selectedCloth], true, true);
                                         Debug.LogError(specialDeactivatable.name + " reactivated because of " + group.name);
