@@ -328,12 +328,11 @@ public class Room : MonoBehaviour, IConstrainPosition {
 	private DepthScaler _depthScaler;
 	private bool _noDepthScaler;
 	private DepthScaler depthScaler { get {
-		// _noDepthScaler is meant to stop repeated searches. As written it is never set to true,
-		// so the lookup repeats on every call while no scaler exists.
+		// _noDepthScaler stops repeated searches once a room is found to have no scaler.
 		if(_depthScaler == null && !_noDepthScaler) {
 			_depthScaler = GetComponentInChildren<DepthScaler>(true);
 			if(_depthScaler == null) {
-				_noDepthScaler = false;
+				_noDepthScaler = true;
 			}
 		}
 		return _depthScaler;
