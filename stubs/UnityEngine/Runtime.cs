@@ -43,6 +43,9 @@ namespace UnityEngine
 		public static string persistentDataPath { get { return Host.PersistentDataPath; } }
 		public static string version { get { return "1.0"; } }
 		public static bool isPlaying { get { return true; } }
+		// A player, not the editor, on the system it runs on.
+		public static bool isEditor { get { return false; } }
+		public static RuntimePlatform platform { get { return OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer; } }
 
 		public static void Quit()
 		{
@@ -51,6 +54,8 @@ namespace UnityEngine
 				if (c._awoken && !c._destroyed && !c._gameObject.IsAsset) Messages.Call(c, "OnApplicationQuit");
 		}
 	}
+
+	public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, WebGLPlayer = 17 }
 
 	// Kept as JSON in PlayerPrefs.json under the persistent data path, written on each change.
 	public static class PlayerPrefs
