@@ -14,9 +14,13 @@ public class DisableOnPlatforms : MonoBehaviour {
 	// Use this for initialization
 	void Awake ()
 	{
-		// Only the Android flag is read; the other platform flags and the editor flag have no
-		// effect here.
-		if (DisableOnAndroid)
+		// Desktop players and the editor count as standalone.
+		RuntimePlatform platform = Application.platform;
+		bool disable = platform == RuntimePlatform.Android ? DisableOnAndroid
+			: platform == RuntimePlatform.IPhonePlayer ? DisableOnIOS
+			: platform == RuntimePlatform.WebGLPlayer ? DisableOnWebGL
+			: DisableOnStandalone;
+		if (disable && !(Application.isEditor && DontDisableInEditor))
 		{
 			gameObject.SetActive(false);
 		}
