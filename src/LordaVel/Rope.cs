@@ -166,8 +166,11 @@ namespace LordaVel
 
                     ropeNodes.Add (step.transform);
 
-                    // Position is set in world coordinates before parenting to this rope.
-                    step.transform.position = new Vector3 (xpos + (deltaX * i), ypos + (deltaY * i));
+                    // Position is set in world coordinates before parenting to this rope; the
+                    // endPoint node stays where it is.
+                    if (step.transform != endPoint) {
+                        step.transform.position = new Vector3 (xpos + (deltaX * i), ypos + (deltaY * i));
+                    }
                     // Subtracting 90 degrees turns each segment to lie along the rope direction.
                     step.transform.rotation = Quaternion.Euler (0, 0, (angle * Mathf.Rad2Deg) - 90);
                     step.transform.parent = transform;
