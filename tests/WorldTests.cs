@@ -22,12 +22,15 @@ public class WorldTests
 	}
 
 	// Jobs 6 and 25: a click on the floor shows its marker, counts as activity for the idle event and
-	// walks the player round a barrier in it to the point; a double click runs, faster than walking.
+	// walks the player round a barrier in it to the point; a double click runs, faster than walking;
+	// in a floor outlined counter-clockwise the walk bends round its inner corner.
 	[Fact]
 	public void AClickOnTheFloorWalksThePlayerAroundABarrier()
 	{
 		var c = TestGame.NewGame();
 		var floor = (MovementArea)c.CurrentRoom.roomMovementArea;
+		// Job 6: the strip with an arm up at its left end, counter-clockwise as in start/Rooms.cs.
+		floor.navMeshComponent.SetPath(0, new[] { new Vector2(-8.5f, -4.7f), new Vector2(8.5f, -4.7f), new Vector2(8.5f, -1.5f), new Vector2(-6, -1.5f), new Vector2(-6, 2), new Vector2(-8.5f, 2) });
 		floor.navMeshComponent.pathCount = 2;
 		floor.navMeshComponent.SetPath(1, Square(-3.5f, -4.2f, -2.5f, -2)); // a crate on the floor
 		floor.BakeNavMesh();
@@ -49,18 +52,40 @@ public class WorldTests
 		Scenes.Click(ScreenAt(new Vector2(6, -3)));
 		Host.Run(1);
 		Assert.True(Vector2.Distance(player.position, new Vector2(6, -3)) < 0.3f, "ran only to " + player.position);
+
+		// Job 6: up the arm by its inner corner (-6, -1.5), not down by the outer one (-8.5, -4.7).
+		Scenes.Click(ScreenAt(new Vector2(-7, 0.5f)));
+		for (int i = 0; i < 150; i++)
+		{
+			Host.Step();
+			Assert.True(player.position.y > -3.5f, "went by the outer corner at " + player.position);
+		}
+		Assert.True(Vector2.Distance(player.position, new Vector2(-7, 0.5f)) < 0.3f, "walked only to " + player.position);
 	}
 
 	// Job 7: a close-up opens over its room and its return button goes back; a click on the door
-	// loads the room behind it and places the player at its door.
+	// loads the room behind it and places the player at its door. What is hidden during a room change
+	// comes back as it was before.
 	[Fact]
 	public void ACloseUpReturnsToItsRoomAndADoorPlacesThePlayerInTheNext()
 	{
 		var c = TestGame.NewGame();
+		GameObject shown = null, hidden = null;
+		Host.Build(() =>
+		{
+			var during = new GameObject("HideDuringRoomChange").AddComponent<DisableDuringRoomChange>();
+			during.transform.SetParent(c.transform, false);
+			shown = new GameObject("Shown");
+			hidden = new GameObject("Hidden");
+			hidden.SetActive(false);
+			during.targetedObjects.AddRange(new[] { shown, hidden });
+		});
 		Assert.True(Scenes.Click("Fusebox_GirlRoom"));
 		Host.Run(6);
 		Assert.Equal("GirlRoom_Fusebox", (string)c.CurrentRoom);
 		Assert.NotNull(GameObject.Find("GirlRoom"));
+		Assert.True(shown.activeSelf);
+		Assert.False(hidden.activeSelf);
 		Assert.True(Scenes.Click("CloseupBack"));
 		Host.Run(4);
 		Assert.Equal("GirlRoom", (string)c.CurrentRoom);
@@ -217,21 +242,29 @@ public class WorldTests
 		Assert.Contains(c.History, e => e.evt.Action == "idle");
 	}
 
-	// Job 25: a room's sound stops in its close-up, HideInRooms hides its target (not itself) in its
-	// room only, a bonfire's light starts from its own scale, a mirror of a stateless lamp follows it.
+	// Job 25: a room's sound, even an exclusive one, stops in its close-up, HideInRooms hides its target
+	// (not itself) in its room only, a bonfire's light starts from its own scale, a mirror of a stateless
+	// lamp follows it; a parallax layer keeps its depth; a room found without a depth scaler stays without,
+	// and one with scale points scales the player by height alone, though the points differ in x.
 	[Fact]
 	public void TheRoomsAmbienceFollowsCloseUpsAndTheLampItMirrors()
 	{
 		var c = TestGame.NewGame();
 		var room = c.CurrentRoom.transform;
+		var player = c.PlayerEntity.entity.transform;
 		c.SwitchLamp_GirlRoom.SwitchOn();
 		AudioSource sound = null;
-		GameObject helper = null, umbrella = null, bonfire = null, glow = null;
+		GameObject helper = null, umbrella = null, bonfire = null, glow = null, hills = null;
 		Host.Build(() =>
 		{
 			sound = room.gameObject.AddComponent<AudioSource>();
 			sound.clip = new AudioClip { length = 100 };
-			room.gameObject.AddComponent<AtmoSounds>().soundEffects.Add(new AtmoSoundEffect { audioSource = sound });
+			room.gameObject.AddComponent<AtmoSounds>().soundEffects.Add(new AtmoSoundEffect { audioSource = sound, PlayExclusive = true });
+			hills = new GameObject("Hills");
+			hills.transform.SetParent(room, false);
+			hills.transform.localPosition = new Vector3(0, 2, 5);
+			hills.AddComponent<Parallax>().parallaxAmount = 0.5f;
+			DepthPoints(room); // too late: the room looked for a scaler as the player came in
 			umbrella = new GameObject("Umbrella");
 			helper = new GameObject("Helper");
 			var hide = helper.AddComponent<HideInRooms>();
@@ -252,6 +285,7 @@ public class WorldTests
 		});
 		sound.Play();
 		Host.Step();
+		Assert.Equal(5, hills.transform.position.z);
 		Assert.InRange(bonfire.transform.localScale.x, 0.8f, 1.2f);
 		Assert.True(glow.GetComponent<SpriteRenderer>().enabled);
 		Assert.True(helper.activeSelf);
@@ -260,6 +294,7 @@ public class WorldTests
 		c.SwitchLamp_GirlRoom.SwitchOff();
 		Assert.True(Scenes.Click("Fusebox_GirlRoom"));
 		Host.Run(6);
+		Assert.Equal(1, player.localScale.y); // walked to the fusebox unscaled
 		Assert.False(sound.isPlaying);
 		Assert.True(umbrella.activeSelf);
 		Assert.True(Scenes.Click("CloseupBack"));
@@ -267,6 +302,22 @@ public class WorldTests
 		Assert.True(helper.activeSelf);
 		Assert.False(umbrella.activeSelf);
 		Assert.False(glow.GetComponent<SpriteRenderer>().enabled);
+
+		// Job 25: MallOutside has scale points from its start; the player comes in at y -2.5.
+		Content.BeforePlacingOnRoomChange += data => DepthPoints(Content.Instance.CurrentRoom.transform);
+		Assert.True(Scenes.Click("Door_GirlRoom"));
+		Host.Run(6);
+		Assert.Equal(1 - 2.2f * 0.5f / 3.2f, player.localScale.y, 3);
+	}
+
+	// Scale points of a room: half size at the back of the floor (y -1.5), full size at its front (y -4.7), 4 units apart in x.
+	static void DepthPoints(Transform room)
+	{
+		var points = new GameObject("DepthPoints");
+		points.transform.SetParent(room, false);
+		var scaler = points.AddComponent<DepthScaler>();
+		scaler._scalePoints.Add(new ScalePoint(new Vector3(0, -1.5f, 0), 0.5f));
+		scaler._scalePoints.Add(new ScalePoint(new Vector3(4, -4.7f, 0), 1));
 	}
 
 	// An object added to the current room as a scene sets it: an entity with a square collider.
@@ -471,18 +522,34 @@ public class WorldTests
 
 	// Job 24: a cord is built on entering a room, its segments spread evenly from hook to nail, and
 	// kept through the next room change; one cut keeps its place through a close-up and back, a
-	// save and a load.
+	// save and a load. A rope, rebuilt on every room change, keeps its end where it hangs.
 	[Fact]
 	public void ACutCordKeepsItsStateThroughASaveAndALoad()
 	{
 		var c = TestGame.NewGame();
 		var cord = HangCord(c);
+		Rope rope = null;
+		Host.Build(() =>
+		{
+			rope = new GameObject("Rope").AddComponent<Rope>();
+			rope.transform.SetParent(c.transform, false);
+			rope.startPoint = new GameObject("RopeHook").transform;
+			rope.endPoint = new GameObject("RopeWeight").transform;
+			rope.startPoint.SetParent(rope.transform, false);
+			rope.endPoint.SetParent(rope.transform, false);
+			rope.startPoint.position = new Vector3(-4, 1, 0);
+			rope.endPoint.position = new Vector3(4, 1, 0);
+			rope.steps = 8;
+			rope.stepPrefab = new GameObject("RopeStep");
+			Host.MakeAsset(rope.stepPrefab);
+		});
 		Assert.True(Scenes.Click("Door_GirlRoom"));
 		Host.Run(6);
 		Assert.Equal(17, cord.GetState().elements.Count);
 		Assert.Equal(3.5f, cord.transform.Find("Segment_15").position.x, 3); // half a unit before the nail
 		Assert.True(Scenes.Click("Door_MallOutside"));
 		Host.Run(6);
+		Assert.Equal(new Vector3(4, 1, 0), rope.ropeNodes[7].position); // the rope's end, after two rebuilds
 		cord.CutAt(new Vector3(-1.5f, 3, 0)); // Segment_5: 5 of the 16 half-unit steps from the hook
 		Host.Step();
 		Assert.True(Scenes.Click("Fusebox_GirlRoom"));
