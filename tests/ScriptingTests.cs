@@ -55,11 +55,32 @@ public class ScriptingTests
 		content.CancelAllDialogues();
 		Host.Run(0.5f);
 		Assert.True(shownAtDoAfter);
+
+		// Job 15: a character with a give animation alone plays it; the sock changes hands at its end.
+		Host.Build(() =>
+		{
+			var father = GameObject.Find("Father");
+			var controller = new RuntimeAnimatorController();
+			controller.behaviours.Add(ScriptableObject.CreateInstance<AnimationCallback>());
+			father.AddComponent<Animator>().runtimeAnimatorController = controller;
+			var hands = father.AddComponent<Movement>();
+			hands.GrabStartAnimation = "";
+			hands.GiveStartAnimation = "HandOver";
+			hands.GiveEndAnimation = "";
+		});
+		bool given = false;
+		content.Father.DoGive(content.PlayerEntity, "Sock").Run(content, (s, t) => given = s);
+		Host.Run(0.5f);
+		Assert.False(content.AnyInventoryContains(content.Sock)); // still handing it over
+		Host.Run(1);
+		Assert.True(given);
+		Assert.True(content.AnyInventoryContains(content.Sock));
 	}
 
 	// Job 12: an event reaches the first matching active listener; a FlowCondition gates it, and while it fails the
 	// event goes on to the DefaultLine; the quest activates, which activates the listener nested in it, whose own
 	// quest then takes over (ChangeQuest names the first as the last one) and the first one finishes.
+	// ListenersAllwaysActive activates the nested listeners beneath it, also those under a child switched on later.
 	[Fact]
 	public void AnEventPlaysTheFirstMatchingActiveListenerOnceItsConditionHolds()
 	{
@@ -136,6 +157,26 @@ public class ScriptingTests
 		{
 			Quest.ChangeQuest -= onChange;
 		}
+
+		// Job 12: a listener under a child of ListenersAllwaysActive that is switched on later takes its event.
+		GameObject later = null;
+		Host.Build(() =>
+		{
+			var always = new GameObject("AlwaysListening");
+			always.transform.SetParent(content.Flow.transform, false);
+			always.AddComponent<FlowElement>();
+			always.AddComponent<ListenersAllwaysActive>();
+			later = new GameObject("Later");
+			later.transform.SetParent(always.transform, false);
+			later.AddComponent<FlowElement>();
+			later.AddComponent<EventListener>().Event = new GameEvent("use", "Sock");
+			later.SetActive(false);
+		});
+		Host.Step();
+		later.SetActive(true);
+		Host.Step();
+		new GameEvent("use", "Sock").Trigger();
+		Assert.Contains(content.History, e => e.wasConsumedBy == later);
 	}
 
 	// Job 13 (and the flow instructions a line runs): Father's line is typed and skipped by clicks, Serena's
