@@ -160,8 +160,9 @@ public class InterfaceTests
 	}
 
 	// The changer's rules: buttons only for allowed groups with an icon; blocked and forbidden clothes are passed over,
-	// the empty slot only where allowed; a hat takes the hair off, and taking it off puts the hair back; a group whose
-	// blocking cloth is worn gets no button.
+	// the empty slot only where allowed; a hat takes the hair off, and taking it off puts the hair back; the hairband
+	// the hair kept off may come back, but stays empty by its own alwaysAllowEmpty; a group whose blocking cloth is
+	// worn gets no button.
 	[Fact]
 	public void ClothesChangerSkipsBlockedForbiddenAndExcludedClothes()
 	{
@@ -171,8 +172,9 @@ public class InterfaceTests
 		var hair = Group("Hair", "Empty", "Bun");
 		hair._selectedCloth = 1;
 		hair.blockingClothes.Add("Cap");
-		var special = new[] { new ClothSpecial { selectedGroupNum = 0, targetGroupNum = 1 }, new ClothSpecial { selectedGroupNum = 0, targetGroupNum = 1, activate = true } };
-		var rail = ClothesRail(c, special, hat, hair, Group("Shoes", "Empty", "Boots"), new ClothGroup { name = "Socks", clothes = { "Empty", "Wool" } });
+		var special = new[] { new ClothSpecial { selectedGroupNum = 0, targetGroupNum = 1 }, new ClothSpecial { selectedGroupNum = 0, targetGroupNum = 1, activate = true }, new ClothSpecial { selectedGroupNum = 1, targetGroupNum = 4 } };
+		var rail = ClothesRail(c, special, hat, hair, Group("Shoes", "Empty", "Boots"), new ClothGroup { name = "Socks", clothes = { "Empty", "Wool" } },
+			new ClothGroup { name = "Hairband", clothes = { "Empty", "Band" }, alwaysAllowEmpty = true });
 		rail.allowedClothGroups.AddRange(new[] { "Hat", "Hair", "Socks" });
 		rail.forbiddenClothes.Add("Crown");
 		rail.allowEmptySlot = true;
@@ -185,6 +187,7 @@ public class InterfaceTests
 			Scenes.Click(Scenes.ScreenPoint(ui.Container.transform.GetChild(0).gameObject));
 			Assert.Equal(cloth, skeleton.Slots.Items[0].Attachment.Name);
 			Assert.Equal(cloth == "Empty" ? "Bun" : "Empty", skeleton.Slots.Items[1].Attachment.Name);
+			Assert.Equal("Empty", skeleton.Slots.Items[4].Attachment.Name);
 		}
 		Assert.False(c.PlayerEntity.ClothStack.HasSlot("Hat"));
 		Scenes.Click(Scenes.ScreenPoint(ui.Container.transform.GetChild(0).gameObject));
@@ -303,6 +306,7 @@ public class InterfaceTests
 
 	// Job 18: the credits scroll back to the start menu (their back button returns at once); quitting to the menu
 	// tears the game down, so that a new one starts afresh; the ending leads to the credits; the quit button quits.
+	// Jobs 17, 18: buttons are hidden by the flag of the platform the game runs on (a desktop player here).
 	[Fact]
 	public void CreditsAndQuitToMenuReturnToStartMenu()
 	{
@@ -337,8 +341,17 @@ public class InterfaceTests
 		Assert.NotNull(GameObject.Find("Names"));
 
 		Scenes.Boot();
-		Host.Build(() => Scenes.Button("Quit", GameObject.Find("Menu").transform, 1180, 40, "Beenden", 160).gameObject.AddComponent<QuitGameButton>());
+		Host.Build(() =>
+		{
+			var menu = GameObject.Find("Menu").transform;
+			var quit = Scenes.Button("Quit", menu, 1180, 40, "Beenden", 160).gameObject;
+			quit.AddComponent<QuitGameButton>();
+			var notOnPhonesOrWeb = quit.AddComponent<DisableOnPlatforms>();
+			notOnPhonesOrWeb.DisableOnAndroid = notOnPhonesOrWeb.DisableOnIOS = notOnPhonesOrWeb.DisableOnWebGL = true;
+			Scenes.Button("Rate", menu, 1180, 100, "Bewerten", 160).gameObject.AddComponent<DisableOnPlatforms>().DisableOnStandalone = true;
+		});
 		Host.Step();
+		Assert.Null(GameObject.Find("Rate"));
 		Assert.True(Scenes.Click("Quit"));
 		Assert.True(Host.QuitRequested);
 	}
