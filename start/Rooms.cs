@@ -142,6 +142,7 @@ namespace LordaVel.Start
 			movement.WalkSpeed = 4;
 			movement.RunSpeed = 8;
 			movement.GrabStartAnimation = "";
+			movement.GiveStartAnimation = "";
 			Speaker(player, 640, 220);
 			content.PlayerEntity.multipleRooms = true;
 			content.PlayerEntity.AddAllowedRoom("GirlRoom");
