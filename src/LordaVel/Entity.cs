@@ -1970,7 +1970,7 @@ namespace LordaVel
 
                 // The entry is removed only while it is this instance; the next room may already
                 // have registered its own entity under the same name.
-                if (ByName.TryGetValue(contentEntity.name, out Entity registered) && registered == this)
+                if (ByName.ContainsKey(contentEntity.name) && ByName[contentEntity.name] == this)
                 {
                     ByName.Remove(contentEntity.name);
                 }
