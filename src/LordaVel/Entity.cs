@@ -1244,7 +1244,7 @@ namespace LordaVel
         public void LookLeft()
         {
             // Which FlipX value means "left" depends on the art's base facing, given by
-            // _CharacterLooksLeft. Entities without Spine flip their sprite, as in LookAtPoint.
+            // _CharacterLooksLeft. Entities without Spine use the same facing rule on their sprite.
             if (skeletonAnimator != null)
             {
                 skeletonAnimator.skeleton.FlipX = _CharacterLooksLeft;
@@ -1274,29 +1274,14 @@ namespace LordaVel
         {
             Vector3 directionTo = position - transform.position;
 
-            if (skeletonAnimator != null)
+            // Here x > 0 means the point lies at a larger world x than the entity.
+            if (directionTo.x > 0)//we look left
             {
-                // Here x > 0 means the point lies at a larger world x than the entity.
-                if (directionTo.x > 0)//we look left
-                {
-                    skeletonAnimator.skeleton.FlipX = _CharacterLooksLeft;
-                }
-                else//we look right
-                {
-                    skeletonAnimator.skeleton.FlipX = !_CharacterLooksLeft;
-                }
+                LookLeft();
             }
-            else if (spriteRenderer != null)
+            else//we look right
             {
-                // Entities without Spine use the same facing rule on their sprite.
-                if (directionTo.x > 0)//we look left
-                {
-                    spriteRenderer.flipX = _CharacterLooksLeft;
-                }
-                else//we look right
-                {
-                    spriteRenderer.flipX = !_CharacterLooksLeft;
-                }
+                LookRight();
             }
         }
 
