@@ -105,7 +105,7 @@ namespace LordaVel {
 			}
 			else {
 				flow = ActiveQuest.flowElement;
-				SkipFunctions[ActiveQuest]();
+				if(SkipFunctions.ContainsKey(ActiveQuest)) SkipFunctions[ActiveQuest]();
 				ActiveQuest.Deactivate();
 			}
 
