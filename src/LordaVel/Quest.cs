@@ -167,7 +167,10 @@ namespace LordaVel {
 							UnityEngine.AudioListener.volume = volumeBackup;
 							doAfter();
 						}
-						else UnityEngine.AudioListener.volume = volumeBackup;
+						else {
+							Content.Instance.InSkipMode = false;
+							UnityEngine.AudioListener.volume = volumeBackup;
+						}
 					}
 					return true;
 				}
