@@ -544,5 +544,16 @@ public class ScriptingTests
 		Assert.True(said);
 		content.CancelAllDialogues();
 		Assert.False(content.InSkipMode);
+
+		// Job 4's skip from a quest with no shortcut of its own to the next one, in this room and with no doAfter,
+		// ends skip mode and gives the sound back.
+		Quest from = content.MakeGlue, to = content.FixGondola;
+		Rooms.Socket(from.flowElement, FlowConnector.ConnectionType.Output).Connected.Add(Rooms.Socket(to.flowElement, FlowConnector.ConnectionType.Input));
+		from.flowElement.Play();
+		Host.Run(1);
+		Quest.SkipFunctions.Remove(from);
+		Assert.True(Quest.SkipTill(q => q == to));
+		Assert.False(content.InSkipMode);
+		Assert.Equal(1f, AudioListener.volume);
 	}
 }
