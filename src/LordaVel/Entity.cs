@@ -339,7 +339,10 @@ namespace LordaVel
 
                     //activate new state
                     _activeState = newState;
-                    _activeState.SetStateActive();
+                    if (_activeState != null)
+                    {
+                        _activeState.SetStateActive();
+                    }
 
                     //Disable not needed states
                     foreach (var state in states)
@@ -351,9 +354,9 @@ namespace LordaVel
                             state.gameObject.SetActive(state == newState);
                         }
                     }
-                    // The active state's name is written to the saved record, so it can be
-                    // restored later by TryToSetState.
-                    contentEntity.state = _activeState.name;
+                    // The active state's name, empty when no state is active, is written to the
+                    // saved record, so it can be restored later by TryToSetState.
+                    contentEntity.state = currentState;
                 }
             }
         }
