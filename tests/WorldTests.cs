@@ -158,6 +158,26 @@ public class WorldTests
 		Host.Run(4);
 		Assert.True(c.SwitchLamp_GirlRoom.IsOn);
 		Assert.True(light.enabled);
+
+		// Job 8: an entity with no state on at its start goes back to none when set to its default.
+		Entity laptop = null;
+		Host.Build(() =>
+		{
+			laptop = Thing("Laptop_GirlRoom", 3, 3).GetComponent<Entity>();
+			foreach (var name in new[] { "closed", "open" })
+			{
+				var state = new GameObject(name);
+				state.transform.SetParent(laptop.transform, false);
+				state.AddComponent<EntityState>();
+				state.SetActive(false);
+			}
+		});
+		laptop.currentState = "open";
+		Assert.Equal("open", c.Laptop_GirlRoom.state);
+		laptop.currentState = "default";
+		Assert.Null(laptop.currentEntityState);
+		Assert.All(laptop.states, s => Assert.False(s.gameObject.activeSelf));
+		Assert.Equal("", c.Laptop_GirlRoom.state);
 	}
 
 	// Items a room can have laid down (the start rooms keep none): the handkerchief stays in the room it is left in,
