@@ -311,6 +311,8 @@ namespace LordaVel
         {
             Content.AfterFadeOutOnRoomChange -= FinalizeOnRoomChange;
             Content.AfterFadeOutOnRoomChange += FinalizeOnRoomChange;
+            MovementArea.AnyAreaClick -= AreaClick;
+            MovementArea.AnyAreaClick += AreaClick;
             if (Content.Instance.CurrentRoom != null) {
                 Content.Instance.CurrentRoom.ApplyDepth(this);
             }
@@ -319,6 +321,7 @@ namespace LordaVel
         void OnDisable()
         {
             Content.AfterFadeOutOnRoomChange -= FinalizeOnRoomChange;
+            MovementArea.AnyAreaClick -= AreaClick;
         }
 
         public void FinalizeOnRoomChange(ChangeRoomEventData data)
@@ -344,7 +347,6 @@ namespace LordaVel
                     }
                 }
             }
-            MovementArea.AnyAreaClick += AreaClick;
         }
 
         void Update () {
