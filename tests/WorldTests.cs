@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LordaVel;
@@ -72,6 +73,35 @@ public class WorldTests
 			Assert.True(player.position.x > -6 || player.position.y > -3.5f, "went by the outer corner at " + player.position);
 		}
 		Assert.True(Vector2.Distance(player.position, new Vector2(-7, 0.5f)) < 0.3f, "walked only to " + player.position);
+
+		// Job 6: one who follows the clicks, like the player, hears none while switched off and follows again once on.
+		Movement follower = null;
+		Host.Build(() =>
+		{
+			var go = new GameObject("Kiki");
+			go.transform.SetParent(c.CurrentRoom.transform, false);
+			go.transform.position = new Vector3(4, -3, 0);
+			go.AddComponent<Entity>();
+			follower = go.AddComponent<Movement>();
+			follower.FollowClick = true;
+			follower.WalkSpeed = 4;
+		});
+		Host.Step();
+		follower.gameObject.SetActive(false);
+		var errors = new List<string>();
+		var log = Host.LogHandler;
+		Host.LogHandler = line => { if (line.StartsWith("[error]")) errors.Add(line); };
+		try
+		{
+			Scenes.Click(ScreenAt(new Vector2(2, -3)));
+			Host.Run(2);
+		}
+		finally { Host.LogHandler = log; }
+		Assert.Empty(errors);
+		follower.gameObject.SetActive(true);
+		Scenes.Click(ScreenAt(new Vector2(2, -3)));
+		Host.Run(2);
+		Assert.True(Vector2.Distance(follower.transform.position, new Vector2(2, -3)) < 0.3f, "followed only to " + follower.transform.position);
 	}
 
 	// Jobs 7 and 20: a close-up opens over its room and its return button goes back, after which a
