@@ -634,11 +634,10 @@ namespace LordaVel
 		{
 			get
 			{
-				// When no entity is set, falls back to the player entity. This reads
-				// Content.Instance without a null check.
+				// When no entity is set, falls back to the player entity, if there is one.
 				if( _EntityToFollow == null )
 				{
-					if( Content.Instance.PlayerEntity.entity != null )
+					if( Content.Instance != null && Content.Instance.PlayerEntity != null && Content.Instance.PlayerEntity.entity != null )
 						return Content.Instance.PlayerEntity.entity;
 					else
 						return null;
