@@ -11,6 +11,17 @@ using Object = UnityEngine.Object;
 
 public class WorldTests
 {
+	// The errors logged while run runs.
+	static List<string> ErrorsDuring(Action run)
+	{
+		var errors = new List<string>();
+		var log = Host.LogHandler;
+		Host.LogHandler = line => { if (line.StartsWith("[error]")) errors.Add(line); };
+		try { run(); }
+		finally { Host.LogHandler = log; }
+		return errors;
+	}
+
 	static Vector2 ScreenAt(Vector2 world)
 	{
 		Vector3 s = Camera.main.WorldToScreenPoint(world);
@@ -88,16 +99,11 @@ public class WorldTests
 		});
 		Host.Step();
 		follower.gameObject.SetActive(false);
-		var errors = new List<string>();
-		var log = Host.LogHandler;
-		Host.LogHandler = line => { if (line.StartsWith("[error]")) errors.Add(line); };
-		try
+		Assert.Empty(ErrorsDuring(() =>
 		{
 			Scenes.Click(ScreenAt(new Vector2(2, -3)));
 			Host.Run(2);
-		}
-		finally { Host.LogHandler = log; }
-		Assert.Empty(errors);
+		}));
 		follower.gameObject.SetActive(true);
 		Scenes.Click(ScreenAt(new Vector2(2, -3)));
 		Host.Run(2);
@@ -719,6 +725,19 @@ public class WorldTests
 		Host.Run(10);
 		Assert.Equal(20 - 8.9f, cam.transform.position.x, 1);
 		Assert.Equal(0, cam.transform.position.y, 1);
+
+		// Job 20: a room's camera shown with no game running (no Content, no player) has no one to follow and stays.
+		Scenes.Boot();
+		Assert.Empty(ErrorsDuring(() =>
+		{
+			Host.Build(() =>
+			{
+				var camera = new GameObject("Camera").AddComponent<Camera>();
+				camera.transform.SetParent(new GameObject("MallOutside").AddComponent<Room>().transform, false);
+				camera.gameObject.AddComponent<SystemCamera>();
+			});
+			Host.Run(1);
+		}));
 	}
 
 	// Job 20 (and 2): a drag on the room pans the camera; overlapping focuses give dragging back;
