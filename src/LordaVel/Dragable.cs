@@ -85,6 +85,7 @@ public class Dragable : MonoBehaviour, IGestureDetector, IEntityBehaviour
 	{
 		if ( !value && isDragged )
 		{
+			_currentlyDragged = null;
 			// Ending a drag reports the current pointer position converted to world space.
 			OnDragEnd(Content.Instance.Camera.cam.ScreenToWorldPoint( EvilInput.pointerPosition ) );
 		}
