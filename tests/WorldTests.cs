@@ -317,6 +317,19 @@ public class WorldTests
 		Host.Step();
 		Assert.True(Vector2.Distance(GameObject.Find("Handkerchief").transform.position, new Vector2(0, 2)) < 0.1f);
 		Assert.Equal("Handkerchief", dropped.name);
+		// Job 9: a drag carried on from the bag that is ended from outside ends once, and nothing stays dragged.
+		var handkerchief = GameObject.Find("Handkerchief").GetComponent<Dragable>();
+		int ends = 0;
+		handkerchief.DragEnd += (drag, at) => ends++;
+		Host.SetTouches(new Touch { position = ScreenAt(new Vector2(-6, 4)) });
+		Host.Step();
+		handkerchief.SetDragged(true);
+		handkerchief.SetDragged(false);
+		Assert.False(Dragable.inDrag);
+		Host.Step();
+		Host.SetTouches();
+		Host.Step();
+		Assert.Equal(1, ends);
 		Scenes.Drag(ScreenAt(new Vector2(3, 3.8f)), ScreenAt(new Vector2(5, 3)));
 
 		Assert.True(Scenes.Click("Door_GirlRoom"));
