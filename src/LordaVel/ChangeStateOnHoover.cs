@@ -107,6 +107,11 @@ public class ChangeStateOnHoover : MonoBehaviour, IEntityBehaviour
 		if (ResetOnDisable)
 		{
 			HooveredTime = 0.0f;
+		}
+		// The time is kept in the record, from which OnEnable reads it back; teardown without
+		// entity or record skips it, as in OnDestroy.
+		if (entity != null && entity.contentEntity != null)
+		{
 			Parasite parasite = entity.contentEntity.GetOrAddParasite(description);
 			parasite.Value = HooveredTime.ToString();
 		}
@@ -118,7 +123,7 @@ public class ChangeStateOnHoover : MonoBehaviour, IEntityBehaviour
 		if (entity == null || entity.contentEntity == null) return;
 
 		// Only an enabled component persists its time here; a disabled one already wrote it in
-		// OnDisable if ResetOnDisable was set.
+		// OnDisable.
 		if (enabled && entity != null && entity.contentEntity != null)
 		{
 			Parasite parasite = entity.contentEntity.GetOrAddParasite(description);
