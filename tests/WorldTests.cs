@@ -506,6 +506,53 @@ public class WorldTests
 		Assert.Null(screw.SnappedTo);
 		Assert.True(Said(c, "unsnap", "Screw1_PetShop_Waterpump"));
 		Assert.True(screw.transform.position.x < -2);
+
+		// Job 10: a rag held over the dirty guitar for a second cleans it, counting the time held over it before
+		// its wiping was switched off and on again.
+		ChangeStateOnHoover wipe = null;
+		Host.Build(() =>
+		{
+			var guitar = Thing("Guitar_GirlRoom", 5, 0, 2);
+			guitar.AddComponent<Rigidbody2D>().isKinematic = true;
+			var area = guitar.AddComponent<DropArea>();
+			wipe = guitar.AddComponent<ChangeStateOnHoover>();
+			foreach (var name in new[] { "dirty", "clean" })
+			{
+				var state = new GameObject(name);
+				state.transform.SetParent(guitar.transform, false);
+				var entityState = state.AddComponent<EntityState>();
+				entityState.ActiveBehaviours = new List<MonoBehaviour> { area, wipe };
+				state.SetActive(name == "dirty");
+				if (name == "clean")
+					wipe.Changes.Add(new ChangeStateOnHooverSettings { SwitchToState = entityState, Threshold = 1 });
+			}
+			Thing("Rag", -2, -1, 0.5f).AddComponent<Dragable>();
+		});
+		var guitarEntity = wipe.GetComponent<Entity>();
+		Vector2 rag = ScreenAt(new Vector2(-2, -1)), guitarAt = ScreenAt(new Vector2(5, 0));
+		for (int round = 0; round < 2; round++)
+		{
+			Assert.Equal("dirty", guitarEntity.currentState);
+			wipe.enabled = false;
+			wipe.enabled = true;
+			Host.SetPointer(rag, true);
+			Host.Step();
+			Move(rag, guitarAt);
+			Host.Run(0.6f);
+			Move(guitarAt, rag);
+			Host.SetPointer(rag, false);
+			Host.Step();
+		}
+		Assert.Equal("clean", guitarEntity.currentState);
+
+		void Move(Vector2 from, Vector2 to)
+		{
+			for (int i = 1; i <= 10; i++)
+			{
+				Host.SetPointer(Vector2.Lerp(from, to, i / 10f), true);
+				Host.Step();
+			}
+		}
 	}
 
 	// Job 10: each snap makes one power link: a wall socket, a cord with one two-way connector, a
