@@ -89,11 +89,7 @@ public class WorldTests
 		Movement follower = null;
 		Host.Build(() =>
 		{
-			var go = new GameObject("Kiki");
-			go.transform.SetParent(c.CurrentRoom.transform, false);
-			go.transform.position = new Vector3(4, -3, 0);
-			go.AddComponent<Entity>();
-			follower = go.AddComponent<Movement>();
+			follower = Thing("Kiki", 4, -3).AddComponent<Movement>();
 			follower.FollowClick = true;
 			follower.WalkSpeed = 4;
 		});
@@ -200,13 +196,8 @@ public class WorldTests
 		Host.Build(() =>
 		{
 			laptop = Thing("Laptop_GirlRoom", 3, 3).GetComponent<Entity>();
-			foreach (var name in new[] { "closed", "open" })
-			{
-				var state = new GameObject(name);
-				state.transform.SetParent(laptop.transform, false);
-				state.AddComponent<EntityState>();
-				state.SetActive(false);
-			}
+			State(laptop.gameObject, "closed", false);
+			State(laptop.gameObject, "open", false);
 		});
 		laptop.currentState = "open";
 		Assert.Equal("open", c.Laptop_GirlRoom.state);
@@ -469,6 +460,15 @@ public class WorldTests
 		return go;
 	}
 
+	// A state of the entity, on or off.
+	static EntityState State(GameObject entity, string name, bool on)
+	{
+		var state = new GameObject(name);
+		state.transform.SetParent(entity.transform, false);
+		state.SetActive(on);
+		return state.AddComponent<EntityState>();
+	}
+
 	// A loose screw and the slot it snaps into.
 	static (Snapable, SnapTarget) ScrewAndSlot(string screwType, string slotType)
 	{
@@ -516,16 +516,10 @@ public class WorldTests
 			guitar.AddComponent<Rigidbody2D>().isKinematic = true;
 			var area = guitar.AddComponent<DropArea>();
 			wipe = guitar.AddComponent<ChangeStateOnHoover>();
-			foreach (var name in new[] { "dirty", "clean" })
-			{
-				var state = new GameObject(name);
-				state.transform.SetParent(guitar.transform, false);
-				var entityState = state.AddComponent<EntityState>();
-				entityState.ActiveBehaviours = new List<MonoBehaviour> { area, wipe };
-				state.SetActive(name == "dirty");
-				if (name == "clean")
-					wipe.Changes.Add(new ChangeStateOnHooverSettings { SwitchToState = entityState, Threshold = 1 });
-			}
+			State(guitar, "dirty", true).ActiveBehaviours = new List<MonoBehaviour> { area, wipe };
+			var clean = State(guitar, "clean", false);
+			clean.ActiveBehaviours = new List<MonoBehaviour> { area, wipe };
+			wipe.Changes.Add(new ChangeStateOnHooverSettings { SwitchToState = clean, Threshold = 1 });
 			Thing("Rag", -2, -1, 0.5f).AddComponent<Dragable>();
 		});
 		var guitarEntity = wipe.GetComponent<Entity>();
